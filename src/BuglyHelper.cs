@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using SLua;
+using UnityEngine;
+
+[CustomLuaClass]
+public class BuglyHelper
+{
+    public const string BuglyAppIDForiOS = "YOUR_IOS_APP_ID";
+    public const string BuglyAppIDForAndroid = "YOUR_ANDROID_APP_ID";
+
+    [DoNotToLua]
+    public static void Init()
+    {
+        BuglyAgent.ConfigDebugMode(false);
+        BuglyAgent.ConfigDefault(AppConfig.GetChannel(), AppConfig.instance.version, (string)NativeExtension.TryCall("GetDeviceId"), 0);
+        BuglyAgent.InitWithAppId(GetBuglyAppIDForAndroid());
+
+        BuglyAgent.SetLogCallbackExtrasHandler(new Func<Dictionary<string, string>>(MyLogCallbackExtrasHandler));
+        BuglyAgent.PrintLog(LogSeverity.LogInfo, "Init the bugly sdk");
+        // Empties only the managed copy; pairs already forwarded to Android by SetExtra stay
+        // there.
+        extras.Clear();
+        BuglyAgent.SetAppChannel(AppConfig.GetChannel());
+    }
+
+    private static string GetBuglyAppIDForAndroid()
+    {
+        // A null result means no native value, so the built-in default is used.
+        object v = NativeExtension.instance.TryCallNative("GetMetaDataValue", "BUGLY_APPID");
+        if (v != null)
+        {
+            Debug.Log("bugly id" + v);
+            return (string)v;
+        }
+
+        return BuglyAppIDForAndroid;
+    }
+
+    private static string GetBuglyAppIDForiOS()
+    {
+        object v = NativeExtension.instance.TryCallNative("GetPlistValue", "BUGLY_APPID");
+        if (v != null)
+        {
+            Debug.Log("bugly id" + v);
+            return (string)v;
+        }
+
+        return BuglyAppIDForiOS;
+    }
+
+    private static Dictionary<string, string> extras = new Dictionary<string, string>();
+
+    public static void SetExtra(string key, string value)
+    {
+        // Indexer assignment overwrites a repeated key instead of throwing.
+        extras[key] = value;
+        using (AndroidJavaClass agent = new AndroidJavaClass("com.peldavex.warx.GameApplication"))
+        {
+            agent.CallStatic("addBuglyExtra", key, value);
+        }
+    }
+
+    [DoNotToLua]
+    private static Dictionary<string, string> MyLogCallbackExtrasHandler()
+    {
+        // Returns the live dictionary, so later SetExtra calls appear in subsequent log extras.
+        return extras;
+    }
+}

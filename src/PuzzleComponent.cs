@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[SLua.CustomLuaClass]
+public class PuzzleComponent : MonoBehaviour {
+	UnityEngine.UI.Image[] images;
+	public TImage o_image;
+
+	/// <summary>
+	/// This field is not read.
+	/// </summary>
+	Vector2 cell=new Vector2(192,137);
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	public void Fill()
+	{
+		images=GetComponentsInChildren<PuzzleImage>(true);
+		RectTransform r1=transform as RectTransform;
+		RectTransform r2=o_image.transform as RectTransform;
+		// Size of the source picture in this space, including its scale.
+		float w=r2.rect.width*r2.localScale.x;
+		float h=r2.rect.height*r2.localScale.y;
+
+		// Source picture position in this object's local space.
+		var pos=transform.InverseTransformPoint(r2.position);
+
+		// Offset from the source picture's lower-left corner to this rect's lower-left corner.
+		float x=w/2-r1.rect.width/2-pos.x;
+		float y=h/2-r1.rect.height/2-pos.y;
+
+		foreach(var item in images)
+		{
+			PuzzleImage i=(PuzzleImage)item;
+			i.puzzleTex=o_image.sprite;
+			var m=i.material;
+			Vector4 v4;
+			v4=new Vector4();
+			RectTransform r=i.transform as RectTransform;
+			// Each piece gets its position as a fraction of the picture plus the picture-to-piece
+			// size ratio, so each shows its own slice.
+			v4.x=r.anchoredPosition.x/w+x/w;
+			v4.y=r.anchoredPosition.y/h+y/h;
+			v4.z=w/r.rect.width;
+			v4.w=h/r.rect.height;
+			m.SetVector("_UVOffset",v4);
+		}
+	}
+
+	public void Align()
+	{
+
+	}
+}

@@ -1,0 +1,74 @@
+using UnityEngine;
+using System;
+using System.IO;
+
+public class ScreenShotForCamera
+{
+    /// <summary>
+    /// Must run after the frame is rendered, since ReadPixels copies from the active render target.
+    /// </summary>
+    public static void CaptureScreenInner(string converFileName)
+    {
+        Texture2D screenshotTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.ARGB32, false);
+        if (screenshotTexture != null)
+        {
+            screenshotTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+            screenshotTexture.Apply();
+
+            CreatePicture(screenshotTexture, converFileName);
+        }
+    }
+    /// <summary>
+    /// Returns an RGB24 texture the caller owns, unless createPic is true, in which case
+    /// CreatePicture destroys it before it is returned.
+    /// </summary>
+    public static Texture2D CaptureScreen(bool createPic, string converFileName) {
+        Texture2D texture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
+        if (texture != null) {    
+            texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+            texture.Apply();
+            if (createPic == true) {
+                CreatePicture(texture, converFileName);
+            }
+        }
+        return texture;
+    }
+    public static Texture2D CaptureCamera(Camera camera, bool createPic, string converFileName) {
+        // Depth 0 means no depth buffer; a camera needing depth testing may render incorrectly.
+        RenderTexture renderTexture = new RenderTexture(Screen.width, Screen.height, 0);  
+        var oldTarget = camera.targetTexture;
+		camera.targetTexture = renderTexture;  
+        camera.Render();
+		// The previous active target and camera target are restored afterwards so other rendering
+		// is unaffected.
+		var oldst = RenderTexture.active;
+		RenderTexture.active = renderTexture;
+		Texture2D texture = new Texture2D(renderTexture.width, renderTexture.height, TextureFormat.RGB24, false);
+		texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);  
+		texture.Apply();
+        RenderTexture.active = oldst;
+        camera.targetTexture = oldTarget;
+        UnityEngine.Object.Destroy(renderTexture);
+        if (createPic == true) {
+            CreatePicture(texture, converFileName);
+        }
+        return texture;
+    }
+ 
+    /// <summary>
+    /// Encodes and then destroys the texture; the filename argument is not used and the path is
+    /// fixed.
+    /// </summary>
+    private static void CreatePicture(Texture2D text, string converFileName) {
+        byte[] b = text.EncodeToPNG();
+        string inputFilePath = "/tmp.png";
+        UnityEngine.Object.Destroy(text);
+        if ((inputFilePath != null) && (inputFilePath.Length > 0)) {
+            try {
+                File.WriteAllBytes(inputFilePath, b);
+            } catch (Exception e) {
+                Debug.Log("failed to write bytes2: " + e.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// 透明度渐变阶段定义
+/// </summary>
+public enum ShaderAnimationType
+{
+    /// <summary>
+    /// Step1 fades alpha, Step2 drives _U and Step3 drives _Radians.
+    /// </summary>
+    Step1 = 0,
+    Step2 = 1,
+    Step3 = 2
+}
+
+
+[SLua.CustomLuaClass]
+public class ShaderAnimation : TTweenAnimation
+{
+    public Material mat;
+    public ShaderAnimationType animationType;
+    public string shaderName = "_Fade";
+    public float fromF;
+    public float toF;
+    public Vector3 fromV;
+    public Vector3 toV;
+    public Color fromC;
+    public Color toC;
+
+    void Update()
+    {
+        base.Update();
+        UpdateUV();
+    }
+
+    public void Awake()
+    {
+        // Renderer.material makes a per-instance copy; this throws if there is no Renderer and mat
+        // is unset.
+        if (mat == null) mat = gameObject.GetComponent<Renderer>().material;
+    }
+
+    void UpdateUV()
+    {
+        switch (animationType)
+        {
+            case ShaderAnimationType.Step1: //透明变换2D
+                {
+                    // Alpha scales from 0 to toC.a with the tween progress; fromC is unused here.
+                    if (mat != null)
+                        mat.SetColor(shaderName, new Color(toC.r, toC.g, toC.b, toC.a * _currentPercent));
+                } break;
+            case ShaderAnimationType.Step2: //3D变换U角度
+                {
+                    UpdateUV1();
+                } break;
+            case ShaderAnimationType.Step3: //3D变换V角度
+                {
+                    UpdateUV2();
+                } break;
+            default:
+                break;
+        }
+    }
+
+    void UpdateUV1()
+    {
+        // The value is mirrored: progress toward toF of 90 writes 270.
+        if (mat != null)
+            mat.SetFloat("_U", 360 - Mathf.Lerp(fromF, toF, _currentPercent));
+    }
+
+    void UpdateUV2()
+    {
+        if (mat != null)
+            mat.SetFloat("_Radians", Mathf.Lerp(fromF, toF, _currentPercent));
+    }
+}
