@@ -1,0 +1,66 @@
+// Stand-in for UnityEngine's yield instructions (the engine is not rebuilt): waits the frame loop resolves on its fixed step.
+using System;
+using System.Collections;
+
+namespace UnityEngine
+{
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator routine;
+        internal string method;
+        internal object wait;
+        internal int frame;
+        internal double until;
+        internal bool done;
+    }
+
+    // Waited on until isDone; later stand-ins (bundle and web requests) set it.
+    public class AsyncOperation : YieldInstruction
+    {
+        public virtual bool isDone { get; set; }
+        public virtual float progress { get { return isDone ? 1f : 0f; } }
+        public int priority;
+        public bool allowSceneActivation = true;
+    }
+
+    // A coroutine nested in the one that yields it: it waits while keepWaiting.
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current { get { return null; } }
+        public bool MoveNext() { return keepWaiting; }
+        public virtual void Reset() { }
+    }
+
+    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
+    {
+        double end;
+        public WaitForSecondsRealtime(float time) { end = FrameLoop.unscaledTime + time - FrameLoop.Epsilon; }
+        public override bool keepWaiting { get { return FrameLoop.unscaledTime < end; } }
+    }
+
+    public sealed class WaitUntil : CustomYieldInstruction
+    {
+        Func<bool> predicate;
+        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
+        public override bool keepWaiting { get { return !predicate(); } }
+    }
+
+    public sealed class WaitWhile : CustomYieldInstruction
+    {
+        Func<bool> predicate;
+        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
+        public override bool keepWaiting { get { return predicate(); } }
+    }
+}

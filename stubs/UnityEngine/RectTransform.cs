@@ -1,0 +1,96 @@
+// Stand-in for UnityEngine's RectTransform (the engine is not rebuilt): anchors, pivot, sizeDelta and anchoredPosition, with rect, offsets and corners computed from the parent's rect as Unity does.
+using System;
+
+namespace UnityEngine
+{
+    public sealed class RectTransform : Transform
+    {
+        public enum Axis { Horizontal = 0, Vertical = 1 }
+        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
+
+        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot = new Vector2(0.5f, 0.5f);
+        public Vector2 sizeDelta = new Vector2(100f, 100f);
+        public Vector2 anchoredPosition;
+
+        Rect ParentRect { get { RectTransform p = m_Parent as RectTransform; return p != null ? p.rect : Rect.zero; } }
+        Vector2 AnchorReference
+        {
+            get
+            {
+                Rect p = ParentRect;
+                Vector2 a = p.min + Vector2.Scale(p.size, anchorMin), b = p.min + Vector2.Scale(p.size, anchorMax);
+                return a + Vector2.Scale(b - a, pivot);
+            }
+        }
+
+        public override Vector3 localPosition
+        {
+            get { Vector2 p = AnchorReference + anchoredPosition; return new Vector3(p.x, p.y, m_LocalPosition.z); }
+            set { anchoredPosition = (Vector2)value - AnchorReference; m_LocalPosition.z = value.z; }
+        }
+        public Vector3 anchoredPosition3D
+        {
+            get { return new Vector3(anchoredPosition.x, anchoredPosition.y, m_LocalPosition.z); }
+            set { anchoredPosition = value; m_LocalPosition.z = value.z; }
+        }
+
+        public Rect rect
+        {
+            get
+            {
+                Vector2 size = Vector2.Scale(ParentRect.size, anchorMax - anchorMin) + sizeDelta;
+                return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
+            }
+        }
+
+        public Vector2 offsetMin
+        {
+            get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); }
+            set
+            {
+                Vector2 d = value - offsetMin;
+                sizeDelta -= d;
+                anchoredPosition += Vector2.Scale(d, Vector2.one - pivot);
+            }
+        }
+        public Vector2 offsetMax
+        {
+            get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); }
+            set
+            {
+                Vector2 d = value - offsetMax;
+                sizeDelta += d;
+                anchoredPosition += Vector2.Scale(d, pivot);
+            }
+        }
+
+        public void GetLocalCorners(Vector3[] corners)
+        {
+            Rect r = rect;
+            corners[0] = new Vector3(r.xMin, r.yMin); corners[1] = new Vector3(r.xMin, r.yMax);
+            corners[2] = new Vector3(r.xMax, r.yMax); corners[3] = new Vector3(r.xMax, r.yMin);
+        }
+        public void GetWorldCorners(Vector3[] corners)
+        {
+            GetLocalCorners(corners);
+            Matrix4x4 m = localToWorldMatrix;
+            for (int i = 0; i < 4; i++) corners[i] = m.MultiplyPoint(corners[i]);
+        }
+
+        public void SetSizeWithCurrentAnchors(Axis axis, float size)
+        {
+            int i = (int)axis;
+            sizeDelta[i] = size - ParentRect.size[i] * (anchorMax[i] - anchorMin[i]);
+        }
+        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
+        {
+            int i = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
+            bool end = edge == Edge.Top || edge == Edge.Right;
+            anchorMin[i] = anchorMax[i] = end ? 1f : 0f;
+            sizeDelta[i] = size;
+            anchoredPosition[i] = end ? -inset - size * (1f - pivot[i]) : inset + size * pivot[i];
+        }
+    }
+}

@@ -1,0 +1,121 @@
+// Stand-in for UnityEngine's Transform (the engine is not rebuilt): hierarchy, sibling order, Find, local and world position, rotation and scale with their matrices.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space { World = 0, Self = 1 }
+
+    public class Transform : Component, IEnumerable
+    {
+        [NonSerialized] internal Transform m_Parent;
+        [NonSerialized] internal List<Transform> children = new List<Transform>();
+        internal Vector3 m_LocalPosition;
+        public Quaternion localRotation = Quaternion.identity;
+        public Vector3 localScale = Vector3.one;
+
+        public virtual Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Transform parent { get { return m_Parent; } set { SetParent(value); } }
+        public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
+        public int childCount { get { return children.Count; } }
+        public Transform GetChild(int index) { return children[index]; }
+        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
+
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 m = Matrix4x4.TRS(localPosition, localRotation, localScale);
+                return m_Parent != null ? m_Parent.localToWorldMatrix * m : m;
+            }
+        }
+        public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+
+        public Vector3 position
+        {
+            get { return m_Parent != null ? m_Parent.TransformPoint(localPosition) : localPosition; }
+            set { localPosition = m_Parent != null ? m_Parent.InverseTransformPoint(value) : value; }
+        }
+        public Quaternion rotation
+        {
+            get { return m_Parent != null ? m_Parent.rotation * localRotation : localRotation; }
+            set { localRotation = m_Parent != null ? Quaternion.Inverse(m_Parent.rotation) * value : value; }
+        }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 lossyScale { get { return m_Parent != null ? Vector3.Scale(m_Parent.lossyScale, localScale) : localScale; } }
+        public Vector3 right { get { return rotation * Vector3.right; } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+
+        public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
+        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+        public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
+        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
+        public Vector3 TransformVector(Vector3 v) { return localToWorldMatrix.MultiplyVector(v); }
+        public Vector3 InverseTransformVector(Vector3 v) { return worldToLocalMatrix.MultiplyVector(v); }
+        public void Translate(Vector3 d) { Translate(d, Space.Self); }
+        public void Translate(Vector3 d, Space space) { position += space == Space.Self ? TransformDirection(d) : d; }
+        public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
+        public void Rotate(Vector3 euler, Space space)
+        {
+            Quaternion q = Quaternion.Euler(euler);
+            if (space == Space.Self) localRotation = localRotation * q;
+            else rotation = q * rotation;
+        }
+        public void SetPositionAndRotation(Vector3 p, Quaternion q) { position = p; rotation = q; }
+
+        public void SetParent(Transform p) { SetParent(p, true); }
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            Vector3 wp = position, ws = lossyScale;
+            Quaternion wr = rotation;
+            bool wasActive = gameObject.activeInHierarchy;
+            if (m_Parent != null) m_Parent.children.Remove(this);
+            m_Parent = p;
+            if (p != null) p.children.Add(this);
+            if (worldPositionStays)
+            {
+                position = wp; rotation = wr;
+                Vector3 ps = p != null ? p.lossyScale : Vector3.one;
+                localScale = new Vector3(ps.x != 0 ? ws.x / ps.x : ws.x, ps.y != 0 ? ws.y / ps.y : ws.y, ps.z != 0 ? ws.z / ps.z : ws.z);
+            }
+            if (wasActive && !gameObject.activeInHierarchy) { m_Parent = null; GameObject.Deactivate(gameObject); m_Parent = p; }
+            else if (!wasActive && gameObject.activeInHierarchy) GameObject.Activate(gameObject, false);
+        }
+
+        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
+        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
+
+        List<Transform> Siblings()
+        {
+            if (m_Parent != null) return m_Parent.children;
+            return GameObject.all.FindAll(g => g.transform.m_Parent == null).ConvertAll(g => g.transform);
+        }
+        public int GetSiblingIndex() { return Siblings().IndexOf(this); }
+        public void SetSiblingIndex(int index)
+        {
+            if (m_Parent == null) return;
+            m_Parent.children.Remove(this);
+            m_Parent.children.Insert(Mathf.Clamp(index, 0, m_Parent.children.Count), this);
+        }
+        public void SetAsFirstSibling() { SetSiblingIndex(0); }
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+        public Transform Find(string path)
+        {
+            Transform t = this;
+            foreach (string part in path.Split('/'))
+            {
+                Transform next = null;
+                foreach (Transform c in t.children) if (c.name == part) { next = c; break; }
+                if (next == null) return null;
+                t = next;
+            }
+            return t;
+        }
+        public Transform FindChild(string path) { return Find(path); }
+    }
+}
