@@ -1,0 +1,5 @@
+// TEMPORARY: remove when the engine core is merged
+namespace UnityEngine
+{
+    public enum LogType { }
+}
