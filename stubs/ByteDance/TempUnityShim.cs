@@ -1,5 +1,0 @@
-// TEMPORARY: remove when the engine core is merged
-namespace UnityEngine
-{
-    public enum LogType { }
-}
