@@ -67,7 +67,7 @@ public class SDFFont : ScriptableObject {
 
     /// <summary>
     /// Measures the wrapped height and the right edge of the last glyph. There is no '?' fallback
-    /// here, so every character except line breaks needs a charMap entry or the lookup throws.
+    /// here, so every character except line breaks and whitespace needs a charMap entry or the lookup throws.
     /// </summary>
     public Vector2 GetPreferredSize(string s, SDFGenerateInfo info) {
         List<RichTextInfo> rst = new List<RichTextInfo>();
@@ -91,12 +91,15 @@ public class SDFFont : ScriptableObject {
                 // Integer division: fontSize 15 adds 7.
                 totalNum += info.fontSize / 2;
                 cTot += info.fontSize / 2;
+                continue;
             } else if (c == '　') {
                 totalNum += info.fontSize;
                 cTot += info.fontSize;
+                continue;
             } else if (c == '\t') {
                 totalNum += info.fontSize * 2;
                 cTot += info.fontSize * 2;
+                continue;
             }
             SDFCharInfo var = charMap[c];
             float a = var.advance;

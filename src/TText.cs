@@ -608,7 +608,7 @@ public class TText : Text,IGrayable
 			List<UIVertex> verts = (List<UIVertex>)cachedTextGenerator.verts;
 			Rect rect = TEffectUtils.GetRect(verts);
 			int num = verts.Count - 4;
-			float size2 = base.rectTransform.rect.size.x;
+			float size2 = base.rectTransform.rect.xMax;
 			int num2 = list4.Count / 6;
 			int num3 = 0;
 			// Searches back for the last glyph whose vertex 4 plus the ellipsis width fits. If

@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// An Image that loads its sprite by name through Loader and sizes itself to a box.
+/// </summary>
+public class TImage : Image
+{
+    string _spriteName;
+    /// <summary>
+    /// Setting the same name again does not reload. A load that finishes after the name changed is
+    /// dropped.
+    /// </summary>
+    public string spriteName
+    {
+        get { return _spriteName; }
+        set
+        {
+            if (value == _spriteName)
+                return;
+            _spriteName = value;
+            Loader.LoadAsset(value, (o) =>
+            {
+                if (this != null && _spriteName == value)
+                    SetSprite(o as Sprite);
+            }, null, typeof(Sprite));
+        }
+    }
+
+    public void SetSprite(Sprite sprite)
+    {
+        this.sprite = sprite;
+    }
+
+    /// <summary>
+    /// The largest size inside w by h with the sprite's aspect, or w by h without a sprite.
+    /// </summary>
+    public void SetRatioSize(float w, float h)
+    {
+        Vector2 size = new Vector2(w, h);
+        if (sprite != null)
+        {
+            size = sprite.rect.size * Mathf.Min(w / sprite.rect.width, h / sprite.rect.height);
+        }
+        rectTransform.sizeDelta = size;
+    }
+}
