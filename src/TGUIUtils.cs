@@ -40,5 +40,6 @@ public class TGUIUtils
     /// </summary>
     public static void Destroy_Object(UnityEngine.Object obj)
     {
+        UnityEngine.Object.Destroy(obj);
     }
 }

@@ -6,5 +6,28 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         float m_Aspect;
         public float aspect { get { return m_Aspect > 0f ? m_Aspect : (float)Screen.width / Screen.height; } set { m_Aspect = value; } }
+
+        // Screen points as Unity converts them for a full-screen viewport (z: distance along the camera's forward).
+        public bool orthographic;
+        public float orthographicSize = 5f, nearClipPlane = 0.3f, farClipPlane = 1000f;
+        public static Camera current;
+        public static Camera main { get { foreach (Camera c in FindObjectsOfType<Camera>()) if (c.enabled && c.CompareTag("MainCamera")) return c; return null; } }
+        Vector2 HalfSize(float z) { float h = orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); return new Vector2(h * aspect, h); }
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            Vector2 h = HalfSize(v.z);
+            return new Vector3((v.x / h.x + 1f) * 0.5f * Screen.width, (v.y / h.y + 1f) * 0.5f * Screen.height, v.z);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 s)
+        {
+            Vector2 h = HalfSize(s.z);
+            return transform.position + transform.rotation * new Vector3((s.x * 2f / Screen.width - 1f) * h.x, (s.y * 2f / Screen.height - 1f) * h.y, s.z);
+        }
+        public Ray ScreenPointToRay(Vector3 s)
+        {
+            Vector3 o = ScreenToWorldPoint(new Vector3(s.x, s.y, nearClipPlane));
+            return new Ray(o, orthographic ? transform.forward : o - transform.position);
+        }
     }
 }

@@ -84,6 +84,13 @@ namespace UnityEngine
             Vector3 d = b - a; float m = d.magnitude;
             return m <= maxDelta || m == 0f ? b : a + d / m * maxDelta;
         }
+        // Turns a toward b by at most maxRadiansDelta (a negative one turns away, up to opposite), the length moving by maxMagnitudeDelta.
+        public static Vector3 RotateTowards(Vector3 a, Vector3 b, float maxRadiansDelta, float maxMagnitudeDelta)
+        {
+            Vector3 u = a.normalized, v = b.normalized, p = (v - u * Dot(u, v)).normalized;
+            float angle = Mathf.Acos(Mathf.Clamp(Dot(u, v), -1f, 1f)), turn = Mathf.Clamp(maxRadiansDelta, angle - Mathf.PI, angle);
+            return (u * Mathf.Cos(turn) + p * Mathf.Sin(turn)) * Mathf.MoveTowards(a.magnitude, b.magnitude, maxMagnitudeDelta);
+        }
         public static float Angle(Vector3 a, Vector3 b)
         {
             float d = (float)Math.Sqrt(a.sqrMagnitude * b.sqrMagnitude);

@@ -1,12 +1,16 @@
-// Stand-in for UnityEngine's RectTransformUtility (the engine is not rebuilt): screen points as on a Screen Space - Overlay canvas, where screen and world coincide.
+// Stand-in for UnityEngine's RectTransformUtility (the engine is not rebuilt): screen points onto a rect through its canvas camera, or as on an overlay canvas (no camera), where screen and world coincide.
 namespace UnityEngine
 {
     public static class RectTransformUtility
     {
         public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
         {
-            localPoint = rect.InverseTransformPoint(screenPoint);
-            return true;
+            // As Unity: a ray from the camera (or straight into an overlay canvas) meets the rect's plane.
+            Ray ray = cam != null ? cam.ScreenPointToRay(screenPoint) : new Ray(new Vector3(screenPoint.x, screenPoint.y, -100f), Vector3.forward);
+            float d;
+            bool hit = new Plane(rect.rotation * Vector3.back, rect.position).Raycast(ray, out d);
+            localPoint = hit ? (Vector2)rect.InverseTransformPoint(ray.GetPoint(d)) : Vector2.zero;
+            return hit;
         }
 
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
