@@ -432,7 +432,7 @@ public class SDFFont : ScriptableObject {
         int num = 0;
         // Drops the first character, taken as '#'. An unparsable value leaves 0 and gives opaque
         // black. Example: #ff8800 gives (255,136,0,255).
-        int.TryParse(t.Substring(1), NumberStyles.HexNumber, null, out num);
+        int.TryParse(t.Substring(Math.Min(1, t.Length)), NumberStyles.HexNumber, null, out num);
         return new Color32((byte)((num >> 16) & 0xff), (byte)((num >> 8) & 0xff), (byte)((num & 0xff)), 0xff);
     }
     /// <summary>

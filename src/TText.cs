@@ -191,13 +191,14 @@ public class TText : Text,IGrayable
 
 	/// <summary>
 	/// Writes base.text so the text setter does not stop this same coroutine. t is clamped so the
-	/// last frame shows exactly the target. Example: 0 to 100 over 2 s shows 25 at 0.5 s.
+	/// last frame shows exactly the target (at once for a zero duration, where t is NaN). Example: 0 to
+	/// 100 over 2 s shows 25 at 0.5 s.
 	/// </summary>
 	private IEnumerator YieldTweenInt(string format,int from, int to, float duration){
 		var startTime = Time.time;
 		while (true) {
 			var t = (Time.time - startTime) / duration;
-			if (t > 1f) {
+			if (!(t <= 1f)) {
 				t = 1f;
 			}
 			var val = Mathf.RoundToInt (from * (1 - t) + to * t);

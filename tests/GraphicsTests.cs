@@ -69,6 +69,7 @@ public class GraphicsTests : System.IDisposable
         SDFGenerateInfo info = new SDFGenerateInfo { fontSize = 20, rect = new Rect(-25, -50, 50, 100), hWrap = true, lineSpace = 1, top = Color.white, bottom = Color.white };
         // The font has no space glyph: spaces are measured once, by their fixed width.
         Assert.Equal(new Vector2(55, 20), f.GetPreferredSize("ab ab", info));
+        Assert.Equal(new Vector2(15, 20), f.GetPreferredSize("<color=></color>a", info));
         VertexHelper vh = new VertexHelper();
         float pw = 0, ph = 0;
         f.Generate(vh, "<color=red>ab</color> aba", info, ref pw, ref ph);
