@@ -176,6 +176,11 @@ return H";
         // Calls the function; gives its first result. A Lua error comes back as an exception.
         public object call(params object[] args)
         {
+            return invoke(typeof(object), args);
+        }
+
+        object invoke(Type result, params object[] args)
+        {
             var L = LuaState.main.lua;
             int top = L.GetTop();
             L.RawGetInteger(LuaRegistry.Index, r);
@@ -186,9 +191,8 @@ return H";
                 L.SetTop(top);
                 throw new Exception(msg);
             }
-            object o = LuaObject.toObject(L, -1);
-            L.SetTop(top);
-            return o;
+            try { return LuaObject.read(L, -1, result); }
+            finally { L.SetTop(top); }
         }
 
         internal Delegate toDelegate(Type t)
@@ -205,11 +209,9 @@ return H";
         void A0() { call(); }
         void A1<T1>(T1 a) { call(a); }
         void A2<T1, T2>(T1 a, T2 b) { call(a, b); }
-        R F1<T1, R>(T1 a)
-        {
-            object o = call(a);
-            return o == null ? default(R) : o is R r ? r : (R)Convert.ChangeType(o, typeof(R));
-        }
+        void A3<T1, T2, T3>(T1 a, T2 b, T3 c) { call(a, b, c); }
+        R F0<R>() { return (R)invoke(typeof(R)); }
+        R F1<T1, R>(T1 a) { return (R)invoke(typeof(R), a); }
     }
 
     public class LuaTable : IEnumerable<KeyValuePair<object, object>>
