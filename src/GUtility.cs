@@ -26,7 +26,7 @@ public static class GUtility
         //创建MD5对象
         MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
         //将字符串转换为字节数组
-        byte[] bytes = Encoding.ASCII.GetBytes(input);
+        byte[] bytes = Encoding.UTF8.GetBytes(input);
         //得到加密后的字节数组
         byte[] hashBytes = md5.ComputeHash(bytes);
         //转换成字符串并返回
