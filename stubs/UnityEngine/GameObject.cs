@@ -119,15 +119,15 @@ namespace UnityEngine
             bool was = activeInHierarchy;
             if (!value && was) Deactivate(this);
             m_Active = value;
-            if (value && activeInHierarchy) Activate(this, true);
+            if (value && activeInHierarchy) Activate(this);
         }
 
-        internal static void Activate(GameObject go, bool wasSet)
+        internal static void Activate(GameObject go)
         {
             if (!go.activeInHierarchy) return;
             foreach (Component c in go.components.ToArray())
                 if (c is MonoBehaviour mb && !c.destroyed) FrameLoop.Wake(mb);
-            foreach (Transform ch in go.transform.children.ToArray()) Activate(ch.gameObject, wasSet);
+            foreach (Transform ch in go.transform.children.ToArray()) Activate(ch.gameObject);
         }
 
         internal static void Deactivate(GameObject go)

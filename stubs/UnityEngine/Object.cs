@@ -90,7 +90,7 @@ namespace UnityEngine
             foreach (KeyValuePair<object, object> kv in map)
                 if (kv.Key is Component c) CopyFields(c, (Component)kv.Value, map);
             if (parent != null) copy.transform.SetParent(parent, worldPositionStays);
-            GameObject.Activate(copy, false);
+            GameObject.Activate(copy);
             return original is GameObject ? copy : (Object)map[original];
         }
 

@@ -83,7 +83,7 @@ namespace UnityEngine
                 localScale = new Vector3(ps.x != 0 ? ws.x / ps.x : ws.x, ps.y != 0 ? ws.y / ps.y : ws.y, ps.z != 0 ? ws.z / ps.z : ws.z);
             }
             if (wasActive && !gameObject.activeInHierarchy) { m_Parent = null; GameObject.Deactivate(gameObject); m_Parent = p; }
-            else if (!wasActive && gameObject.activeInHierarchy) GameObject.Activate(gameObject, false);
+            else if (!wasActive && gameObject.activeInHierarchy) GameObject.Activate(gameObject);
         }
 
         public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
