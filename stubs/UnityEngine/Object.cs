@@ -40,7 +40,8 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.dontDestroyOnLoad = true;
+            if (go != null && go.transform.parent != null) Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+            else if (go != null) go.dontDestroyOnLoad = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -118,10 +119,19 @@ namespace UnityEngine
             for (Type t = src.GetType(); t != null && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly) continue;
+                    if (f.IsNotSerialized || f.IsInitOnly || !Kept(f.FieldType)) continue;
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && t.Assembly != typeof(Object).Assembly) continue;
                     f.SetValue(dst, Copy(f.GetValue(src), map));
                 }
+        }
+
+        // The field types Unity serializes, so Instantiate copies them; others keep their initial value.
+        static bool Kept(Type t)
+        {
+            if (t.IsArray) return Kept(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Kept(t.GetGenericArguments()[0]);
+            return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+                || (t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && !(t.Namespace ?? "").StartsWith("System"));
         }
 
         static object Copy(object v, Dictionary<object, object> map)
@@ -141,7 +151,7 @@ namespace UnityEngine
                 foreach (object e in (IList)v) n.Add(Copy(e, map));
                 return n;
             }
-            if (t.IsValueType || !t.IsSerializable || v is Delegate) return v;
+            if (t.IsValueType) return v;
             object c = Activator.CreateInstance(t, true);
             CopyFields(v, c, map);
             return c;
