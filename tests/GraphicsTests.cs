@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using SLua;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -50,6 +51,143 @@ public class GraphicsTests : System.IDisposable
         return s;
     }
 
+    [Fact]
+    public void TText_OutlineShadowAndGradientWorkOnTheGlyphQuads()
+    {
+        TText t = Label<TText>("ab", 200, 20);
+        Assert.Equal(12, Mesh(t).Count);
+        t.isOutLine = true;
+        t.isShadow = true;
+        t.colorType = TTextColorType.Gradient;
+        t.gradientTopColor = Color.red;
+        t.gradientBottomColor = Color.blue;
+        t.SetVerticesDirty();
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(12 * 5 * 2, m.Count);
+        Assert.Equal((Color32)Color.black, m[0].color);
+        Near(m[60].position + new Vector3(1, -1), m[0].position);
+        Assert.Equal((Color32)t.outLineColor, m[60].color);
+        Assert.Equal((Color32)Color.red, m[108].color);
+        Assert.Equal((Color32)Color.blue, m[110].color);
+    }
+
+    [Fact]
+    public void TText_UnderlineAndStrikeLinesRunUnderEachRow()
+    {
+        TText t = Label<TText>("abcdefgh", 40, 40);
+        t.isUnderLine = true;
+        t.isStrickLine = true;
+        t.strickLineColor = Color.green;
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(48 + 12 + 12, m.Count);
+        Near(new Vector3(-20, -1), m[48].position);
+        Near(new Vector3(20, 0), m[53].position);
+        Near(new Vector3(-20, -21), m[54].position);
+        Near(new Vector3(-20, 11), m[60].position);
+        Assert.Equal((Color32)Color.green, m[60].color);
+    }
+
+    [Fact]
+    public void TText_TailCutEndsAnOverlongLineWithDots()
+    {
+        TText t = Label<TText>("abcdefghijklmnop", 100, 20);
+        t.horizontalOverflow = HorizontalWrapMode.Overflow;
+        t.isTailCut = true;
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(7 * 6 + 3 * 6, m.Count);
+        Assert.Equal(50f, m.Max(v => v.position.x));
+    }
+
+    [Fact]
+    public void TText_WrapTailCutEndsTheLastShownRowWithDotsInsideTheRect()
+    {
+        TText t = Label<TText>("abcdefghijkl", 40, 40);
+        t.isWrapTailCut = true;
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(4 * 6 + 3 * 6, m.Count);
+        Assert.True(m.Max(v => v.position.x) <= 20f);
+        Assert.Equal(-20f, m.Skip(24).Min(v => v.position.y));
+    }
+
+    [Fact]
+    public void TText_TweenIntCountsOverItsDuration()
+    {
+        TText t = Label<TText>("", 100, 20);
+        t.TweenIntWithFormat("x{0}", 0, 100, 1f);
+        FrameLoop.Run(16);
+        Assert.Equal("x50", t.text);
+        FrameLoop.Run(30);
+        Assert.Equal("x100", t.text);
+        t.TweenInt(0, 7, 0f);
+        Assert.Equal("7", t.text);
+    }
+
+    [Fact]
+    public void TText_GreyModeSwitchesTheMaterial()
+    {
+        TText t = Label<TText>("a", 100, 20);
+        Mesh(t);
+        Assert.Same(TEffectUtils.DefaultGraphicMaterial, t.canvasRenderer.material);
+        t.ChangeGray(1);
+        Mesh(t);
+        Assert.True(t.canvasRenderer.material.IsKeywordEnabled("_GRAY"));
+        t.ChangeGray(0);
+        Mesh(t);
+        Assert.False(t.canvasRenderer.material.IsKeywordEnabled("_GRAY"));
+    }
+
+    [Fact]
+    public void LuaTText_BindingSetsAndReadsOptionsAndLanguageKeyTakesTextFromGetValueFunc()
+    {
+        TText t = Label<TText>("", 200, 20);
+        LuaState lua = new LuaState();
+        Lua_TText.reg(lua.L);
+        lua["t"] = t;
+        lua.doString(@"TText.getValueFunc = function(k) return 'T:' .. k end
+            t.isUseMultiLanguage = true; t.languageKey = 'hi'
+            t.isOutLine = true; t.outLineColor = {r = 1, g = 0, b = 0, a = 1}; t.colorType = 1");
+        try
+        {
+            Assert.Equal(4 * 6 * 5, Mesh(t).Count);
+            Assert.Equal("T:hi", lua.doString("return t.text"));
+            Assert.Equal(TTextColorType.Gradient, t.colorType);
+            Assert.Equal(Color.red, t.outLineColor);
+            Assert.Equal(true, lua.doString("return t.outLineColor.r == 1 and t.isOutLine"));
+            lua.doString("t.text = 'abc'; t:ChangeGray(1)");
+            Assert.Equal("abc", t.text);
+            Assert.True(t.material.IsKeywordEnabled("_GRAY"));
+        }
+        finally { TText.getValueFunc = null; }
+    }
+
+    [Fact]
+    public void TTextStyleManager_AppliesStylesAndColoursByIdAndLogsUnknownIds()
+    {
+        TTextStyleManager mgr = new GameObject("styles").AddComponent<TTextStyleManager>();
+        TTextStyle style = Add<TTextStyle>(100, 20);
+        style.fontSize = 30;
+        style.isOutLine = true;
+        TTextStyleColor colour = Add<TTextStyleColor>(100, 20);
+        colour.colorType = TTextColorType.Gradient;
+        colour.gradientTopColor = Color.cyan;
+        mgr.styles = new List<TTextStyle> { null, style };
+        mgr.colors = new List<TTextStyleColor> { null, colour };
+        TText t = Label<TText>("a", 100, 20);
+        TTextStyleManager.SetStyle(1, t);
+        TTextStyleManager.SetColor(1, t);
+        Assert.Equal(30, t.fontSize);
+        Assert.True(t.isOutLine);
+        Assert.Equal(1, t.fontStyleID);
+        Assert.Equal(TTextColorType.Gradient, t.colorType);
+        Assert.Equal(Color.cyan, t.gradientTopColor);
+        List<string> errors = new List<string>();
+        Application.LogCallback log = (msg, st, type) => { if (type == LogType.Error) errors.Add(msg); };
+        Application.logMessageReceived += log;
+        TTextStyleManager.SetColor(5, t);
+        Application.logMessageReceived -= log;
+        Assert.Equal(new[] { "没有这个Color Style 5了，请修改代码重新设置。" }, errors);
+    }
+
     static SDFFont MakeSdfFont()
     {
         SDFFont f = ScriptableObject.CreateInstance<SDFFont>();
@@ -80,6 +218,33 @@ public class GraphicsTests : System.IDisposable
         Assert.Equal((Color32)Color.white, m[18].color);
         Assert.Equal(new Rect(-25, 10, 10, 20), TEffectUtils.GetRect(m.Skip(30).ToList()));
         Assert.Equal(40f, ph);
+    }
+
+    [Fact]
+    public void TText_WithAnSdfFontDrawsThroughIt()
+    {
+        TText t = Label<TText>("", 50, 100);
+        t.sdfFont = MakeSdfFont();
+        t.text = "ab ab";
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(5 * 6, m.Count);
+        Assert.Equal(0.2f, m[0].normal.z);
+        Assert.Same(TEffectUtils.DefaultSDFGraphicMaterial, t.canvasRenderer.material);
+        Assert.Equal(55f, t.preferredWidth);
+    }
+
+    [Fact]
+    public void UrlText_ClickOnTheLinkWordsCallsBackWithItsKey()
+    {
+        UrlText u = Label<UrlText>("go <url=K1>here</url>!", 200, 20);
+        List<string> got = new List<string>();
+        u.OnClick = k => got.Add(k);
+        Assert.Equal(8 * 6, Mesh(u).Count);
+        IPointerClickHandler h = u;
+        h.OnPointerClick(new PointerEventData { position = new Vector2(-90, 0) });
+        h.OnPointerClick(new PointerEventData { position = new Vector2(-50, 0) });
+        Assert.Equal(new[] { "K1" }, got);
+        Assert.Equal("go <url=K1>here</url>!", u.text);
     }
 
     [Fact]
