@@ -56,6 +56,8 @@ public class AnimationTool : TrunkAnimation, ISington {
 
 	public static void SetObjectAlpha(GameObject o, float alpha)
 	{
+		// The object's own CanvasGroup (the one AlphaAnimation requires), found even while inactive.
+		o.GetComponent<CanvasGroup>().alpha = alpha;
 	}
 	#endregion
 	#region coroutine functions

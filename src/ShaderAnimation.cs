@@ -10,7 +10,13 @@ public enum ShaderAnimationType
     /// </summary>
     Step1 = 0,
     Step2 = 1,
-    Step3 = 2
+    Step3 = 2,
+    /// <summary>
+    /// Float, Vector and Color tween the shaderName property from the from to the to value.
+    /// </summary>
+    Float,
+    Vector,
+    Color
 }
 
 
@@ -33,12 +39,42 @@ public class ShaderAnimation : TTweenAnimation
         UpdateUV();
     }
 
-    public void Awake()
+    public override void Awake()
     {
+        base.Awake();
         // Renderer.material makes a per-instance copy; this throws if there is no Renderer and mat
         // is unset.
         if (mat == null) mat = gameObject.GetComponent<Renderer>().material;
     }
+
+	/// <summary>
+	/// Keeps the progress for the Step modes (applied in Update). mat is written directly, so
+	/// every user of that material sees the change.
+	/// </summary>
+	protected override void TweenPlayIntervarl(float value)
+	{
+		_currentPercent = value;
+		switch(animationType)
+		{
+		case ShaderAnimationType.Float:
+			mat.SetFloat(shaderName,fromF*(1-value)+toF*value);
+			break;
+		case ShaderAnimationType.Vector:
+			{
+				// Vector mode blends the reciprocals of z; zero z values divide by zero.
+				float offbase =1/toV.z;
+				float offest =1/fromV.z;
+				float vz=offest-(offest-offbase)*value;
+				// At value 0 the z term is 1/0 and becomes infinity.
+				var tov=new Vector3(toV.x,toV.y,1/(vz*(value)));
+				mat.SetVector(shaderName,Vector3.Lerp(fromV,tov,value));
+				break;
+			}
+		case ShaderAnimationType.Color:
+			mat.SetColor(shaderName,Color.Lerp(fromC,toC,value));
+			break;
+		}
+	}
 
     void UpdateUV()
     {

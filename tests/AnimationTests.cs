@@ -1,0 +1,218 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Animations on the frame loop: the step is 1/30 s, and a tween's update shows the time reached
+// by the update before, so after n frames a 1 s tween shows t = (n - 1) / 30.
+[Collection("Engine")]
+public class AnimationTests
+{
+    public AnimationTests() { FrameLoop.Reset(); }
+
+    static void Near(float expected, float actual) { Assert.Equal(expected, actual, 3); }
+    static void Near(Vector3 expected, Vector3 actual) { Assert.True((expected - actual).magnitude < 1e-3f, expected + " != " + actual); }
+
+    static T Tween<T>(Action<T> setup, params Type[] with) where T : TTweenAnimation
+    {
+        GameObject o = new GameObject(typeof(T).Name, with);
+        Renderer r = o.GetComponent<Renderer>();
+        if (r != null) r.material = new Material(Shader.Find("test"));
+        T a = o.AddComponent<T>();
+        a.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
+        setup(a);
+        a.Play(0);
+        return a;
+    }
+
+    [Fact]
+    public void FrameAnimationRepeatsRunsBackwardsAndCallsBack()
+    {
+        FrameAnimation a = new GameObject("f").AddComponent<FrameAnimation>();
+        a.length = 4;
+        a.repeatCout = 1;
+        int intervals = 0, finished = 0;
+        a.intervalCallBack = f => intervals++;
+        a.finishedCallBack = f => finished++;
+        a.Play();
+        FrameLoop.Run(2);
+        Assert.Equal(2, a.currentFrame);
+        FrameLoop.Run(6);
+        Assert.Equal(0, finished);
+        FrameLoop.Run(1);
+        Assert.Equal(1, finished);
+        Assert.Equal(8, intervals);
+        Assert.Equal(3, a.currentFrame);
+
+        a.isClock = false;
+        a.fps = 15;
+        a.Play();
+        Assert.Equal(3, a.currentFrame);
+        FrameLoop.Run(4);
+        Assert.Equal(1, a.currentFrame);
+        FrameLoop.Run(5);
+        Assert.Equal(2, finished);
+        Assert.Equal(0, a.currentFrame);
+    }
+
+    [Fact]
+    public void EachTweenMovesItsValueFromFromToTo()
+    {
+        ScaleAnimation scale = Tween<ScaleAnimation>(a => { a.from = Vector3.zero; a.to = Vector3.one * 2; });
+        RotateAnimation rotate = Tween<RotateAnimation>(a => a.to = new Vector3(0, 0, 90));
+        LineAnimation line = Tween<LineAnimation>(a => { a.from = new Vector3(0, 0, 7); a.to = new Vector3(10, 20, 9); });
+        RTLineAnimation rtLine = Tween<RTLineAnimation>(a => { a.isLockAxes = new Vector3(1, 0, 0); a.to = new Vector3(10, 20, 0); }, typeof(RectTransform));
+        FantasyLineAnimation arc = Tween<FantasyLineAnimation>(a =>
+        {
+            a.to = new Vector3(10, 0, 0);
+            a.fantasyCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0));
+        });
+        BezierLineAnimation bezier = Tween<BezierLineAnimation>(a => { a.cross = new Vector3(10, 10, 0); a.to = new Vector3(20, 0, 0); });
+        MatColorAnimation matColor = Tween<MatColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(Renderer));
+        MatUVAnimation uv = Tween<MatUVAnimation>(a => a.uSpeed = 2, typeof(Renderer));
+        ShaderAnimation shaderFloat = Tween<ShaderAnimation>(a => { a.animationType = ShaderAnimationType.Float; a.shaderName = "_Cut"; a.toF = 4; }, typeof(Renderer));
+        ShaderAnimation shaderFade = Tween<ShaderAnimation>(a => a.toC = Color.red, typeof(Renderer));
+        FrameLoop.Run(16);
+
+        Near(Vector3.one, scale.transform.localScale);
+        Near(new Vector3(0, 0, 45), rotate.transform.localEulerAngles);
+        Near(new Vector3(5, 10, 0), line.transform.localPosition);
+        Assert.Equal(new Vector2(0, 10), ((RectTransform)rtLine.transform).anchoredPosition);
+        Near(new Vector3(5, 10, 0), arc.transform.localPosition);
+        Near(new Vector3(10, 5, 0), bezier.transform.localPosition);
+        Near(0.5f, matColor.GetComponent<Renderer>().material.color.g);
+        Near(1f, uv.render.material.GetTextureOffset("_MainTex").x);
+        Near(2f, shaderFloat.mat.GetFloat("_Cut"));
+        Near(0.5f, shaderFade.mat.GetColor("_Fade").a);
+    }
+
+    [Fact]
+    public void TweenDelayPingPongLoopStartValueAndReset()
+    {
+        AlphaAnimation a = Tween<AlphaAnimation>(t => { t.delay = 0.5f; t.tweenType = TTweenAnimation.TweenPlayType.PingPong; });
+        CanvasGroup group = a.GetComponent<CanvasGroup>();
+        Assert.Equal(1f, group.alpha);
+        FrameLoop.Run(16);
+        Assert.Equal(1f, group.alpha);
+        FrameLoop.Run(15);
+        Near(0.5f, group.alpha);
+        FrameLoop.Run(16);
+        Near(0f, group.alpha);
+        FrameLoop.Run(30);
+        Near(0.5f, group.alpha);
+        bool done = false;
+        a.finishedCallBack = t => done = true;
+        FrameLoop.Run(17);
+        Assert.True(done);
+        Assert.Equal(1f, group.alpha);
+
+        AlphaAnimation loop = Tween<AlphaAnimation>(t => t.isLoop = true);
+        FrameLoop.Run(46);
+        Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
+        loop.Stop(TTweenAnimation.STOPACTION.RESET);
+        FrameLoop.Run(3);
+        Assert.Equal(1f, loop.GetComponent<CanvasGroup>().alpha);
+
+        loop.startValue = 0.25f;
+        loop.gameObject.SetActive(false);
+        loop.gameObject.SetActive(true);
+        Near(0.75f, loop.GetComponent<CanvasGroup>().alpha);
+    }
+
+    [Fact]
+    public void ShakeStaysWithinRangeAndStopsAtRest()
+    {
+        ShakeAnimation s = new GameObject("s").AddComponent<ShakeAnimation>();
+        s.transform.localPosition = new Vector3(1, 2, 3);
+        s.shakeRange = 0.5f;
+        s.Play();
+        HashSet<Vector3> seen = new HashSet<Vector3>();
+        for (int i = 0; i < 10; i++)
+        {
+            FrameLoop.Step();
+            Vector3 d = s.transform.localPosition - new Vector3(1, 2, 3);
+            Assert.True(Mathf.Abs(d.x) <= 0.5f && Mathf.Abs(d.y) <= 0.5f && d.z == 0, d.ToString());
+            seen.Add(d);
+        }
+        Assert.Equal(10, seen.Count);
+        s.Stop();
+        FrameLoop.Run(2);
+        Assert.Equal(new Vector3(1, 2, 3), s.transform.localPosition);
+    }
+
+    class Host : MonoBehaviour { }
+
+    static IEnumerator WaitThen(float time, Action then)
+    {
+        yield return AnimationTool.Wait(time);
+        then();
+    }
+
+    [Fact]
+    public void AnimationToolHidesShowsScalesAndWaits()
+    {
+        GameObject o = new GameObject("panel");
+        AnimationTool.HideObjectWithAlpha(o, 0.5f);
+        FrameLoop.Run(8);
+        float alpha = o.GetComponent<CanvasGroup>().alpha;
+        Assert.True(alpha > 0 && alpha < 1 && o.activeSelf);
+        FrameLoop.Run(12);
+        Assert.False(o.activeSelf);
+        o.SetActive(true);
+        Assert.Equal(1f, o.GetComponent<CanvasGroup>().alpha);
+
+        AnimationTool.ShowObjectWithAlpha(o, 0.5f);
+        Assert.Equal(0f, o.GetComponent<CanvasGroup>().alpha);
+        FrameLoop.Run(20);
+        Assert.Equal(1f, o.GetComponent<CanvasGroup>().alpha);
+
+        AnimationTool.Scale(o, 0.5f, 2f);
+        FrameLoop.Run(20);
+        Assert.Equal(new Vector3(2, 2, 1), o.transform.localScale);
+
+        bool waited = false;
+        new GameObject("w").AddComponent<Host>().StartCoroutine(WaitThen(0.5f, () => waited = true));
+        FrameLoop.Run(15);
+        Assert.False(waited);
+        FrameLoop.Run(3);
+        Assert.True(waited);
+    }
+
+    [Fact]
+    public void AnimGroupPlaysAndRevertsItsAnimationsTogether()
+    {
+        GameObject o = new GameObject("g");
+        AnimGroup g = o.AddComponent<AnimGroup>();
+        ScaleAnimation scale = o.AddComponent<ScaleAnimation>();
+        AlphaAnimation alpha = o.AddComponent<AlphaAnimation>();
+        g.anims = new TTweenAnimation[] { scale, alpha };
+        foreach (TTweenAnimation a in g.anims) a.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
+        g.Play();
+        FrameLoop.Run(16);
+        Near(0.75f * Vector3.one, scale.transform.localScale);
+        Near(0.5f, o.GetComponent<CanvasGroup>().alpha);
+        FrameLoop.Run(16);
+        g.Revert();
+        FrameLoop.Run(16);
+        Near(0.75f * Vector3.one, scale.transform.localScale);
+        Near(0.5f, o.GetComponent<CanvasGroup>().alpha);
+        FrameLoop.Run(16);
+        Near(0.5f * Vector3.one, scale.transform.localScale);
+        Assert.Equal(1f, o.GetComponent<CanvasGroup>().alpha);
+    }
+
+    [Fact]
+    public void PopupAnimScalesAndFadesItsPanelIn()
+    {
+        GameObject o = new GameObject("popup");
+        o.AddComponent<PopupAnim>();
+        FrameLoop.Run(5);
+        float alpha = o.GetComponent<CanvasGroup>().alpha;
+        Assert.True(alpha > 0 && alpha < 1);
+        Assert.True(o.transform.localScale.x > 0.5f && o.transform.localScale.x < 1.1f);
+        FrameLoop.Run(10);
+        Assert.Equal(1f, alpha = o.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(Vector3.one, o.transform.localScale);
+    }
+}
