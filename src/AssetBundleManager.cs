@@ -323,8 +323,9 @@ public class AssetBundleManager : MonoBehaviour, ISington
             for (int i = 0, imax = depends.Length; i < imax; ++i)
             {
                 //AB 内存资源可能比较大，循环释放主AB依赖，但要防止不停地死循环
-                if (abName != depends[i])
+                if (abName != depends[i] && this.abMap.ContainsKey(depends[i]))
                 {
+                    this.abMap[depends[i]].refCount--;
                     // mainAB is false here, so the recursion stops one level below the main
                     // bundle.
                     LateCheckUnLoadAB(depends[i], false);
@@ -344,7 +345,7 @@ public class AssetBundleManager : MonoBehaviour, ISington
         this.abMap[fn].refCount -- ;
         // Unlike UnLoadAB, this checks at once rather than at frame end. It returns whether the
         // bundle is still loaded.
-        LateCheckUnLoadAB(fn);
+        LateCheckUnLoadAB(fn, false);
         return this.abMap.ContainsKey(fn);
     }
 

@@ -144,7 +144,7 @@ public class HTTPBreakPointLoader : MonoBehaviour
         }
         else
         {
-            QuickAcessUtils.CheckDirectory(Path.GetDirectoryName(to), false);
+            LuaHelper.CheckDirectory(Path.GetDirectoryName(to), false);
             sw = new FileStream(tmpPath, FileMode.Create);
         }
 

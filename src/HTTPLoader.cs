@@ -41,7 +41,7 @@ public class HTTPLoader
             {
                 // The parent directory must exist before the write; any IO failure is reported
                 // through error, not thrown.
-                QuickAcessUtils.CheckDirectory(Path.GetDirectoryName(to), false);
+                LuaHelper.CheckDirectory(Path.GetDirectoryName(to), false);
                 File.WriteAllBytes(to, data);
                 suc();
             }

@@ -269,7 +269,7 @@
           using (var www = new UnityEngine.WWW(path))
           {
               yield return www;
-              if(!string.IsNullOrEmpty(www.error) && www.texture!=null)
+              if(!string.IsNullOrEmpty(www.error) || www.texture==null)
               {
                   Debug.LogError(www.error);
                   error();
@@ -277,7 +277,7 @@
               else
               {
                   var tex = www.texture;
-                  var sprite= Sprite.Create(www.texture, new Rect(0, 0, tex.width, tex.height), new Vector2(tex.width/2,tex.height/2));
+                  var sprite= Sprite.Create(www.texture, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f,0.5f));
                   comp(sprite);
               }
           }
