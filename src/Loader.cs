@@ -65,7 +65,7 @@
                           Debug.LogError(www.error);
                           return null;
                       }
-                      if (www.isDone)
+                      if (www.isDone && string.IsNullOrEmpty(www.error))
                           break;
                   }
                   return www.text;
@@ -92,7 +92,7 @@
                           Debug.LogError(www.error);
                           return null;
                       }
-                      if (www.isDone)
+                      if (www.isDone && string.IsNullOrEmpty(www.error))
                           break;
                   }
                   return www.bytes;
@@ -114,7 +114,7 @@
                   {
                       if (!string.IsNullOrEmpty(www.error))
                           return null;
-                      if (www.isDone)
+                      if (www.isDone && string.IsNullOrEmpty(www.error))
                           break;
                   }
                   return www.texture;

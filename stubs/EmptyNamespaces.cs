@@ -3,3 +3,4 @@ namespace SuperScrollView { internal class Placeholder { } }
 namespace RedDotNetwork { internal class Placeholder { } }
 namespace Telnefen.Core.Base { internal class Placeholder { } }
 namespace Telnefen.Core.Asset { internal class Placeholder { } }
+namespace UnityEngine.Networking { internal class Placeholder { } }
