@@ -59,12 +59,18 @@ public class LuaHelper : MonoBehaviour, ISington
 
     public static void CloseInput()
     {
-        EventSystem.current.enabled = false;
+        if (EventSystem.current)
+        {
+            EventSystem.current.enabled = false;
+        }
     }
 
     public static void OpenInput()
     {
-        EventSystem.current.enabled = true;
+        if (EventSystem.current)
+        {
+            EventSystem.current.enabled = true;
+        }
     }
 
     public static void SetLayer(Transform t, string layerName)
