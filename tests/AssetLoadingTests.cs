@@ -85,7 +85,7 @@ public class AssetLoadingTests : IDisposable
         while (!done() && DateTime.UtcNow < end)
         {
             FrameLoop.Step();
-            Thread.Sleep(5);
+            Thread.Sleep(10);
         }
         Assert.True(done());
     }
