@@ -21,6 +21,7 @@ public class AssetLoadingTests : IDisposable
     readonly string streaming;
     readonly List<string> log = new List<string>();
     readonly Application.LogCallback onLog;
+    readonly string[] paths = { Application.dataPath, Application.persistentDataPath };
 
     public AssetLoadingTests()
     {
@@ -40,6 +41,8 @@ public class AssetLoadingTests : IDisposable
     {
         Application.logMessageReceived -= onLog;
         FrameLoop.Reset();
+        Application.dataPath = paths[0];
+        Application.persistentDataPath = paths[1];
         Directory.Delete(root, true);
     }
 
