@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's GameObject (the engine is not rebuilt): components (RequireComponent honoured), activity with the lifecycle messages, layer (LayerMask's names), tag, Find.
+// Stand-in for UnityEngine's GameObject (the engine is not rebuilt): components (RequireComponent honoured), activity with the lifecycle messages, layer, tag, Find.
 using System;
 using System.Collections.Generic;
 
@@ -156,11 +156,5 @@ namespace UnityEngine
             }
             return null;
         }
-    }
-
-    public struct LayerMask
-    {
-        public static string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-        public static int NameToLayer(string layerName) { return Array.IndexOf(names, layerName); }
     }
 }
