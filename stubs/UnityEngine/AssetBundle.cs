@@ -36,7 +36,7 @@ namespace UnityEngine
 
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
 
-        public Object LoadAsset(string name, Type type)
+        Object LoadAsset(string name, Type type)
         {
             if (destroyed || !assets.TryGetProperty(name, out JsonElement e)) return null;
             Object o = Make(e, type);
