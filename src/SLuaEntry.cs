@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using UnityEngine;
+using SLua;
+
+/// <summary>
+/// Starts the game's Lua: creates the state, registers the C# bindings, finds modules along the
+/// loaded paths and runs the entry module main.
+/// </summary>
+public class SLuaEntry : MonoBehaviour, ISington
+{
+    public static SLuaEntry instance
+    {
+        get
+        {
+            return SingtonMng.GetMono<SLuaEntry>();
+        }
+    }
+
+    public void SingtonInit()
+    {
+    }
+
+    public void BeginLua()
+    {
+        var state = new LuaState();
+        Lua_LuaHelper.reg(state.L);
+        Lua_LuaJson.reg(state.L);
+        state.addLoader(FindModule);
+        try
+        {
+            state.doString("require 'main'");
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("Lua main: " + e.Message);
+        }
+    }
+
+    // Module a.b is the plain Lua source a.b.bytes, the first found along the loaded paths.
+    static byte[] FindModule(string name)
+    {
+        foreach (string dir in AssetBundlePathDefine.loadedPath)
+        {
+            string path = dir + "/" + name + ".bytes";
+            if (File.Exists(path))
+            {
+                return File.ReadAllBytes(path);
+            }
+        }
+        return null;
+    }
+}
