@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using SLua;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 // Animations on the frame loop: the step is 1/30 s, and a tween's update shows the time reached
@@ -73,6 +76,7 @@ public class AnimationTests
         MatUVAnimation uv = Tween<MatUVAnimation>(a => a.uSpeed = 2, typeof(Renderer));
         ShaderAnimation shaderFloat = Tween<ShaderAnimation>(a => { a.animationType = ShaderAnimationType.Float; a.shaderName = "_Cut"; a.toF = 4; }, typeof(Renderer));
         ShaderAnimation shaderFade = Tween<ShaderAnimation>(a => a.toC = Color.red, typeof(Renderer));
+        ColorAnimation color = Tween<ColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(RectTransform), typeof(Image));
         FrameLoop.Run(16);
 
         Near(Vector3.one, scale.transform.localScale);
@@ -85,6 +89,7 @@ public class AnimationTests
         Near(1f, uv.render.material.GetTextureOffset("_MainTex").x);
         Near(2f, shaderFloat.mat.GetFloat("_Cut"));
         Near(0.5f, shaderFade.mat.GetColor("_Fade").a);
+        Near(0.5f, color.GetComponent<Image>().color.g);
     }
 
     [Fact]
@@ -214,5 +219,92 @@ public class AnimationTests
         FrameLoop.Run(10);
         Assert.Equal(1f, alpha = o.GetComponent<CanvasGroup>().alpha);
         Assert.Equal(Vector3.one, o.transform.localScale);
+    }
+
+    [Fact]
+    public void LuaDrivesShakeShaderColourAndValueTweens()
+    {
+        LuaState lua = new LuaState();
+        Lua_ShakeAnimation.reg(lua.L);
+        Lua_ShaderAnimation.reg(lua.L);
+        Lua_ColorAnimation.reg(lua.L);
+        ShakeAnimation shake = new GameObject("s").AddComponent<ShakeAnimation>();
+        ShaderAnimation shader = new GameObject("m", typeof(Renderer)).AddComponent<ShaderAnimation>();
+        shader.GetComponent<Renderer>().material = new Material(Shader.Find("test"));
+        ColorAnimation color = new GameObject("c").AddComponent<ColorAnimation>();
+        color.to = Color.red;
+        lua["shake"] = shake;
+        lua["shader"] = shader;
+        lua["color"] = color;
+        lua.doString(@"
+            shake.shakeRange = 2; shake:Play()
+            shader:Awake(); shader.animationType = 3; shader.shaderName = '_Cut'; shader.toF = 8
+            color.from = color.to
+            function get_tweenhelper_fn(cmd) return function(c, v) _G[cmd] = v; target = c end end");
+        Assert.Same(shader.GetComponent<Renderer>().material, shader.mat);
+        Assert.Equal(Color.red, color.from);
+        ValueAnimation value = Tween<ValueAnimation>(a => { a.luaCmd = "got"; a.component = color; a.to = 10; });
+        shader.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
+        shader.Play(0);
+        FrameLoop.Run(16);
+        Near(4f, shader.mat.GetFloat("_Cut"));
+        Near(5f, Convert.ToSingle(lua["got"]));
+        Assert.Same(color, lua["target"]);
+        Assert.True(shake.transform.localPosition.magnitude > 0);
+        lua.doString("shake:Stop()");
+        Assert.Equal(Vector3.zero, shake.transform.localPosition);
+    }
+
+    [Fact]
+    public void GestureSwipeFromTheLeftEdgeDragsAndFinishesBack()
+    {
+        RectTransform back = (RectTransform)new GameObject("back", typeof(RectTransform)).transform;
+        GestureRecognizer g = new GameObject("view", typeof(RectTransform)).AddComponent<GestureRecognizer>();
+        RectTransform rt = (RectTransform)g.transform;
+        g.backRt = back;
+        bool gone = false;
+        g.ViewDisappear = () => gone = true;
+        FrameLoop.Step();
+        g.OnPointerDown(new PointerEventData { position = new Vector2(300, 500) });
+        g.OnDrag(new PointerEventData { delta = new Vector2(450, 0) });
+        Assert.Equal(0, rt.anchoredPosition.x);
+        g.OnPointerDown(new PointerEventData { position = new Vector2(10, 500) });
+        g.OnDrag(new PointerEventData { delta = new Vector2(450, 0) });
+        Assert.Equal(450, rt.anchoredPosition.x);
+        Assert.Equal(-75, back.anchoredPosition.x);
+        g.OnPointerUp(new PointerEventData());
+        FrameLoop.Run(2);
+        Assert.True(rt.anchoredPosition.x > 450 && rt.anchoredPosition.x < 750 && !gone);
+        FrameLoop.Run(3);
+        Assert.True(gone);
+        Assert.Equal(750, rt.anchoredPosition.x);
+        Assert.Equal(0, back.anchoredPosition.x);
+    }
+
+    [Fact]
+    public void OneYuanAnimScrollsFastThenSlowAndStopsWhereTold()
+    {
+        GameObject o = new GameObject("reel");
+        for (int i = 0; i < 15; i++) new GameObject("n" + i, typeof(RectTransform)).transform.SetParent(o.transform);
+        OneYuanAnim reel = o.AddComponent<OneYuanAnim>();
+        bool stopped = false;
+        reel.Init(() => stopped = true);
+        RectTransform sixty = (RectTransform)o.transform.GetChild(7);
+        reel.StartAnim();
+        FrameLoop.Run(2);
+        Assert.Equal(-440, sixty.anchoredPosition.y);
+        reel.StartAnimFast();
+        FrameLoop.Run(13);
+        Assert.Equal(-40, sixty.anchoredPosition.y);
+        reel.Slow();
+        // Slow play stops only after 3 s of wall clock (OneYuanAnim.GetTimestamp).
+        for (int i = 0; i < 3000 && !stopped; i++)
+        {
+            FrameLoop.Step();
+            System.Threading.Thread.Sleep(2);
+        }
+        Assert.True(stopped);
+        FrameLoop.Run(3);
+        Assert.Equal(-420, sixty.anchoredPosition.y);
     }
 }
