@@ -141,7 +141,7 @@ public class TypewriterEffect : MonoBehaviour
             {
                 ++index;
                 index = Mathf.Min(index, textLenth);
-                return false;
+                return true;
             }
             ++i;
         }

@@ -32,31 +32,52 @@ public class AnimationTests
     [Fact]
     public void FrameAnimationRepeatsRunsBackwardsAndCallsBack()
     {
-        FrameAnimation a = new GameObject("f").AddComponent<FrameAnimation>();
-        a.length = 4;
+        TextAnimation a = new GameObject("f", typeof(RectTransform)).AddComponent<TextAnimation>();
+        a.text = a.GetComponent<TText>();
+        a.texts = new List<string> { "a", "b", "c", "d" };
         a.repeatCout = 1;
         int intervals = 0, finished = 0;
         a.intervalCallBack = f => intervals++;
         a.finishedCallBack = f => finished++;
         a.Play();
         FrameLoop.Run(2);
-        Assert.Equal(2, a.currentFrame);
+        Assert.Equal("b", a.text.text);
         FrameLoop.Run(6);
         Assert.Equal(0, finished);
         FrameLoop.Run(1);
         Assert.Equal(1, finished);
         Assert.Equal(8, intervals);
-        Assert.Equal(3, a.currentFrame);
+        Assert.Equal("d", a.text.text);
 
         a.isClock = false;
         a.fps = 15;
         a.Play();
-        Assert.Equal(3, a.currentFrame);
         FrameLoop.Run(4);
-        Assert.Equal(1, a.currentFrame);
-        FrameLoop.Run(5);
+        Assert.Equal("b", a.text.text);
+        FrameLoop.Run(4);
         Assert.Equal(2, finished);
-        Assert.Equal(0, a.currentFrame);
+        Assert.Equal("a", a.text.text);
+    }
+
+    [Fact]
+    public void TypewriterTypesTagsWholeAndFinishesFromLua()
+    {
+        TypewriterEffect tw = new GameObject("tw", typeof(RectTransform), typeof(TText)).AddComponent<TypewriterEffect>();
+        LuaState lua = new LuaState();
+        Lua_TypewriterEffect.reg(lua.L);
+        lua["tw"] = tw;
+        lua.doString(@"
+            tw.charsPerSecond = 10; tw:SetFullText('<b>ab</b><i>cd</i>e')
+            tw.onFinish = function() finished = (finished or 0) + 1 end");
+        FrameLoop.Run(2);
+        Assert.Equal("<b>a</b>", tw.mLabel.text);
+        FrameLoop.Run(7);
+        Assert.Equal("<b>ab</b><i>c</i>", tw.mLabel.text);
+        lua.doString("tw:Finish()");
+        Assert.Equal(1, Convert.ToInt32(lua["finished"]));
+        FrameLoop.Run(2);
+        Assert.Equal("<b>ab</b><i>cd</i>e", tw.mLabel.text);
+        Assert.False(tw.isActive);
     }
 
     [Fact]
