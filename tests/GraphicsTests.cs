@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using SLua;
+using UIComponent;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -234,6 +236,40 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
+    public void RichText_PlacesATImageOnEachEmojiMarker()
+    {
+        // The picture's bundle, as Loader finds it: a 30x10 PNG in the package's StreamingAssets.
+        string data = Application.dataPath, ab = SlothALG.EncodeHexString("d83dde00") + ".ab";
+        Application.dataPath = Path.Combine(Path.GetTempPath(), "ui-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Application.streamingAssetsPath);
+        File.WriteAllText(Path.Combine(Application.streamingAssetsPath, ab), "{\"d83dde00\":\"" + System.Convert.ToBase64String(new Texture2D(30, 10).EncodeToPNG()) + "\"}");
+        AppConfig.instance = ScriptableObject.CreateInstance<AppConfig>();
+        AppConfig.instance.depends = new AppConfigABDepends { abs = { ab }, md5 = { "" }, info = { new AppConfigABDependsItem { depend = { 0 } } } };
+        AtlasRelative.instance = ScriptableObject.CreateInstance<AtlasRelative>();
+        try
+        {
+            RichText t = Add<RichText>(200, 20);
+            t.font = new Font("stand-in");
+            t.fontSize = 20;
+            t.richText = EmojiDecoder.instance.EncodeEmoji("a\U0001F600b");
+            FrameLoop.Run(2);
+            TImage img = Assert.Single(t.images);
+            Assert.Equal("d83dde00", img.spriteName);
+            Assert.Equal(new Vector2(20, 20), img.rectTransform.sizeDelta);
+            Near(new Vector2(-80, 0), img.rectTransform.anchoredPosition);
+            Assert.Equal("a\u3000b", t.text);
+            FrameLoop.Run(5);
+            Assert.Equal(30, img.sprite.texture.width);
+        }
+        finally
+        {
+            Directory.Delete(Application.dataPath, true);
+            Application.dataPath = data;
+            AppConfig.instance = null;
+        }
+    }
+
+    [Fact]
     public void UrlText_ClickOnTheLinkWordsCallsBackWithItsKey()
     {
         UrlText u = Label<UrlText>("go <url=K1>here</url>!", 200, 20);
@@ -341,5 +377,19 @@ public class GraphicsTests : System.IDisposable
         Near(new Vector3(75, -10), m[2].position);
         Near(new Vector2(0.75f, 0), m[2].uv0);
         Near(new Vector3(300, 10), m[m.Count - 3].position);
+    }
+
+    [Fact]
+    public void PuzzleComponent_FillGivesEachPieceItsSliceOfThePicture()
+    {
+        PuzzleComponent pc = Add<PuzzleComponent>(200, 100);
+        TImage picture = Add<TImage>(200, 100, pc.transform);
+        picture.SetSprite(MakeSprite(null));
+        pc.o_image = picture;
+        PuzzleImage piece = Add<PuzzleImage>(100, 50, pc.transform);
+        piece.rectTransform.anchoredPosition = new Vector2(50, 25);
+        pc.Fill();
+        Assert.Same(picture.sprite.texture, piece.material.GetTexture("_PuzzleTex"));
+        Assert.Equal(new Vector4(0.25f, 0.25f, 2, 2), piece.material.GetVector("_UVOffset"));
     }
 }
