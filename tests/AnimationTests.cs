@@ -328,4 +328,36 @@ public class AnimationTests
         FrameLoop.Run(3);
         Assert.Equal(-420, sixty.anchoredPosition.y);
     }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void AnimLayoutGroupsGrowNewChildrenAndSlideMovedOnes(int axis)
+    {
+        GameObject g = new GameObject("g", typeof(RectTransform));
+        if (axis == 0) g.AddComponent<AnimHorizontalLayoutGroup>(); else g.AddComponent<AnimVerticalLayoutGroup>();
+        float dir = axis == 0 ? 1 : -1;
+        Func<RectTransform> child = () =>
+        {
+            RectTransform rt = (RectTransform)new GameObject("c", typeof(RectTransform)).transform;
+            rt.SetParent(g.transform);
+            return rt;
+        };
+        RectTransform a = child(), b = child();
+        FrameLoop.Step();
+        Assert.Equal(dir * 150, b.anchoredPosition[axis]);
+        Assert.Equal(Vector3.one, a.localScale);
+        RectTransform c = child();
+        c.SetAsFirstSibling();
+        FrameLoop.Step();
+        Assert.Equal(Vector3.zero, c.localScale);
+        Assert.Equal(dir * 150, b.anchoredPosition[axis]);
+        FrameLoop.Run(3);
+        Near(0.5f * Vector3.one, c.localScale);
+        Near(dir * 100, a.anchoredPosition[axis]);
+        Near(dir * 200, b.anchoredPosition[axis]);
+        FrameLoop.Run(3);
+        Assert.Equal(Vector3.one, c.localScale);
+        Assert.Equal(dir * 250, b.anchoredPosition[axis]);
+    }
 }
