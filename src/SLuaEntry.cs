@@ -26,6 +26,10 @@ public class SLuaEntry : MonoBehaviour, ISington
         var state = new LuaState();
         Lua_LuaHelper.reg(state.L);
         Lua_LuaJson.reg(state.L);
+        Lua_ColorAnimation.reg(state.L);
+        Lua_ShaderAnimation.reg(state.L);
+        Lua_ShakeAnimation.reg(state.L);
+        Lua_TypewriterEffect.reg(state.L);
         state.addLoader(FindModule);
         try
         {

@@ -63,8 +63,8 @@ public class AnimationTests
     public void TypewriterTypesTagsWholeAndFinishesFromLua()
     {
         TypewriterEffect tw = new GameObject("tw", typeof(RectTransform), typeof(TText)).AddComponent<TypewriterEffect>();
-        LuaState lua = new LuaState();
-        Lua_TypewriterEffect.reg(lua.L);
+        SLuaEntry.instance.BeginLua();
+        LuaState lua = LuaState.main;
         lua["tw"] = tw;
         lua.doString(@"
             tw.charsPerSecond = 10; tw:SetFullText('<b>ab</b><i>cd</i>e')
@@ -245,10 +245,8 @@ public class AnimationTests
     [Fact]
     public void LuaDrivesShakeShaderColourAndValueTweens()
     {
-        LuaState lua = new LuaState();
-        Lua_ShakeAnimation.reg(lua.L);
-        Lua_ShaderAnimation.reg(lua.L);
-        Lua_ColorAnimation.reg(lua.L);
+        SLuaEntry.instance.BeginLua();
+        LuaState lua = LuaState.main;
         ShakeAnimation shake = new GameObject("s").AddComponent<ShakeAnimation>();
         ShaderAnimation shader = new GameObject("m", typeof(Renderer)).AddComponent<ShaderAnimation>();
         shader.GetComponent<Renderer>().material = new Material(Shader.Find("test"));
