@@ -29,9 +29,13 @@ public class ButtonScale : MonoBehaviour, IPointerDownHandler,IPointerUpHandler,
 		{
 			btn.interactableChanged += (bool v)=>
 			{
-				// Disabling the button snaps the scale back to from.
+				// Disabling the button stops a running tween and snaps the scale back to from.
 				if(!v)
+				{
+					if(currentAnim != null)
+						StopCoroutine(currentAnim);
 					OnEnable();
+				}
 			};
 		}
 	}

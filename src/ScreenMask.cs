@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using SLua;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -7,7 +10,7 @@ using UnityEngine.EventSystems;
 /// Dimmed overlay that lets taps through only inside chosen screen rectangles; maskBtn is the
 /// blocking button whose raycastTarget decides whether a press is swallowed.
 /// </summary>
-public class ScreenMask : Image, IPointerClickHandler, IPointerDownHandler
+public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandler
 {
     public TButton maskBtn = null;
     public Color enableColor = new Color(0,0,0,0.2f);
@@ -97,5 +100,82 @@ public class ScreenMask : Image, IPointerClickHandler, IPointerDownHandler
         // Inside any area the button stops blocking; outside it keeps blocking.
         if(maskBtn)
             maskBtn.raycastTarget = !bResult;
+    }
+}
+
+/// <summary>
+///     Screen Mask for guide
+/// </summary>
+[CustomLuaClass]
+public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandler
+{
+    private GameObject shadow;
+    private float perfectWidth = 100;
+    private Material mat;
+    private float aspWidth = 1;
+    private float aspHeight = 1;
+    private bool isPlaying;
+
+    /// <summary>
+    /// The getter always returns the mask material built in Awake, and the empty setter drops any
+    /// material assigned from outside, so the highlight shader stays in use.
+    /// </summary>
+    public override Material material
+    {
+        get => mat;
+        set { }
+    }
+
+    private System.Action finishAction;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        mat = new Material(Shader.Find("Unlit/ScreenMask"));
+        mat.SetFloat("blur", 3);
+        var parent = (RectTransform)transform;
+        Debug.Log(parent.rect.size);
+        // Ratio of device pixels to canvas units on each axis; a 1080 px wide screen over a 540
+        // unit rect gives 2.
+        aspWidth = Screen.width / parent.rect.size.x;
+        aspHeight = Screen.height / parent.rect.size.y;
+        mat.SetFloat("_aspWidth", aspWidth);
+        mat.SetFloat("_aspHeight", aspHeight);
+        // Starts in the disabled colour so nothing is dimmed until Show runs.
+        Hide();
+        // maskBtn must be assigned before Awake, or this line throws.
+        maskBtn.onClick.AddListener(BtnHandlerMaskBtn);
+    }
+
+    private void BtnHandlerMaskBtn()
+    {
+        // finishAction is cleared after it runs; Show keeps its callback in callback, so nothing
+        // sets finishAction.
+        if(finishAction != null)
+        {
+            finishAction();
+            finishAction = null;
+        }
+    }
+
+    /// <summary>
+    /// Fades from 0.7 alpha to clear over half a second, since f reaches 1 when 0.5 s have passed.
+    /// </summary>
+    private IEnumerator YieldClick()
+    {
+        isPlaying = true;
+        color = new Color(1, 1, 1, 0.7f);
+        var t = Time.time;
+        while (true)
+        {
+            var f = (Time.time - t) * 2f;
+            if (f > 1)
+                f = 1;
+            color = new Color(1, 1, 1, Mathf.Lerp(0.7f, 0, f));
+            if (f == 1) break;
+            yield return new WaitForEndOfFrame();
+        }
+        color = Color.clear;
+        isPlaying = false;
     }
 }

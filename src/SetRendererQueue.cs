@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// Sets one sortingOrder on every Renderer under this object when it starts.
 /// </summary>
-public class SetRendererQueue : MonoBehaviour
+public partial class SetRendererQueue : MonoBehaviour
 {
     public int sortingOrder = 100;//20~200
     // Use this for initialization
@@ -24,16 +24,29 @@ public class SetRendererQueue : MonoBehaviour
             ren[i].sortingOrder = layer;
         }     
     }
+}
 
-    /// <summary>
-    /// Static form for Lua; same effect on any object.
-    /// </summary>
-    public static void SetOrder(GameObject go, int order)
+[ExecuteInEditMode]
+[SLua.CustomLuaClass]
+public partial class SetRendererQueue : MonoBehaviour {
+
+
+    void Awake()
     {
-        Renderer[] ren = go.GetComponentsInChildren<Renderer>();
-        for (int i = 0; i < ren.Length; ++i)
+        if (sortingOrder == -1)
+            return;
+
+        SetOrder(this.gameObject, sortingOrder );
+    }
+
+
+    public static void SetOrder(GameObject o, int order)
+    {
+        // Includes inactive children.
+        var rList = o.GetComponentsInChildren<Renderer>(true);
+        for (int i = 0, imax = rList.Length; i < imax; i++)
         {
-            ren[i].sortingOrder = order;
-        }     
+            rList[i].sortingOrder = order;
+        }
     }
 }
