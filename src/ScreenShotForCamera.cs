@@ -56,12 +56,11 @@ public class ScreenShotForCamera
     }
  
     /// <summary>
-    /// Encodes and then destroys the texture; the filename argument is not used and the path is
-    /// fixed.
+    /// Encodes the texture to the file converFileName, then destroys it.
     /// </summary>
     private static void CreatePicture(Texture2D text, string converFileName) {
         byte[] b = text.EncodeToPNG();
-        string inputFilePath = "/tmp.png";
+        string inputFilePath = converFileName;
         UnityEngine.Object.Destroy(text);
         if ((inputFilePath != null) && (inputFilePath.Length > 0)) {
             try {

@@ -23,7 +23,7 @@ namespace UnityEngine
         internal static List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
         static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-        // One frame: Start of new behaviours, Update, coroutines, LateUpdate, canvas update, end of frame, destroy queue, scene load, then time advances.
+        // One frame: Start of new behaviours, Update, coroutines, LateUpdate, canvas update, cameras, end of frame, destroy queue, scene load, then time advances.
         public static void Step()
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())
@@ -32,6 +32,7 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToArray()) if (!c.done && Ready(c)) Advance(c);
             foreach (MonoBehaviour mb in behaviours.ToArray()) if (Live(mb) && mb.started) Send(mb, "LateUpdate");
             Canvas.ForceUpdateCanvases();
+            Camera.RenderAll();
             foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.wait is WaitForEndOfFrame) Advance(c);
             foreach (KeyValuePair<Object, double> kv in destroyQueue.ToArray())
                 if (kv.Value <= time + Epsilon) { destroyQueue.Remove(kv); DestroyNow(kv.Key); }

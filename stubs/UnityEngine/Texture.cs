@@ -39,6 +39,16 @@ namespace UnityEngine
         public void SetPixels(Color[] colors) { colors.CopyTo(pixels, 0); }
         public void Apply() { }
 
+        // Copies the source rect of RenderTexture.active (the screen when none) to destX, destY, as much as fits.
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            RenderTexture rt = RenderTexture.active ?? RenderTexture.screen;
+            int sx = (int)source.x, sy = (int)source.y;
+            int w = Mathf.Min((int)source.width, width - destX, rt.width - sx), h = Mathf.Min((int)source.height, height - destY, rt.height - sy);
+            for (int y = 0; y < h; y++)
+                for (int x = 0; x < w; x++) pixels[(destY + y) * width + destX + x] = rt.pixels[(sy + y) * rt.width + sx + x];
+        }
+
         public bool LoadImage(byte[] data)
         {
             Png png;

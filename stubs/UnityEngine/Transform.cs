@@ -12,11 +12,14 @@ namespace UnityEngine
         [NonSerialized] internal Transform m_Parent;
         [NonSerialized] internal List<Transform> children = new List<Transform>();
         internal Vector3 m_LocalPosition;
-        public Quaternion localRotation = Quaternion.identity;
-        public Vector3 localScale = Vector3.one;
+        Quaternion m_LocalRotation = Quaternion.identity;
+        Vector3 m_LocalScale = Vector3.one;
+        // Set by every change of local position, rotation or scale; scripts clear it.
         public bool hasChanged;
 
-        public virtual Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+        public virtual Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; hasChanged = true; } }
+        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; hasChanged = true; } }
+        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; hasChanged = true; } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Transform parent { get { return m_Parent; } set { SetParent(value); } }
         public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }

@@ -1,0 +1,341 @@
+using System.IO;
+using Spine;
+using Spine.Unity;
+using UnityEngine;
+using Xunit;
+
+// Screen adaptation, UI layers, captures, lightmaps, Spine and sound on the frame loop, with the Screen set by each test.
+[Collection("Engine")]
+public class ScreenTests : System.IDisposable
+{
+    readonly int width = Screen.width, height = Screen.height;
+    readonly string dir = Directory.CreateTempSubdirectory("screen-tests").FullName;
+
+    public ScreenTests() { FrameLoop.Reset(); }
+
+    public void Dispose()
+    {
+        FrameLoop.Reset();
+        Screen.width = width; Screen.height = height;
+        NotchAdjust.isNotch = false;
+        UIAutoRoot.instance = null;
+        Directory.Delete(dir, true);
+    }
+
+    // A screen-filling root of the set Screen size, and a child of the given size under it carrying T, set before its Awake.
+    static T OnScreen<T>(int w, int h, Vector2 size, System.Action<T> set = null) where T : Component
+    {
+        Screen.width = w; Screen.height = h;
+        RectTransform root = (RectTransform)new GameObject("Canvas", typeof(RectTransform)).transform;
+        root.sizeDelta = new Vector2(w, h);
+        GameObject go = new GameObject(typeof(T).Name, typeof(RectTransform));
+        go.transform.SetParent(root, false);
+        ((RectTransform)go.transform).sizeDelta = size;
+        go.SetActive(false);
+        T t = go.AddComponent<T>();
+        set?.Invoke(t);
+        go.SetActive(true);
+        return t;
+    }
+
+    static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 1e-3f, expected + " != " + actual); }
+
+    static Camera MakeCamera(Color background, RenderTexture target = null)
+    {
+        Camera cam = new GameObject("Camera").AddComponent<Camera>();
+        cam.backgroundColor = background;
+        cam.targetTexture = target;
+        return cam;
+    }
+
+    [Fact]
+    public void RatioAdjustKeepsTheChosenSideOfItsParentAndGrowsOnNotchedScreens()
+    {
+        System.Action<RatioAdjust> portrait = r => r.supposeRatio = new Vector2(9, 16);
+        RatioAdjust byHeight = OnScreen(1080, 2400, Vector2.zero, portrait);
+        Assert.Equal(new Vector2(1350, 2400), ((RectTransform)byHeight.transform).sizeDelta);
+
+        NotchAdjust.isNotch = true;
+        RatioAdjust notched = OnScreen(1080, 1920, Vector2.zero, portrait);
+        Assert.Equal(new Vector2(1080, 1920 + NotchAdjust.notchWidth), ((RectTransform)notched.transform).sizeDelta);
+        Assert.Equal(NotchAdjust.notchWidth / 4, ((RectTransform)notched.transform).anchoredPosition.y);
+    }
+
+    [Theory]
+    [InlineData(1080, 1920, 100f)]
+    [InlineData(1080, 2376, 150f)]
+    [InlineData(1080, 1440, 100f)]
+    public void RatioAdjustHeightFollowsTheScreenAspect(int w, int h, float expected)
+    {
+        RatioAdjustHeight r = OnScreen<RatioAdjustHeight>(w, h, new Vector2(300, 10));
+        Assert.Equal(new Vector2(300, expected), ((RectTransform)r.transform).sizeDelta);
+    }
+
+    [Fact]
+    public void RatioAdjustScaleMatchesThePictureToTheScreen()
+    {
+        System.Action<RatioAdjustScale> match = r => { r.supposeRatio = new Vector2(9, 16); r.adjustType = RatioAdjustScale.AdjustType.Match; };
+        Near(new Vector3(2, 2, 2), OnScreen(1080, 1920, new Vector2(540, 960), match).transform.localScale);
+        Near(new Vector3(2.5f, 2.5f, 2.5f), OnScreen(1080, 2400, new Vector2(540, 960), match).transform.localScale);
+        Near(Vector3.one * 1440 / 540, OnScreen(1440, 1920, new Vector2(540, 960), match).transform.localScale);
+    }
+
+    [Fact]
+    public void RatioAdjustScaleSelfScalesByTheClampedScreenAspect()
+    {
+        System.Action<RatioAdjustScaleSelf> range = r => { r.ratioMin = new Vector3(1, 1.6f, 1); r.ratioMax = new Vector3(1, 2.2f, 1.6f); };
+        Near(Vector3.one * 1.5f, OnScreen(1000, 2100, Vector2.zero, range).transform.localScale);
+        Near(Vector3.one, OnScreen(1000, 1000, Vector2.zero, range).transform.localScale);
+    }
+
+    // The root with its layer paths, built before its Awake reads them.
+    static UIAutoRoot MakeUIRoot()
+    {
+        GameObject root = new GameObject("UIRoot", typeof(RectTransform));
+        root.SetActive(false);
+        foreach (string path in UIAutoRoot.UIR_PATH_DEFINE)
+        {
+            Transform parent = root.transform;
+            foreach (string part in path.Split('/'))
+            {
+                Transform t = parent.Find(part) ?? new GameObject(part, typeof(RectTransform)).transform;
+                t.SetParent(parent, false);
+                parent = t;
+            }
+        }
+        UIAutoRoot r = root.AddComponent<UIAutoRoot>();
+        root.SetActive(true);
+        return r;
+    }
+
+    static UIAutoPath Panel(string layer, float order)
+    {
+        GameObject go = new GameObject("Panel" + order, typeof(RectTransform));
+        go.SetActive(false);
+        UIAutoPath p = go.AddComponent<UIAutoPath>();
+        p.uiRoot = layer; p.uiLayer = order;
+        go.SetActive(true);
+        return p;
+    }
+
+    [Fact]
+    public void UIAutoPathPutsPanelsUnderTheirLayerInOrderAndWaitsForTheRoot()
+    {
+        UIAutoPath early = Panel("PopupUI", 300);
+        Assert.Null(early.transform.parent);
+        UIAutoRoot root = MakeUIRoot();
+        UIAutoPath top = Panel("PopupUI", 200), low = Panel("PopupUI", 100), basic = Panel("BasicUI", 100);
+        Transform popup = root.transform.Find("LayerTop/PopupUI");
+        Assert.Equal(new[] { low.transform, top.transform }, new[] { popup.GetChild(0), popup.GetChild(1) });
+        Assert.Equal(root.transform.Find("LayerBottom/BasicUI"), basic.transform.parent);
+        FrameLoop.Run(5);
+        Assert.True(early.bSet);
+        Assert.Equal(2, early.transform.GetSiblingIndex());
+    }
+
+    [Fact]
+    public void UIAutoPathGoesUnderTheNotchAdjustOnNotchedScreens()
+    {
+        Screen.width = 1080; Screen.height = 2400;
+        NotchAdjust.isNotch = true;
+        UIAutoRoot root = MakeUIRoot();
+        UIAutoPath p = Panel("TipsUI", 1);
+        Transform adjust = root.transform.Find("LayerTop/TipsUI/Adjust");
+        Assert.Equal(adjust, p.transform.parent);
+        Assert.Equal(new Vector2(0, -NotchAdjust.notchWidth), ((RectTransform)adjust).offsetMax);
+    }
+
+    [Fact]
+    public void UIChildTransformMgrFollowersKeepTheirOffsetsUntilRemoved()
+    {
+        UIChildTransformMgr mgr = new GameObject("Target").AddComponent<UIChildTransformMgr>();
+        Transform parent = new GameObject("Parent").transform;
+        GameObject a = new GameObject("A"), b = new GameObject("B");
+        a.transform.SetParent(parent); b.transform.SetParent(parent);
+        a.transform.position = new Vector3(1, 2, 0);
+        b.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+        mgr.KeepPosFollow(a);
+        mgr.KeepScaleFollow(b);
+        mgr.KeepAngleFollow(b);
+        mgr.transform.position = new Vector3(5, 0, 0);
+        mgr.transform.localScale = Vector3.one * 2;
+        mgr.transform.localEulerAngles = new Vector3(0, 0, 90);
+        FrameLoop.Step();
+        Near(new Vector3(6, 2, 0), a.transform.position);
+        Near(Vector3.one * 2.5f, b.transform.localScale);
+        Near(new Vector3(0, 0, 90), b.transform.localEulerAngles);
+        mgr.RemoveItem(a);
+        mgr.transform.position = Vector3.zero;
+        FrameLoop.Step();
+        Near(new Vector3(6, 2, 0), a.transform.position);
+        mgr.enabled = false;
+        Assert.True(a.activeSelf);
+        Assert.False(b.activeSelf);
+    }
+
+    [Fact]
+    public void GaussianBlurRendersItsCameraIntoThePopupBackground()
+    {
+        Screen.width = 64; Screen.height = 32;
+        RenderTexture background = new RenderTexture(Screen.width, Screen.height, 0);
+        Camera cam = MakeCamera(Color.red, background);
+        cam.gameObject.AddComponent<GaussianBlur>();
+        FrameLoop.Step();
+        Texture2D read = new Texture2D(64, 32);
+        RenderTexture.active = background;
+        read.ReadPixels(new Rect(0, 0, 64, 32), 0, 0);
+        RenderTexture.active = null;
+        Assert.All(read.GetPixels(), c => Assert.Equal(Color.red, c));
+    }
+
+    [Fact]
+    public void CameraShotSavesItsCameraToPngAfterTheRequest()
+    {
+        Screen.width = 48; Screen.height = 32;
+        CameraShot shot = new GameObject("Shot").AddComponent<CameraShot>();
+        shot.cameraForRender = MakeCamera(Color.green);
+        FrameLoop.Step();
+        int called = 0;
+        string path = Path.Combine(dir, "shot.png");
+        shot.GetScreenTexture(() => called++, path);
+        FrameLoop.Run(2);
+        Assert.False(File.Exists(path));
+        FrameLoop.Run(3);
+        Assert.Equal(1, called);
+        Texture2D png = new Texture2D(1, 1);
+        Assert.True(png.LoadImage(File.ReadAllBytes(path)));
+        Assert.Equal((48, 32), (png.width, png.height));
+        Assert.Equal(Color.green, png.GetPixel(10, 10));
+    }
+
+    [Fact]
+    public void ScreenShotForCameraCapturesTheScreenOrACameraAtTheScreenSize()
+    {
+        Screen.width = 40; Screen.height = 20;
+        MakeCamera(Color.blue);
+        FrameLoop.Step();
+        Texture2D screen = ScreenShotForCamera.CaptureScreen(false, null);
+        Assert.Equal((40, 20), (screen.width, screen.height));
+        Assert.Equal(Color.blue, screen.GetPixel(39, 19));
+
+        string path = Path.Combine(dir, "cam.png");
+        Camera cam = MakeCamera(Color.red);
+        cam.enabled = false;
+        Texture2D shot = ScreenShotForCamera.CaptureCamera(cam, true, path);
+        Assert.Equal(Color.red, shot.GetPixel(0, 0));
+        Assert.Null(cam.targetTexture);
+        Texture2D png = new Texture2D(1, 1);
+        Assert.True(png.LoadImage(File.ReadAllBytes(path)));
+        Assert.Equal(Color.red, png.GetPixel(5, 5));
+    }
+
+    [Fact]
+    public void ScreenCaptureProviderCopiesTheFrameToTheQueuedTexturesOnce()
+    {
+        Screen.width = 16; Screen.height = 16;
+        MakeCamera(Color.yellow).gameObject.AddComponent<ScreenCaptureProvider>();
+        RenderTexture rt = new RenderTexture(8, 8, 0);
+        int called = 0;
+        ScreenCaptureProvider.GetScreenTexture(rt, () => called++);
+        FrameLoop.Run(2);
+        Assert.Equal(1, called);
+        RenderTexture.active = rt;
+        Texture2D read = new Texture2D(8, 8);
+        read.ReadPixels(new Rect(0, 0, 8, 8), 0, 0);
+        RenderTexture.active = null;
+        Assert.Equal(Color.yellow, read.GetPixel(7, 7));
+    }
+
+    [Fact]
+    public void LightMapCollectRestoresTheSavedLightmapAtStart()
+    {
+        Texture2D lightmap = new Texture2D(4, 4);
+        LightmapSettings.lightmaps = new[] { new LightmapData { lightmapColor = lightmap } };
+        LightMapCollect collect = new GameObject("Prefab").AddComponent<LightMapCollect>();
+        MeshRenderer r = new GameObject("Mesh").AddComponent<MeshRenderer>();
+        r.transform.SetParent(collect.transform);
+        r.sharedMaterial = new Material(Shader.Find("Lit"));
+        r.lightmapIndex = 0;
+        r.lightmapScaleOffset = new Vector4(0.5f, 0.5f, 0.25f, 0);
+        collect.NormalColor = Color.white; collect.DarkColor = Color.gray;
+        collect.Collect();
+        r.lightmapIndex = -1;
+        FrameLoop.Step();
+        collect.SetDarkMode(true);
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        r.GetPropertyBlock(block);
+        Assert.Same(lightmap, block.GetTexture("unity_Lightmap"));
+        Assert.Equal(new Vector4(0.5f, 0.5f, 0.25f, 0), block.GetVector("unity_LightmapST"));
+        Assert.Equal(Color.gray, block.GetColor("_MainColor"));
+        Assert.True(r.sharedMaterial.IsKeywordEnabled("LIGHTMAP_ON"));
+        LightmapSettings.lightmaps = new LightmapData[0];
+    }
+
+    static SkeletonGraphic MakeCat(Transform parent)
+    {
+        string json = "{\"animations\":{\"idle\":{\"bones\":{\"b\":{\"rotate\":[{\"time\":0},{\"time\":1}]}}},\"jump\":{\"slots\":{\"s\":{\"color\":[{\"time\":0.5}]}}}}}";
+        GameObject go = new GameObject("cat", typeof(RectTransform));
+        go.SetActive(false);
+        go.transform.SetParent(parent);
+        SkeletonGraphic g = go.AddComponent<SkeletonGraphic>();
+        g.skeletonDataAsset = SkeletonDataAsset.CreateRuntimeInstance(new TextAsset(json), (AtlasAssetBase)null, true, 0.01f);
+        go.SetActive(true);
+        return g;
+    }
+
+    [Fact]
+    public void SpineCtrlPlaysNamedAnimationsLoopingOrNot()
+    {
+        SpineCtrl ctrl = new GameObject("Role").AddComponent<SpineCtrl>();
+        ctrl.spine = MakeCat(ctrl.transform);
+        TrackEntry idle = ctrl.PlayAnim("idle", true);
+        Assert.Equal(MixBlend.Setup, idle.MixBlend);
+        FrameLoop.Run(45);
+        Assert.Equal(0.5f, idle.AnimationTime, 3);
+        ctrl.SetTimeScale(2);
+        TrackEntry jump = ctrl.PlayAnim("jump", false);
+        FrameLoop.Run(9);
+        Assert.True(jump.IsComplete);
+        Assert.Equal(0.5f, jump.AnimationTime);
+        Assert.Throws<System.ArgumentException>(() => ctrl.PlayAnim("fly", true));
+        ctrl.ClearAnim();
+        Assert.Equal("<empty>", ctrl.spine.AnimationState.GetCurrent(0).Animation.Name);
+    }
+
+    [Fact]
+    public void CatRolePausesColoursAndGreysItsSkeleton()
+    {
+        CatRole role = new GameObject("RoleUI").AddComponent<CatRole>();
+        SkeletonGraphic cat = MakeCat(role.transform);
+        TrackEntry e = cat.AnimationState.SetAnimation(0, "idle", true);
+        role.SetPause(true);
+        FrameLoop.Run(10);
+        Assert.Equal(0f, e.TrackTime);
+        role.SetPause(false);
+        FrameLoop.Run(3);
+        Assert.Equal(0.1f, e.TrackTime, 4);
+        role.SetColor(Color.red);
+        Assert.Equal(Color.red, cat.color);
+        role.SetGray(true);
+        Assert.True(cat.material.IsKeywordEnabled("_GRAY"));
+        role.SetGray(false);
+        Assert.False(cat.material.IsKeywordEnabled("_GRAY"));
+    }
+
+    [Fact]
+    public void ReloadSceneOnKeyDownReloadsTheSceneOnItsKey()
+    {
+        System.Action old = FrameLoop.firstScene;
+        int loads = 0;
+        FrameLoop.firstScene = () => { loads++; new GameObject("Scene").AddComponent<ReloadSceneOnKeyDown>(); };
+        FrameLoop.LoadFirstScene();
+        GameObject first = GameObject.Find("Scene");
+        FrameLoop.Step();
+        Input.keysDown.Add(KeyCode.R);
+        FrameLoop.Step();
+        FrameLoop.firstScene = old;
+        Assert.Equal(2, loads);
+        Assert.False(first);
+        Assert.True(GameObject.Find("Scene"));
+    }
+}
