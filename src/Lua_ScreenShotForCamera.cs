@@ -30,7 +30,7 @@ public class Lua_ScreenShotForCamera : LuaObject
         try
         {
             string fileName;
-            // The filename is read from Lua but has no effect on where the file is written.
+            // The PNG is written to this file.
             checkType(l, 1, out fileName);
             ScreenShotForCamera.CaptureScreenInner(fileName);
             pushValue(l, true);

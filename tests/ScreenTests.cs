@@ -1,6 +1,7 @@
 using System.IO;
 using Spine;
 using Spine.Unity;
+using SLua;
 using UnityEngine;
 using Xunit;
 
@@ -146,6 +147,25 @@ public class ScreenTests : System.IDisposable
     }
 
     [Fact]
+    public void UILayersAndFollowersThroughTheirLuaBindings()
+    {
+        UIAutoRoot root = MakeUIRoot();
+        UIAutoPath p = Panel("BasicUI", 1);
+        UIChildTransformMgr mgr = new GameObject("Target").AddComponent<UIChildTransformMgr>();
+        LuaState lua = new LuaState();
+        Lua_UIAutoRoot.reg(lua.L); Lua_UIAutoPath.reg(lua.L); Lua_UIChildTransformMgr.reg(lua.L);
+        lua["go"] = root.gameObject; lua["p"] = p; lua["m"] = mgr; lua["f"] = new GameObject("F");
+        lua.doString("UIAutoRoot.instance = nil; UIAutoRoot.GetInstance(go); p.uiRoot = 'TipsUI'; p.uiLayer = 9; p:SetParent()");
+        Assert.Equal(root.transform.Find("LayerTop/TipsUI"), p.transform.parent);
+        Assert.Equal(p.transform.parent, lua.doString("return UIAutoRoot.instance:GetLayerById(p)"));
+        Assert.Equal(true, lua.doString("return #UIAutoRoot.UIR_DEFINE == 9 and p.bSet"));
+        lua.doString("m:KeepScaleFollow(f); m:KeepAngleFollow(f)");
+        Assert.Equal(true, lua.doString("return #m.follows == 1"));
+        lua.doString("m:RemoveItem(f)");
+        Assert.Empty(mgr.follows);
+    }
+
+    [Fact]
     public void UIChildTransformMgrFollowersKeepTheirOffsetsUntilRemoved()
     {
         UIChildTransformMgr mgr = new GameObject("Target").AddComponent<UIChildTransformMgr>();
@@ -197,7 +217,11 @@ public class ScreenTests : System.IDisposable
         FrameLoop.Step();
         int called = 0;
         string path = Path.Combine(dir, "shot.png");
-        shot.GetScreenTexture(() => called++, path);
+        LuaState lua = new LuaState();
+        Lua_CameraShot.reg(lua.L);
+        lua["path"] = path;
+        lua["count"] = (System.Action)(() => called++);
+        lua.doString("CameraShot.instance:GetScreenTexture(count, path)");
         FrameLoop.Run(2);
         Assert.False(File.Exists(path));
         FrameLoop.Run(3);
@@ -221,7 +245,10 @@ public class ScreenTests : System.IDisposable
         string path = Path.Combine(dir, "cam.png");
         Camera cam = MakeCamera(Color.red);
         cam.enabled = false;
-        Texture2D shot = ScreenShotForCamera.CaptureCamera(cam, true, path);
+        LuaState lua = new LuaState();
+        Lua_ScreenShotForCamera.reg(lua.L);
+        lua["cam"] = cam; lua["path"] = path;
+        Texture2D shot = (Texture2D)lua.doString("return ScreenShotForCamera.CaptureCamera(cam, true, path)");
         Assert.Equal(Color.red, shot.GetPixel(0, 0));
         Assert.Null(cam.targetTexture);
         Texture2D png = new Texture2D(1, 1);
@@ -308,18 +335,44 @@ public class ScreenTests : System.IDisposable
         CatRole role = new GameObject("RoleUI").AddComponent<CatRole>();
         SkeletonGraphic cat = MakeCat(role.transform);
         TrackEntry e = cat.AnimationState.SetAnimation(0, "idle", true);
-        role.SetPause(true);
+        LuaState lua = new LuaState();
+        Lua_CatRole.reg(lua.L);
+        lua["role"] = role;
+        lua.doString("role:SetPause(true)");
         FrameLoop.Run(10);
         Assert.Equal(0f, e.TrackTime);
-        role.SetPause(false);
+        lua.doString("role:SetPause(false); role:SetColor({r = 1, g = 0, b = 0, a = 1}); role:SetGray(true)");
         FrameLoop.Run(3);
         Assert.Equal(0.1f, e.TrackTime, 4);
-        role.SetColor(Color.red);
         Assert.Equal(Color.red, cat.color);
-        role.SetGray(true);
         Assert.True(cat.material.IsKeywordEnabled("_GRAY"));
-        role.SetGray(false);
+        lua.doString("role:SetGray(false)");
         Assert.False(cat.material.IsKeywordEnabled("_GRAY"));
+    }
+
+    [Fact]
+    public void SpineBindingsSetDataAssetMixesAndTrackEntriesFromLua()
+    {
+        SkeletonGraphic cat = MakeCat(null);
+        LuaState lua = new LuaState();
+        Lua_Spine_Unity_SkeletonDataAsset.reg(lua.L); Lua_Spine_TrackEntry.reg(lua.L);
+        lua["json"] = cat.skeletonDataAsset.skeletonJSON;
+        lua["atlas"] = ScriptableObject.CreateInstance<AtlasAssetBase>();
+        SkeletonDataAsset asset = (SkeletonDataAsset)lua.doString(@"local a = Spine.Unity.SkeletonDataAsset.CreateRuntimeInstance(json, atlas, false, 0.01)
+            a.fromAnimation = {'idle'}; a.toAnimation = {'jump'}; a.duration = {0.25}; a.defaultMix = 0.1
+            assert(not a.IsLoaded and math.abs(a.scale - 0.01) < 1e-6); return a");
+        cat.skeletonDataAsset = asset;
+        cat.Initialize(true);
+        cat.AnimationState.SetAnimation(0, "idle", true);
+        lua["e"] = cat.AnimationState.SetAnimation(0, "jump", false);
+        Assert.Equal(true, lua.doString("return e.MixDuration == 0.25 and e.MixingFrom.Animation ~= nil and e.TrackIndex == 0 and not e.IsComplete"));
+        lua.doString("e.Loop = true; e.TimeScale = 3; e.MixBlend = 3; e.MixTime = 0.5");
+        TrackEntry entry = (TrackEntry)lua["e"];
+        Assert.True(entry.Loop);
+        Assert.Equal((MixBlend.Add, 0.5f), (entry.mixBlend, entry.mixTime));
+        FrameLoop.Run(3);
+        Assert.Equal(0.3f, entry.TrackTime, 4);
+        Assert.Equal(true, lua.doString("return math.abs(e.AnimationTime - 0.3) < 1e-4 and e.MixingFrom == nil"));
     }
 
     [Fact]
