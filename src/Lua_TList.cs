@@ -1,3 +1,4 @@
+using UnityEngine;
 /// <summary>
 /// SLua binding that exposes TList to Lua. Every entry point returns a status boolean first: true
 /// followed by any result on success, or whatever error(l,e) pushes when the call throws, so Lua
