@@ -276,6 +276,10 @@ public class ListInputTests : System.IDisposable
         lua.doString("list:ScrollToBottom(false, 0)");
         Assert.Equal(400f - 1135f, list.currentPos, 3); // the content's end at the mask's bottom
         Assert.True(list.ItemIsActive(10));
+        lua.doString("list.isAutoScrollTop = false; list:AddData(11, 0, 100)");
+        FrameLoop.Step();
+        // A row added on top moves the rest down by its size and gap, and the view with them.
+        Assert.Equal(-292.5f, ((RectTransform)list.GetItemWithId(10).transform).anchoredPosition.y, 3);
     }
 
     [Fact]

@@ -396,15 +396,15 @@ namespace UnityEngine
             HandleChangeData(retIndex, datas.Count, true);
 
             // An entry added as the last one scrolls to the bottom. One added at index 0 first
-            // moves currentPos by its size, so the content already in view does not jump, and then
-            // may scroll to the top.
+            // moves currentPos by its size and the gap, so the content already in view does not
+            // jump, and then may scroll to the top.
             if (isAutoScrollBottom && retIndex == datas.Count - 1)
             {
                 this.ScrollToBottom(true, autoTime);
             }
             else if (retIndex == 0)
             {
-                this.currentPos = this.currentPos - size;
+                this.currentPos = this.currentPos - size - gap;
                 if (this.isAutoScrollTop)
                 {
                     ScrollToTop(true, autoTime);
