@@ -12,7 +12,7 @@ namespace UnityEngine
 
         // Screen points as Unity converts them for a full-screen viewport (z: distance along the camera's forward).
         public bool orthographic;
-        public float orthographicSize = 5f, nearClipPlane = 0.3f, farClipPlane = 1000f;
+        public float orthographicSize = 5f, nearClipPlane = 0.3f;
         public static Camera current;
         public static Camera main { get { foreach (Camera c in FindObjectsOfType<Camera>()) if (c.enabled && c.CompareTag("MainCamera")) return c; return null; } }
         Vector2 HalfSize(float z) { float h = orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); return new Vector2(h * aspect, h); }
