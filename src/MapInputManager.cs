@@ -210,7 +210,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
                 safeStop = GetSafeMapPaddingPos(r, padding);
                 if(r != safeStop) {
                     curInputStatus = InputStatus.Back;
-                    overPadding = r - safeStop;
+                    overPadding = rt.anchoredPosition - safeStop;
                     paddingBackTime = Time.time;
                 } else
                     curInputStatus = InputStatus.None;
@@ -235,7 +235,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
         else if(curInputStatus == InputStatus.Focus) {
             // The target places the stored map point at the canvas centre. Focus never ends by
             // itself, and the target is re-applied every frame until another state replaces it.
-            Vector2 v = canvasRt.rect.size * 0.5f - gotoEndRtPos;
+            Vector2 v = canvasRt.rect.size * 0.5f - gotoEndRtPos * currentScale;
             var deltaTime = (Time.time - focusStartTm);
             if(deltaTime < tweenTm) {
                 v = Vector2.Lerp(gotoStartRtPos, v, Mathf.Clamp01(deltaTime / tweenTm));
@@ -394,7 +394,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
         // Any running tween is cancelled first. A tweenTime of zero or less jumps directly.
         curInputStatus = InputStatus.None;
         if(0f >= tweenTime) {
-            var v = canvasRt.rect.size * 0.5f - ScreenPosToMapPos(screenpos);
+            var v = canvasRt.rect.size * 0.5f - ScreenPosToMapPos(screenpos) * currentScale;
             SafeSetMapPos(v);
         } else {
             gotoStartRtPos = rt.anchoredPosition;

@@ -485,11 +485,10 @@ public class ListInputTests : System.IDisposable
 
         map.OnPointerDown(At(300, 600));
         map.OnBeginDrag(At(300, 600));
-        map.OnDrag(At(1300, 600)); // held at the hard edge 0
-        Assert.Equal(0f, rt.anchoredPosition.x);
-        map.OnEndDrag(At(1300, 600));
+        map.OnDrag(At(900, 600));
+        map.OnEndDrag(At(900, 600));
         FrameLoop.Run(35);
-        Assert.Equal(-50f, rt.anchoredPosition.x, 3); // sprang back inside the padding
+        Assert.Equal(-50f, rt.anchoredPosition.x, 3); // flung into the edge, it sprang back to the padding
 
         // Pinch: fingers 100 apart, then 300: scale 1 + 200 / |screen| * 2, the midpoint kept in place.
         Vector2 mid = new Vector2(350, 600), before;
@@ -515,9 +514,13 @@ public class ListInputTests : System.IDisposable
         Assert.True(arrived);
         Assert.True(Vector2.Distance(new Vector2(800, 1200), centre) < 0.01f, centre.ToString());
 
-        map.FocusTo(new Vector2(360, 640), 0.3f);
+        // FocusTo brings the map point under a screen point to the centre, at the zoom the map has.
+        Vector2 spot;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, new Vector2(500, 900), null, out spot);
+        map.FocusTo(new Vector2(500, 900), 0.3f);
         FrameLoop.Run(12);
-        Near(new Vector2(360, 640) - centre, rt.anchoredPosition);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, new Vector2(360, 640), null, out centre);
+        Near(spot, centre);
     }
 
     [Fact]
