@@ -57,6 +57,20 @@ public class AnimationTests
         FrameLoop.Run(4);
         Assert.Equal(2, finished);
         Assert.Equal("a", a.text.text);
+
+        ImageAnimation img = new GameObject("i", typeof(RectTransform)).AddComponent<ImageAnimation>();
+        img.image = img.GetComponent<Image>();
+        Texture2D tex = new Texture2D(8, 8);
+        img.sprites = new List<Sprite> { Sprite.Create(tex, new Rect(0, 0, 4, 8), new Vector2(0.5f, 0)), Sprite.Create(tex, new Rect(4, 0, 4, 4), new Vector2(0, 1)) };
+        img.isLoop = true;
+        img.Play();
+        FrameLoop.Run(2);
+        Assert.Same(img.sprites[1], img.image.sprite);
+        Assert.Equal(new Vector2(0, 1), img.image.rectTransform.pivot);
+        Assert.Equal(new Vector2(4, 4), img.image.rectTransform.sizeDelta);
+        FrameLoop.Run(1);
+        Assert.Same(img.sprites[0], img.image.sprite);
+        Assert.Equal(new Vector2(0.5f, 0), img.image.rectTransform.pivot);
     }
 
     [Fact]

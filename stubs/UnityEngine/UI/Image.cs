@@ -6,6 +6,8 @@ namespace UnityEngine.UI
         [SerializeField] Sprite m_Sprite;
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
         public override Texture mainTexture { get { return m_Sprite != null ? m_Sprite.texture : null; } }
+        // The rect takes the sprite's size in pixels.
+        public void SetNativeSize() { if (m_Sprite != null) rectTransform.sizeDelta = m_Sprite.rect.size; }
 
         protected override void OnPopulateMesh(VertexHelper vh)
         {
