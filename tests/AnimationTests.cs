@@ -12,7 +12,12 @@ using Xunit;
 [Collection("Engine")]
 public class AnimationTests
 {
-    public AnimationTests() { FrameLoop.Reset(); }
+    public AnimationTests()
+    {
+        FrameLoop.Reset();
+        AnimationTool.isPaused = false;
+        AnimationTool.timeScale = 1;
+    }
 
     static void Near(float expected, float actual) { Assert.Equal(expected, actual, 3); }
     static void Near(Vector3 expected, Vector3 actual) { Assert.True((expected - actual).magnitude < 1e-3f, expected + " != " + actual); }
@@ -150,6 +155,13 @@ public class AnimationTests
         AlphaAnimation loop = Tween<AlphaAnimation>(t => t.isLoop = true);
         FrameLoop.Run(46);
         Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
+        AnimationTool.isPaused = true;
+        FrameLoop.Run(5);
+        Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
+        AnimationTool.isPaused = false;
+        AnimationTool.timeScale = 3;
+        FrameLoop.Run(2);
+        Near(11f / 30, loop.GetComponent<CanvasGroup>().alpha); // held at 16/30, then 0.1 s a frame: 19/30
         loop.Stop(TTweenAnimation.STOPACTION.RESET);
         FrameLoop.Run(3);
         Assert.Equal(1f, loop.GetComponent<CanvasGroup>().alpha);
