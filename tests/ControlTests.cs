@@ -95,6 +95,27 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
+    public void ButtonImageSwitchFollowsPressReleaseAndInteractable()
+    {
+        Texture2D tex = new Texture2D(4, 4);
+        Func<Sprite> sprite = () => Sprite.Create(tex, new Rect(0, 0, 4, 4), Vector2.zero);
+        GameObject go = UI("btn");
+        ButtonImageSwitch sw = go.AddComponent<ButtonImageSwitch>();
+        sw.image = go.AddComponent<TImage>();
+        sw.normal = sprite(); sw.down = sprite(); sw.disable = sprite();
+        go.SetActive(true);
+        Assert.Same(sw.normal, sw.image.sprite);
+        sw.OnPointerDown(press);
+        Assert.Same(sw.down, sw.image.sprite);
+        sw.OnPointerUp(press);
+        Assert.Same(sw.normal, sw.image.sprite);
+        go.GetComponent<TButton>().interactable = false;
+        Assert.Same(sw.disable, sw.image.sprite);
+        sw.OnPointerDown(press);
+        Assert.Same(sw.disable, sw.image.sprite);
+    }
+
+    [Fact]
     public void ButtonTextColorSwitchFollowsPressReleaseAndInteractable()
     {
         TTextStyleManager mgr = new GameObject("styles").AddComponent<TTextStyleManager>();
