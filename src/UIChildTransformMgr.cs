@@ -164,8 +164,8 @@ public class UIChildTransformMgr : MonoBehaviour
 		{
 	        item.followActive = true;
 	        item.followPosition = true;
-	        // The offset is the world-space difference at the time of the call.
-	        item.posOffset = obj.transform.position - transform.position;
+	        // The offset is taken in the follower's parent space, where SetPosition adds it.
+	        item.posOffset = obj.transform.localPosition - obj.transform.parent.InverseTransformPoint(transform.position);
 		}
     }
 

@@ -169,7 +169,8 @@ public class ScreenTests : System.IDisposable
     public void UIChildTransformMgrFollowersKeepTheirOffsetsUntilRemoved()
     {
         UIChildTransformMgr mgr = new GameObject("Target").AddComponent<UIChildTransformMgr>();
-        Transform parent = new GameObject("Parent").transform;
+        Transform parent = new GameObject("Canvas").transform;
+        parent.localScale = Vector3.one * 0.5f;
         GameObject a = new GameObject("A"), b = new GameObject("B");
         a.transform.SetParent(parent); b.transform.SetParent(parent);
         a.transform.position = new Vector3(1, 2, 0);
