@@ -93,14 +93,16 @@ public class ScreenTests : System.IDisposable
     static UIAutoRoot MakeUIRoot()
     {
         GameObject root = new GameObject("UIRoot", typeof(RectTransform));
+        ((RectTransform)root.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
         root.SetActive(false);
         foreach (string path in UIAutoRoot.UIR_PATH_DEFINE)
         {
             Transform parent = root.transform;
             foreach (string part in path.Split('/'))
             {
-                Transform t = parent.Find(part) ?? new GameObject(part, typeof(RectTransform)).transform;
+                RectTransform t = (RectTransform)(parent.Find(part) ?? new GameObject(part, typeof(RectTransform)).transform);
                 t.SetParent(parent, false);
+                t.anchorMin = Vector2.zero; t.anchorMax = Vector2.one; t.sizeDelta = Vector2.zero;
                 parent = t;
             }
         }
@@ -122,7 +124,9 @@ public class ScreenTests : System.IDisposable
     [Fact]
     public void UIAutoPathPutsPanelsUnderTheirLayerInOrderAndWaitsForTheRoot()
     {
+        Screen.width = 1080; Screen.height = 2400;
         UIAutoPath early = Panel("PopupUI", 300);
+        early.gameObject.AddComponent<RatioAdjust>().supposeRatio = new Vector2(9, 16);
         Assert.Null(early.transform.parent);
         UIAutoRoot root = MakeUIRoot();
         UIAutoPath top = Panel("PopupUI", 200), low = Panel("PopupUI", 100), basic = Panel("BasicUI", 100);
@@ -132,6 +136,7 @@ public class ScreenTests : System.IDisposable
         FrameLoop.Run(5);
         Assert.True(early.bSet);
         Assert.Equal(2, early.transform.GetSiblingIndex());
+        Assert.Equal(new Vector2(1350, 2400), ((RectTransform)early.transform).sizeDelta);
     }
 
     [Fact]

@@ -88,6 +88,8 @@ namespace UnityEngine
             }
             if (wasActive && !gameObject.activeInHierarchy) { m_Parent = null; GameObject.Deactivate(gameObject); m_Parent = p; }
             else if (!wasActive && gameObject.activeInHierarchy) GameObject.Activate(gameObject);
+            foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>())
+                if (mb.awoken) FrameLoop.Send(mb, "OnTransformParentChanged");
         }
 
         public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
