@@ -67,7 +67,7 @@ public class SDFFont : ScriptableObject {
 
     /// <summary>
     /// Measures the wrapped height and the right edge of the last glyph. There is no '?' fallback
-    /// here, so every character except line breaks needs a charMap entry or the lookup throws.
+    /// here, so every character except line breaks and whitespace needs a charMap entry or the lookup throws.
     /// </summary>
     public Vector2 GetPreferredSize(string s, SDFGenerateInfo info) {
         List<RichTextInfo> rst = new List<RichTextInfo>();
@@ -91,12 +91,15 @@ public class SDFFont : ScriptableObject {
                 // Integer division: fontSize 15 adds 7.
                 totalNum += info.fontSize / 2;
                 cTot += info.fontSize / 2;
+                continue;
             } else if (c == '　') {
                 totalNum += info.fontSize;
                 cTot += info.fontSize;
+                continue;
             } else if (c == '\t') {
                 totalNum += info.fontSize * 2;
                 cTot += info.fontSize * 2;
+                continue;
             }
             SDFCharInfo var = charMap[c];
             float a = var.advance;
@@ -429,7 +432,7 @@ public class SDFFont : ScriptableObject {
         int num = 0;
         // Drops the first character, taken as '#'. An unparsable value leaves 0 and gives opaque
         // black. Example: #ff8800 gives (255,136,0,255).
-        int.TryParse(t.Substring(1), NumberStyles.HexNumber, null, out num);
+        int.TryParse(t.Substring(Math.Min(1, t.Length)), NumberStyles.HexNumber, null, out num);
         return new Color32((byte)((num >> 16) & 0xff), (byte)((num >> 8) & 0xff), (byte)((num & 0xff)), 0xff);
     }
     /// <summary>
