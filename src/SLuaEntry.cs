@@ -24,8 +24,20 @@ public class SLuaEntry : MonoBehaviour, ISington
     public void BeginLua()
     {
         var state = new LuaState();
+        Lua_CameraShot.reg(state.L);
+        Lua_CatRole.reg(state.L);
         Lua_LuaHelper.reg(state.L);
         Lua_LuaJson.reg(state.L);
+        Lua_ScreenMask.reg(state.L);
+        Lua_ScreenShotForCamera.reg(state.L);
+        Lua_SetRendererQueue.reg(state.L);
+        Lua_Spine_TrackEntry.reg(state.L);
+        Lua_Spine_Unity_SkeletonDataAsset.reg(state.L);
+        Lua_TText.reg(state.L);
+        Lua_U3DGray.reg(state.L);
+        Lua_UIAutoPath.reg(state.L);
+        Lua_UIAutoRoot.reg(state.L);
+        Lua_UIChildTransformMgr.reg(state.L);
         state.addLoader(FindModule);
         try
         {

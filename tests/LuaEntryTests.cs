@@ -43,6 +43,7 @@ public class LuaEntryTests : IDisposable
         SLuaEntry.instance.BeginLua();
 
         Assert.Equal("downloaded", LuaState.main["booted"]);
+        Assert.Equal("table table table", LuaState.main.doString("return type(TText) .. ' ' .. type(ScreenMask) .. ' ' .. type(Spine.TrackEntry)"));
     }
 
     [Fact]
