@@ -384,4 +384,23 @@ public class AnimationTests
         Assert.Equal(Vector3.one, c.localScale);
         Assert.Equal(dir * 250, b.anchoredPosition[axis]);
     }
+
+    [Fact]
+    public void SliderComponentAnimatesItsBarThroughALevelToTheValue()
+    {
+        SliderComponent bar = new GameObject("bar").AddComponent<SliderComponent>();
+        bar.slider = new GameObject("s", typeof(RectTransform)).AddComponent<Slider>();
+        bar.progressText = new GameObject("t", typeof(RectTransform)).AddComponent<Text>();
+        int levels = 0;
+        bar.LevelUpAnim(50, 0, 100, 1, () => levels++);
+        FrameLoop.Run(5);
+        Assert.Equal(50, bar.slider.value, 3);
+        Assert.Equal("50%", bar.progressText.text);
+        FrameLoop.Run(5);
+        Assert.Equal(1, levels);
+        Assert.Equal(0, bar.slider.value);
+        FrameLoop.Run(6);
+        Assert.Equal(50, bar.slider.value);
+        Assert.Equal("50%", bar.progressText.text);
+    }
 }
