@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.UI's Graphic and MaskableGraphic (the engine is not rebuilt): colour, material, the mesh rebuilt when dirty, and raycasts through the parents' filters.
-using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
@@ -26,7 +25,6 @@ namespace UnityEngine.UI
         public virtual Material materialForRendering { get { return material; } }
         public virtual Texture mainTexture { get { return null; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
         public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>(); } }
 
         public virtual void SetAllDirty() { SetLayoutDirty(); SetVerticesDirty(); SetMaterialDirty(); }
@@ -35,14 +33,13 @@ namespace UnityEngine.UI
         public virtual void SetMaterialDirty() { Canvas.MarkDirty(this); }
         protected override void OnEnable() { SetAllDirty(); }
         public Vector2 PixelAdjustPoint(Vector2 point) { return point; }
-        public Rect GetPixelAdjustedRect() { return rectTransform.rect; }
 
         protected virtual void OnPopulateMesh(VertexHelper vh) { vh.Clear(); AddQuad(vh, new Rect(0, 0, 1, 1)); }
 
         // The rect as one quad (bottom-left, top-left, top-right, bottom-right) in the colour, uv spread over uv.
         internal void AddQuad(VertexHelper vh, Rect uv)
         {
-            Rect r = GetPixelAdjustedRect();
+            Rect r = rectTransform.rect;
             for (int i = 0; i < 4; i++)
             {
                 float x = i < 2 ? 0 : 1, y = i == 1 || i == 2 ? 1 : 0;

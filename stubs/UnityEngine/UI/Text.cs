@@ -13,12 +13,10 @@ namespace UnityEngine
 
     public struct TextGenerationSettings
     {
-        public Font font;
         public Color color;
         public int fontSize;
         public float lineSpacing;
         public bool richText;
-        public FontStyle fontStyle;
         public TextAnchor textAnchor;
         public HorizontalWrapMode horizontalOverflow;
         public VerticalWrapMode verticalOverflow;
@@ -29,7 +27,6 @@ namespace UnityEngine
     // Every glyph is fontSize high and fontSize/2 wide (fontSize past Latin-1); '_' is fontSize/10 high.
     public class Font : Object
     {
-        public Font() { }
         public Font(string name) { this.name = name; }
         public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
@@ -48,7 +45,6 @@ namespace UnityEngine
         readonly List<UIVertex> m_Verts = new List<UIVertex>();
         readonly List<UILineInfo> m_Lines = new List<UILineInfo>();
         public IList<UIVertex> verts { get { return m_Verts; } }
-        public int lineCount { get { return m_Lines.Count; } }
         public int characterCountVisible;
         public Rect rectExtents;
 
@@ -143,13 +139,13 @@ namespace UnityEngine.UI
         }
 
         public virtual float preferredWidth { get { return cachedTextGeneratorForLayout.GetPreferredWidth(m_Text, GetGenerationSettings(Vector2.zero)) / pixelsPerUnit; } }
-        public virtual float preferredHeight { get { return cachedTextGeneratorForLayout.GetPreferredHeight(m_Text, GetGenerationSettings(new Vector2(GetPixelAdjustedRect().size.x, 0))) / pixelsPerUnit; } }
+        public virtual float preferredHeight { get { return cachedTextGeneratorForLayout.GetPreferredHeight(m_Text, GetGenerationSettings(new Vector2(rectTransform.rect.width, 0))) / pixelsPerUnit; } }
 
         public TextGenerationSettings GetGenerationSettings(Vector2 extents)
         {
             return new TextGenerationSettings
             {
-                font = font, color = color, fontSize = fontSize, lineSpacing = lineSpacing, richText = supportRichText, fontStyle = fontStyle,
+                color = color, fontSize = fontSize, lineSpacing = lineSpacing, richText = supportRichText,
                 textAnchor = alignment, horizontalOverflow = horizontalOverflow, verticalOverflow = verticalOverflow,
                 generationExtents = extents, pivot = rectTransform.pivot
             };

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's UIVertex and UnityEngine.UI.VertexHelper (the engine is not rebuilt): vertices and triangle indices of a UI mesh.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -17,13 +16,12 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class VertexHelper : IDisposable
+    public class VertexHelper
     {
         readonly List<UIVertex> m_Verts = new List<UIVertex>();
         readonly List<int> m_Indices = new List<int>();
 
         public int currentVertCount { get { return m_Verts.Count; } }
-        public int currentIndexCount { get { return m_Indices.Count; } }
         public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
         public void AddVert(UIVertex v) { m_Verts.Add(v); }
         public void AddTriangle(int a, int b, int c) { m_Indices.Add(a); m_Indices.Add(b); m_Indices.Add(c); }
@@ -51,7 +49,5 @@ namespace UnityEngine.UI
             stream.Clear();
             foreach (int i in m_Indices) stream.Add(m_Verts[i]);
         }
-
-        public void Dispose() { }
     }
 }
