@@ -10,12 +10,14 @@ namespace UnityEngine
 
         internal static void MarkDirty(Graphic g) { if (!s_Dirty.Contains(g)) s_Dirty.Add(g); }
 
-        // Rebuilds the graphics marked dirty; the frame loop calls it after LateUpdate.
+        // Rebuilds the graphics marked dirty; the frame loop calls it after LateUpdate. A failing rebuild is logged, as in Unity.
         public static void ForceUpdateCanvases()
         {
             Graphic[] list = s_Dirty.ToArray();
             s_Dirty.Clear();
-            foreach (Graphic g in list) if (g && g.IsActive()) g.Rebuild();
+            foreach (Graphic g in list)
+                try { if (g && g.IsActive()) g.Rebuild(); }
+                catch (System.Exception e) { Debug.LogException(e); }
         }
     }
 
