@@ -12,7 +12,12 @@ using Xunit;
 [Collection("Engine")]
 public class AnimationTests
 {
-    public AnimationTests() { FrameLoop.Reset(); }
+    public AnimationTests()
+    {
+        FrameLoop.Reset();
+        AnimationTool.isPaused = false;
+        AnimationTool.timeScale = 1;
+    }
 
     static void Near(float expected, float actual) { Assert.Equal(expected, actual, 3); }
     static void Near(Vector3 expected, Vector3 actual) { Assert.True((expected - actual).magnitude < 1e-3f, expected + " != " + actual); }
@@ -57,6 +62,20 @@ public class AnimationTests
         FrameLoop.Run(4);
         Assert.Equal(2, finished);
         Assert.Equal("a", a.text.text);
+
+        ImageAnimation img = new GameObject("i", typeof(RectTransform)).AddComponent<ImageAnimation>();
+        img.image = img.GetComponent<Image>();
+        Texture2D tex = new Texture2D(8, 8);
+        img.sprites = new List<Sprite> { Sprite.Create(tex, new Rect(0, 0, 4, 8), new Vector2(0.5f, 0)), Sprite.Create(tex, new Rect(4, 0, 4, 4), new Vector2(0, 1)) };
+        img.isLoop = true;
+        img.Play();
+        FrameLoop.Run(2);
+        Assert.Same(img.sprites[1], img.image.sprite);
+        Assert.Equal(new Vector2(0, 1), img.image.rectTransform.pivot);
+        Assert.Equal(new Vector2(4, 4), img.image.rectTransform.sizeDelta);
+        FrameLoop.Run(1);
+        Assert.Same(img.sprites[0], img.image.sprite);
+        Assert.Equal(new Vector2(0.5f, 0), img.image.rectTransform.pivot);
     }
 
     [Fact]
@@ -136,6 +155,13 @@ public class AnimationTests
         AlphaAnimation loop = Tween<AlphaAnimation>(t => t.isLoop = true);
         FrameLoop.Run(46);
         Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
+        AnimationTool.isPaused = true;
+        FrameLoop.Run(5);
+        Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
+        AnimationTool.isPaused = false;
+        AnimationTool.timeScale = 3;
+        FrameLoop.Run(2);
+        Near(11f / 30, loop.GetComponent<CanvasGroup>().alpha); // held at 16/30, then 0.1 s a frame: 19/30
         loop.Stop(TTweenAnimation.STOPACTION.RESET);
         FrameLoop.Run(3);
         Assert.Equal(1f, loop.GetComponent<CanvasGroup>().alpha);
@@ -357,5 +383,24 @@ public class AnimationTests
         FrameLoop.Run(3);
         Assert.Equal(Vector3.one, c.localScale);
         Assert.Equal(dir * 250, b.anchoredPosition[axis]);
+    }
+
+    [Fact]
+    public void SliderComponentAnimatesItsBarThroughALevelToTheValue()
+    {
+        SliderComponent bar = new GameObject("bar").AddComponent<SliderComponent>();
+        bar.slider = new GameObject("s", typeof(RectTransform)).AddComponent<Slider>();
+        bar.progressText = new GameObject("t", typeof(RectTransform)).AddComponent<Text>();
+        int levels = 0;
+        bar.LevelUpAnim(50, 0, 100, 1, () => levels++);
+        FrameLoop.Run(5);
+        Assert.Equal(50, bar.slider.value, 3);
+        Assert.Equal("50%", bar.progressText.text);
+        FrameLoop.Run(5);
+        Assert.Equal(1, levels);
+        Assert.Equal(0, bar.slider.value);
+        FrameLoop.Run(6);
+        Assert.Equal(50, bar.slider.value);
+        Assert.Equal("50%", bar.progressText.text);
     }
 }
