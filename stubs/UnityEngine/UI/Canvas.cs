@@ -6,6 +6,7 @@ namespace UnityEngine
 {
     public sealed class Canvas : Behaviour
     {
+        public Camera worldCamera;
         static readonly List<Graphic> s_Dirty = new List<Graphic>();
 
         internal static void MarkDirty(Graphic g) { if (!s_Dirty.Contains(g)) s_Dirty.Add(g); }
