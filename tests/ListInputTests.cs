@@ -214,15 +214,9 @@ public class ListInputTests : System.IDisposable
     }
     static PointerEventData At(float x, float y) { return new PointerEventData { position = new Vector2(x, y) }; }
 
-    // SLua binds every UnityEngine type; here only Object's table stands for them, so rows can be pushed.
-    class Lua_Object : SLua.LuaObject
-    {
-        public static void reg(System.IntPtr l) { getTypeTable(l, "UnityEngine.Object"); createTypeMetatable(l, null, typeof(Object)); }
-    }
     static SLua.LuaState Lua(TList list)
     {
         SLua.LuaState lua = new SLua.LuaState();
-        Lua_Object.reg(lua.L);
         Lua_TList.reg(lua.L);
         lua["list"] = list;
         return lua;
