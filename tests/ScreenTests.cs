@@ -3,6 +3,8 @@ using Spine;
 using Spine.Unity;
 using SLua;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 // Screen adaptation, UI layers, captures, lightmaps, Spine and sound on the frame loop, with the Screen set by each test.
@@ -60,6 +62,17 @@ public class ScreenTests : System.IDisposable
         RatioAdjust notched = OnScreen(1080, 1920, Vector2.zero, portrait);
         Assert.Equal(new Vector2(1080, 1920 + NotchAdjust.notchWidth), ((RectTransform)notched.transform).sizeDelta);
         Assert.Equal(NotchAdjust.notchWidth / 4, ((RectTransform)notched.transform).anchoredPosition.y);
+    }
+
+    [Fact]
+    public void RatioFixSizesToOneSideOfItsParentWithTheImageAspect()
+    {
+        RatioFix byHeight = OnScreen<RatioFix>(1080, 1920, Vector2.zero, r => r.gameObject.AddComponent<TImage>().sprite = Sprite.Create(new Texture2D(400, 300), new Rect(0, 0, 400, 300), Vector2.zero));
+        Assert.Equal(new Vector2(2560, 1920), ((RectTransform)byHeight.transform).rect.size);
+        RectTransform follower = (RectTransform)new GameObject("Follower", typeof(RectTransform)).transform;
+        RatioFix byWidth = OnScreen<RatioFix>(1080, 2400, Vector2.zero, r => { r.solution = RatioFix.MatchSolution.Width; r.aspectRatio = new Vector2(9, 16); r.scaleFollowObj = follower; });
+        Assert.Equal(new Vector2(1080, 1920), ((RectTransform)byWidth.transform).rect.size);
+        Assert.Equal(new Vector3(120, 120, 1), follower.localScale);
     }
 
     [Theory]
@@ -379,6 +392,65 @@ public class ScreenTests : System.IDisposable
         FrameLoop.Run(3);
         Assert.Equal(0.3f, entry.TrackTime, 4);
         Assert.Equal(true, lua.doString("return math.abs(e.AnimationTime - 0.3) < 1e-4 and e.MixingFrom == nil"));
+    }
+
+    // An AudioManager with the clips click (0.5 s) and locked, a source template and the effect volume at half.
+    static AudioManager MakeAudio()
+    {
+        AudioSourcePrefab template = new GameObject("Source").AddComponent<AudioSourcePrefab>();
+        GameObject go = new GameObject("Audio");
+        go.SetActive(false);
+        AudioManager m = go.AddComponent<AudioManager>();
+        m.clips = go.AddComponent<AudioClipPrefab>();
+        m.clips.audioClips = new[] { AudioClip.Create("click", 22050, 1, 44100, false), AudioClip.Create("locked", 44100, 1, 44100, false) };
+        m.volumeController = go.AddComponent<AudioVolumeController>();
+        m.volumeController.effectVolume = 0.5f;
+        m.sourcePrefab = template;
+        go.SetActive(true);
+        return m;
+    }
+
+    static string[] Playing(AudioManager m)
+    {
+        return System.Array.ConvertAll(m.GetComponentsInChildren<AudioSource>(), a => a.isPlaying ? a.clip.name + "@" + a.volume : "stopped");
+    }
+
+    [Fact]
+    public void PlaySoundPlaysItsClipThroughAudioManagerAsItsTriggerSays()
+    {
+        Button parent = new GameObject("Parent").AddComponent<Button>();
+        int parentClicks = 0;
+        parent.onClick.AddListener(() => parentClicks++);
+        GameObject go = new GameObject("Button");
+        go.transform.SetParent(parent.transform);
+        Button btn = go.AddComponent<Button>();
+        PlaySound click = go.AddComponent<PlaySound>();
+        click.audioClip = "click"; click.audioClipDisabled = "locked"; click.volume = 0.8f;
+        PlaySound icon = new GameObject("Icon").AddComponent<PlaySound>();
+        icon.transform.SetParent(parent.transform);
+        icon.OnPointerClick(new PointerEventData());
+        click.OnPointerClick(new PointerEventData());
+        Assert.Equal(1, parentClicks);
+
+        AudioManager audio = MakeAudio();
+        click.OnPointerClick(new PointerEventData());
+        click.OnPointerDown(new PointerEventData());
+        Assert.Equal(new[] { "click@0.4" }, Playing(audio));
+        FrameLoop.Run(16);
+        Assert.Empty(Playing(audio));
+        btn.interactable = false;
+        click.OnPointerClick(new PointerEventData());
+        Assert.Equal(new[] { "locked@0.4" }, Playing(audio));
+        FrameLoop.Run(31);
+
+        GameObject panel = new GameObject("Panel");
+        panel.SetActive(false);
+        PlaySound onEnable = panel.AddComponent<PlaySound>(), onDisable = panel.AddComponent<PlaySound>();
+        onEnable.trigger = PlaySound.Trigger.OnEnable; onEnable.audioClip = "click";
+        onDisable.trigger = PlaySound.Trigger.OnDisable; onDisable.audioClip = "locked";
+        panel.SetActive(true);
+        panel.SetActive(false);
+        Assert.Equal(new[] { "click@0.5", "locked@0.5" }, Playing(audio));
     }
 
     [Fact]
