@@ -212,6 +212,22 @@ public class ScreenTests : System.IDisposable
         Assert.False(b.activeSelf);
     }
 
+    static Color[] Read(RenderTexture rt)
+    {
+        Texture2D t = new Texture2D(rt.width, rt.height);
+        RenderTexture.active = rt;
+        t.ReadPixels(new Rect(0, 0, rt.width, rt.height), 0, 0);
+        RenderTexture.active = null;
+        return t.GetPixels();
+    }
+
+    static Texture2D Png(string path)
+    {
+        Texture2D png = new Texture2D(1, 1);
+        Assert.True(png.LoadImage(File.ReadAllBytes(path)));
+        return png;
+    }
+
     [Fact]
     public void GaussianBlurRendersItsCameraIntoThePopupBackground()
     {
@@ -220,11 +236,7 @@ public class ScreenTests : System.IDisposable
         Camera cam = MakeCamera(Color.red, background);
         cam.gameObject.AddComponent<GaussianBlur>();
         FrameLoop.Step();
-        Texture2D read = new Texture2D(64, 32);
-        RenderTexture.active = background;
-        read.ReadPixels(new Rect(0, 0, 64, 32), 0, 0);
-        RenderTexture.active = null;
-        Assert.All(read.GetPixels(), c => Assert.Equal(Color.red, c));
+        Assert.All(Read(background), c => Assert.Equal(Color.red, c));
     }
 
     [Fact]
@@ -245,8 +257,7 @@ public class ScreenTests : System.IDisposable
         Assert.False(File.Exists(path));
         FrameLoop.Run(3);
         Assert.Equal(1, called);
-        Texture2D png = new Texture2D(1, 1);
-        Assert.True(png.LoadImage(File.ReadAllBytes(path)));
+        Texture2D png = Png(path);
         Assert.Equal((48, 32), (png.width, png.height));
         Assert.Equal(Color.green, png.GetPixel(10, 10));
     }
@@ -270,9 +281,7 @@ public class ScreenTests : System.IDisposable
         Texture2D shot = (Texture2D)lua.doString("return ScreenShotForCamera.CaptureCamera(cam, true, path)");
         Assert.Equal(Color.red, shot.GetPixel(0, 0));
         Assert.Null(cam.targetTexture);
-        Texture2D png = new Texture2D(1, 1);
-        Assert.True(png.LoadImage(File.ReadAllBytes(path)));
-        Assert.Equal(Color.red, png.GetPixel(5, 5));
+        Assert.Equal(Color.red, Png(path).GetPixel(5, 5));
     }
 
     [Fact]
@@ -285,11 +294,7 @@ public class ScreenTests : System.IDisposable
         ScreenCaptureProvider.GetScreenTexture(rt, () => called++);
         FrameLoop.Run(2);
         Assert.Equal(1, called);
-        RenderTexture.active = rt;
-        Texture2D read = new Texture2D(8, 8);
-        read.ReadPixels(new Rect(0, 0, 8, 8), 0, 0);
-        RenderTexture.active = null;
-        Assert.Equal(Color.yellow, read.GetPixel(7, 7));
+        Assert.All(Read(rt), c => Assert.Equal(Color.yellow, c));
     }
 
     [Fact]
