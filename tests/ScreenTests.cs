@@ -22,6 +22,7 @@ public class ScreenTests : System.IDisposable
         Screen.width = width; Screen.height = height;
         NotchAdjust.isNotch = false;
         UIAutoRoot.instance = null;
+        LightmapSettings.lightmaps = new LightmapData[0];
         Directory.Delete(dir, true);
     }
 
@@ -319,7 +320,6 @@ public class ScreenTests : System.IDisposable
         Assert.Equal(new Vector4(0.5f, 0.5f, 0.25f, 0), block.GetVector("unity_LightmapST"));
         Assert.Equal(Color.gray, block.GetColor("_MainColor"));
         Assert.True(r.sharedMaterial.IsKeywordEnabled("LIGHTMAP_ON"));
-        LightmapSettings.lightmaps = new LightmapData[0];
     }
 
     static SkeletonGraphic MakeCat(Transform parent)
