@@ -37,10 +37,9 @@ public class IxveViaSDK_LightGame : MonoBehaviour, ISington
         Debug.Log("OnRegisterInfo " + v);
     }
 
-    public string iosAntiAddictionInfo = "";
     public void OnAntiAddictionInfo(string v)
     {
-        iosAntiAddictionInfo = v;
+        cacheAntiInfo = v;
         Debug.Log("OnAntiAddictionInfo " + v);
         if (onAntiAddictionInfoCallBack != null)
         {

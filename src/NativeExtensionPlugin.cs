@@ -63,7 +63,7 @@ public class NativeExtensionPlugin : NativeExtension
 
     public void ErrorCallback(string msg)
     {
-        Debug.Log("LoginCallback ->" + msg);
+        Debug.Log("ErrorCallback ->" + msg);
         errorCallback.call(msg);
     }
 
@@ -74,11 +74,13 @@ public class NativeExtensionPlugin : NativeExtension
     }
 
     /// <summary>
-    /// The login callback runs at once with no message; the fields of the same names are left unset
-    /// here, so LoginCallback, ErrorCallback and PayCallback would find them null.
+    /// The login callback runs at once with no message; both functions are kept for the native
+    /// LoginCallback and ErrorCallback.
     /// </summary>
     private void Login(LuaFunction loginCallback, LuaFunction errorCallback)
     {
+        this.loginCallback = loginCallback;
+        this.errorCallback = errorCallback;
         if (loginCallback != null)
         {
             loginCallback.call();

@@ -26,6 +26,10 @@ public class SLuaEntry : MonoBehaviour, ISington
         var state = new LuaState();
         Lua_LuaHelper.reg(state.L);
         Lua_LuaJson.reg(state.L);
+        Lua_BuglyAgent.reg(state.L);
+        Lua_BuglyHelper.reg(state.L);
+        Lua_ByteDance_Union_LightGameSDK.reg(state.L);
+        Lua_ByteDance_Union_LGGameReportHelper.reg(state.L);
         state.addLoader(FindModule);
         try
         {
