@@ -30,6 +30,10 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_BuglyHelper.reg(state.L);
         Lua_ByteDance_Union_LightGameSDK.reg(state.L);
         Lua_ByteDance_Union_LGGameReportHelper.reg(state.L);
+        Lua_ColorAnimation.reg(state.L);
+        Lua_ShaderAnimation.reg(state.L);
+        Lua_ShakeAnimation.reg(state.L);
+        Lua_TypewriterEffect.reg(state.L);
         state.addLoader(FindModule);
         try
         {
