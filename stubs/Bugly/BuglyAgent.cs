@@ -1,4 +1,4 @@
-// Stand-in for the Bugly crash-report plugin (not rebuilt): BuglyAgent records what it is given and reports nothing anywhere.
+// Stand-in for the Bugly crash-report plugin (not rebuilt): BuglyAgent records what it is given, prints PrintLog's lines to the log and reports nothing anywhere.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +35,6 @@ public class BuglyAgent
     public static void ConfigAutoReportLogLevel(LogSeverity level) { Record("ConfigAutoReportLogLevel", level); }
     public static void ConfigDefault(string channel, string version, string user, long delay) { Record("ConfigDefault", channel, version, user, delay); }
     public static void DebugLog(string tag, string format, params object[] args) { Record("DebugLog", tag, format, string.Join(",", args)); }
-    public static void PrintLog(LogSeverity level, string format, params object[] args) { Record("PrintLog", level, format, string.Join(",", args)); }
+    public static void PrintLog(LogSeverity level, string format, params object[] args) { Record("PrintLog", level, format, string.Join(",", args)); UnityEngine.Debug.Log("Bugly: " + string.Format(format, args)); }
     public static void SetAppChannel(string channel) { Record("SetAppChannel", channel); }
 }

@@ -32,8 +32,9 @@ static class Program
         return 0;
     }
 
-    // The first scene's contents, built anew on each scene load. Empty until Begin comes in (then: one GameObject holding Begin).
+    // The first scene's contents, built anew on each scene load: one GameObject holding Begin.
     static void FirstScene()
     {
+        new GameObject("Begin").AddComponent<Begin>();
     }
 }

@@ -20,6 +20,16 @@ namespace SLua
 
         // Bound members are wrapped so a wrapper's `false, message` raises the Lua error here, on the Lua side.
         const string Boot = @"
+-- Lua 5.1's module and package.seeall, which SLua's VM had: the calling chunk's globals go to the module's table.
+function package.seeall(m) setmetatable(m, {__index = _G}) end
+function module(name, ...)
+  local m = package.loaded[name] or _G[name] or {}
+  package.loaded[name], _G[name], m._NAME, m._M = m, m, name, m
+  for _, opt in ipairs({...}) do opt(m) end
+  local f, i = debug.getinfo(2, 'f').func, 1
+  while debug.getupvalue(f, i) and debug.getupvalue(f, i) ~= '_ENV' do i = i + 1 end
+  debug.setupvalue(f, i, m)
+end
 local types, cache = {}, setmetatable({}, {__mode = 'v'})
 local function wrap(f)
   return function(...)
