@@ -24,6 +24,10 @@ public class SLuaEntry : MonoBehaviour, ISington
     public void BeginLua()
     {
         var state = new LuaState();
+        Lua_BuglyAgent.reg(state.L);
+        Lua_BuglyHelper.reg(state.L);
+        Lua_ByteDance_Union_LGGameReportHelper.reg(state.L);
+        Lua_ByteDance_Union_LightGameSDK.reg(state.L);
         Lua_CameraShot.reg(state.L);
         Lua_CatRole.reg(state.L);
         Lua_ColorAnimation.reg(state.L);
