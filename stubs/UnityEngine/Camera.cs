@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Camera (no renderer): a Behaviour with its projection settings; rendering fills its target (the screen when none) with the background colour, through the OnRenderImage effects on its object.
+// Stand-in for UnityEngine's Camera (no renderer): a Behaviour with its projection settings and screen-point conversions; rendering fills its target (the screen when none) with the background colour, through the OnRenderImage effects on its object.
 using System.Collections.Generic;
 using System.Reflection;
 
