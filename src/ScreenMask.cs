@@ -32,11 +32,12 @@ public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandl
     public void ShowFullMask()
     {
         maskBtn.raycastTarget = false;
+        color = enableColor;
     }
 
     /// <summary>
     /// Each area is packed as (right, top, width-from-right, height-from-top): left is Screen.width
-    /// minus z and bottom is Screen.height minus w.
+    /// minus z and bottom is Screen.height minus w. Only the first two reach the shader.
     /// </summary>
     public void Show(Vector4[] screenArea,Action fun)
     {
@@ -53,6 +54,11 @@ public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandl
         this.raycastTarget = true;
         this.callback = fun;
         this._screenArea = screenArea;
+        isPlaying = false;
+        mat.SetInt("elem_num", screenArea.Length);
+        mat.SetVector("elem", screenArea[0]);
+        if (screenArea.Length > 1)
+            mat.SetVector("elem1", screenArea[1]);
     }
 
     /// <summary>
@@ -141,7 +147,7 @@ public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandl
         aspHeight = Screen.height / parent.rect.size.y;
         mat.SetFloat("_aspWidth", aspWidth);
         mat.SetFloat("_aspHeight", aspHeight);
-        // Starts in the disabled colour so nothing is dimmed until Show runs.
+        // Starts in the disabled colour so nothing is dimmed until Show or ShowFullMask runs.
         Hide();
         // maskBtn must be assigned before Awake, or this line throws.
         maskBtn.onClick.AddListener(BtnHandlerMaskBtn);

@@ -7,6 +7,9 @@ using UnityEngine.EventSystems;
 /// </summary>
 public partial class SetRendererQueue : MonoBehaviour
 {
+    /// <summary>
+    /// A value of -1 leaves sorting orders untouched on Awake.
+    /// </summary>
     public int sortingOrder = 100;//20~200
     // Use this for initialization
     void Start()

@@ -306,6 +306,8 @@ public class ControlTests : IDisposable
             mask:Show({{x = 200, y = 400, z = W - 100, w = H - 300}}, function() done = done + 1 end)");
         Assert.True(sm.maskBtn.raycastTarget);
         Assert.Equal(sm.enableColor, sm.color);
+        Assert.Equal(1f, sm.material.GetFloat("elem_num"));
+        Assert.Equal(new Vector4(200, 400, Screen.width - 100, Screen.height - 300), sm.material.GetVector("elem"));
         sm.OnPointerDown(new PointerEventData { position = new Vector2(50, 350) });
         Assert.True(sm.maskBtn.raycastTarget);
         sm.OnPointerDown(new PointerEventData { position = new Vector2(150, 350) });
@@ -314,8 +316,9 @@ public class ControlTests : IDisposable
         sm.OnPointerClick(press);
         Assert.Equal(1, Convert.ToInt32(s["done"]));
         Assert.Equal(1, Convert.ToInt32(s["clicks"]));
-        s.doString("mask:ShowFullMask()");
+        s.doString("mask:Hide() mask:ShowFullMask()");
         Assert.False(sm.maskBtn.raycastTarget);
+        Assert.Equal(sm.enableColor, sm.color);
         s.doString("mask:Show({{x = 1, y = 1, z = 1, w = 1}}, nil) mask:Hide()");
         Assert.False(sm.raycastTarget);
         Assert.False(sm.maskBtn.raycastTarget);
