@@ -22,7 +22,7 @@ public class TSlider : Slider
         {
             float maskWidth = 0;
             // Without a mask the width stays 0, so the follower stays at x 0.
-            if (mask != null) maskWidth = (transform as RectTransform).rect.width;
+            if (mask != null) maskWidth = mask.rect.width;
             // Normalised value; min 0, max 10 and value 5 give 0.5. Equal min and max divide by
             // zero.
             float offsetValue = (value - minValue) / (maxValue - minValue);

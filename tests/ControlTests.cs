@@ -214,7 +214,7 @@ public class ControlTests : IDisposable
         sl.value = 5;
         go.SetActive(true);
         FrameLoop.Step();
-        Assert.Equal(100f, sl.follow.anchoredPosition.x, 3);
+        Assert.Equal(50f, sl.follow.anchoredPosition.x, 3);
         TToggle tg = UI("toggle", canvas).AddComponent<TToggle>();
         int calls = 0;
         sl.onValueChanged.AddListener(v => calls++);
