@@ -272,7 +272,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
                 float distance = (Vector2.Distance(t1.position, t2.position) - touchStartDistance) / screenSize * 2f;
                 ScaleWithPosition(startScaleFocusPos, touchStartScale + distance);
             }
-            if(t1.phase == TouchPhase.Ended || t2.phase == TouchPhase.Ended) {
+            if(t1.phase == TouchPhase.Ended || t2.phase == TouchPhase.Ended || t1.phase == TouchPhase.Canceled || t2.phase == TouchPhase.Canceled) {
                 curInputStatus = InputStatus.None;
             }
         }

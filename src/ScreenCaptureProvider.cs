@@ -21,6 +21,7 @@
           {
               Graphics.Blit(dest,rts[i]);
           }
+          rts.Clear();
           if(allCB!=null)
               allCB();
           allCB=null;

@@ -296,6 +296,9 @@ public class ListInputTests : System.IDisposable
         list.preCheckSelectEvent = id => id != 1;
         row1.OnPointerClick(At(0, 0));
         Assert.Equal(2, list.selectId);
+        list.ChildSelect(-1);
+        row2.OnPointerClick(At(0, 0)); // a row deselected by -1 can be selected again
+        Assert.True(row2.isSelected);
 
         TListItemClickable crow;
         TList clicks = MakeList<TList, TListItemClickable>(out crow);
@@ -497,7 +500,13 @@ public class ListInputTests : System.IDisposable
         Vector2 after;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, mid, null, out after);
         Assert.True(Vector2.Distance(before, after) < 0.01f, before + " " + after);
+        Input.touchList[1] = new Touch { position = new Vector2(500, 600), phase = TouchPhase.Canceled };
+        FrameLoop.Step();
         Input.touchList.Clear();
+        Vector2 pinched = rt.anchoredPosition;
+        map.OnBeginDrag(At(300, 600));
+        map.OnDrag(At(290, 600));
+        Assert.Equal(pinched.x - 10, rt.anchoredPosition.x, 3); // a cancelled pinch leaves the map draggable
 
         bool arrived = false;
         map.SetGotoFinish(() => arrived = true);

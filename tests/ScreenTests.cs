@@ -289,11 +289,14 @@ public class ScreenTests : System.IDisposable
     public void ScreenCaptureProviderCopiesTheFrameToTheQueuedTexturesOnce()
     {
         Screen.width = 16; Screen.height = 16;
-        MakeCamera(Color.yellow).gameObject.AddComponent<ScreenCaptureProvider>();
+        Camera cam = MakeCamera(Color.yellow);
+        cam.gameObject.AddComponent<ScreenCaptureProvider>();
         RenderTexture rt = new RenderTexture(8, 8, 0);
         int called = 0;
         ScreenCaptureProvider.GetScreenTexture(rt, () => called++);
-        FrameLoop.Run(2);
+        FrameLoop.Step();
+        cam.backgroundColor = Color.cyan; // later frames leave the capture as it was
+        FrameLoop.Step();
         Assert.Equal(1, called);
         Assert.All(Read(rt), c => Assert.Equal(Color.yellow, c));
     }

@@ -690,7 +690,7 @@ namespace UnityEngine
 
         /// <summary>
         /// preCheckSelectEvent can veto any change, including a deselect with -1. An id that is not
-        /// in the map deselects the current entry and leaves selectId unchanged.
+        /// in the map deselects the current entry and sets selectId to -1.
         /// </summary>
         public void ChildSelect(int id)
         {
@@ -734,8 +734,8 @@ namespace UnityEngine
                     onSelectFunc(id);
                 }
                 UpdateData(id);
-                selectId = id;
             }
+            selectId = datasMap.ContainsKey(id) ? id : -1;
         }
 
 
