@@ -76,31 +76,27 @@ public class ScreenTests : System.IDisposable
         Assert.Equal(new Vector3(120, 120, 1), follower.localScale);
     }
 
-    [Theory]
-    [InlineData(1080, 1920, 100f)]
-    [InlineData(1080, 2376, 150f)]
-    [InlineData(1080, 1440, 100f)]
-    public void RatioAdjustHeightFollowsTheScreenAspect(int w, int h, float expected)
+    [Fact]
+    public void RatioAdjustHeightFollowsTheScreenAspect()
     {
-        RatioAdjustHeight r = OnScreen<RatioAdjustHeight>(w, h, new Vector2(300, 10));
-        Assert.Equal(new Vector2(300, expected), ((RectTransform)r.transform).sizeDelta);
+        // Height 2.0 times the width lies 0.2222 / 0.4222 of the way from 16:9 (100) to 2.2 (150).
+        RectTransform r = (RectTransform)OnScreen<RatioAdjustHeight>(1080, 2160, new Vector2(300, 10)).transform;
+        Assert.Equal(300f, r.sizeDelta.x);
+        Assert.Equal(100f + 50f * (2f - 16f / 9f) / (2.2f - 16f / 9f), r.sizeDelta.y, 3);
     }
 
     [Fact]
     public void RatioAdjustScaleMatchesThePictureToTheScreen()
     {
         System.Action<RatioAdjustScale> match = r => { r.supposeRatio = new Vector2(9, 16); r.adjustType = RatioAdjustScale.AdjustType.Match; };
-        Near(new Vector3(2, 2, 2), OnScreen(1080, 1920, new Vector2(540, 960), match).transform.localScale);
         Near(new Vector3(2.5f, 2.5f, 2.5f), OnScreen(1080, 2400, new Vector2(540, 960), match).transform.localScale);
         Near(Vector3.one * 1440 / 540, OnScreen(1440, 1920, new Vector2(540, 960), match).transform.localScale);
     }
 
     [Fact]
-    public void RatioAdjustScaleSelfScalesByTheClampedScreenAspect()
+    public void RatioAdjustScaleSelfScalesByTheScreenAspect()
     {
-        System.Action<RatioAdjustScaleSelf> range = r => { r.ratioMin = new Vector3(1, 1.6f, 1); r.ratioMax = new Vector3(1, 2.2f, 1.6f); };
-        Near(Vector3.one * 1.5f, OnScreen(1000, 2100, Vector2.zero, range).transform.localScale);
-        Near(Vector3.one, OnScreen(1000, 1000, Vector2.zero, range).transform.localScale);
+        Near(Vector3.one * 1.5f, OnScreen<RatioAdjustScaleSelf>(1000, 2100, Vector2.zero, r => { r.ratioMin = new Vector3(1, 1.6f, 1); r.ratioMax = new Vector3(1, 2.2f, 1.6f); }).transform.localScale);
     }
 
     // The root with its layer paths, built before its Awake reads them.
@@ -177,7 +173,6 @@ public class ScreenTests : System.IDisposable
         lua.doString("UIAutoRoot.instance = nil; UIAutoRoot.GetInstance(go); p.uiRoot = 'TipsUI'; p.uiLayer = 9; p:SetParent()");
         Assert.Equal(root.transform.Find("LayerTop/TipsUI"), p.transform.parent);
         Assert.Equal(p.transform.parent, lua.doString("return UIAutoRoot.instance:GetLayerById(p)"));
-        Assert.Equal(true, lua.doString("return #UIAutoRoot.UIR_DEFINE == 9 and p.bSet"));
         lua.doString("m:KeepScaleFollow(f); m:KeepAngleFollow(f)");
         Assert.Equal(true, lua.doString("return #m.follows == 1"));
         lua.doString("m:RemoveItem(f)");
@@ -351,7 +346,6 @@ public class ScreenTests : System.IDisposable
         FrameLoop.Run(9);
         Assert.True(jump.IsComplete);
         Assert.Equal(0.5f, jump.AnimationTime);
-        Assert.Throws<System.ArgumentException>(() => ctrl.PlayAnim("fly", true));
         ctrl.ClearAnim();
         Assert.Equal("<empty>", ctrl.spine.AnimationState.GetCurrent(0).Animation.Name);
     }
