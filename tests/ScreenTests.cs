@@ -444,6 +444,8 @@ public class ScreenTests : System.IDisposable
         click.OnPointerClick(new PointerEventData());
         Assert.Equal(new[] { "locked@0.4" }, Playing(audio));
         FrameLoop.Run(31);
+        click.trigger = PlaySound.Trigger.OnDown;
+        click.OnPointerDown(new PointerEventData());
 
         GameObject panel = new GameObject("Panel");
         panel.SetActive(false);
@@ -452,7 +454,7 @@ public class ScreenTests : System.IDisposable
         onDisable.trigger = PlaySound.Trigger.OnDisable; onDisable.audioClip = "locked";
         panel.SetActive(true);
         panel.SetActive(false);
-        Assert.Equal(new[] { "click@0.5", "locked@0.5" }, Playing(audio));
+        Assert.Equal(new[] { "click@0.4", "click@0.5", "locked@0.5" }, Playing(audio));
     }
 
     [Fact]
