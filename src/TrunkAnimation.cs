@@ -55,10 +55,12 @@ public class TrunkAnimation : TweenAnimationMono
     }
 
     /// <summary>
-    /// RESET stops and shows the first frame, which puts a tween back at its start.
+    /// RESET puts the animation back at its start and stops it: Play shows the start (a tween's
+    /// start value even inside its delay, where Stop's frame 0 draws nothing), Stop holds it there.
     /// </summary>
     public void Stop(STOPACTION action)
     {
+        Play();
         Stop();
     }
 

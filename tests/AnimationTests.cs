@@ -153,6 +153,7 @@ public class AnimationTests
         Assert.Equal(1f, group.alpha);
 
         AlphaAnimation loop = Tween<AlphaAnimation>(t => t.isLoop = true);
+        AlphaAnimation late = Tween<AlphaAnimation>(t => t.delay = 0.5f);
         FrameLoop.Run(46);
         Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
         AnimationTool.isPaused = true;
@@ -162,9 +163,12 @@ public class AnimationTests
         AnimationTool.timeScale = 3;
         FrameLoop.Run(2);
         Near(11f / 30, loop.GetComponent<CanvasGroup>().alpha); // held at 16/30, then 0.1 s a frame: 19/30
-        loop.Stop(TTweenAnimation.STOPACTION.RESET);
+        TListItem row = new GameObject("row").AddComponent<TListItem>();
+        row.startAnimations = new TTweenAnimation[] { loop, late };
+        row.ResetAnim();
         FrameLoop.Run(3);
         Assert.Equal(1f, loop.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(1f, late.GetComponent<CanvasGroup>().alpha);
 
         loop.startValue = 0.25f;
         loop.gameObject.SetActive(false);
