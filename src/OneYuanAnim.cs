@@ -46,15 +46,15 @@ public class OneYuanAnim : MonoBehaviour
 
     /// <summary>
     /// Movement is per frame, so speed depends on frame rate. An item that would reach -900 or
-    /// below jumps back to 0. Init spaces the items 60 apart (0 to -840), so 15 items fill the 900
-    /// cycle.
+    /// below wraps 900 up, keeping its overshoot. Init spaces the items 60 apart (0 to -840), so 15
+    /// items fill the 900 cycle.
     /// </summary>
     void HandleMove(int step){
             for(int i = 1; i <= 15; i++){
                 var item = transform.GetChild(i -1) as RectTransform;
                 var pos = item.anchoredPosition;
                 if(pos.y - step <= -900){
-                    item.anchoredPosition = new UnityEngine.Vector2(pos.x, 0);
+                    item.anchoredPosition = new UnityEngine.Vector2(pos.x, pos.y - step + 900);
                 } else {
                     item.anchoredPosition = new UnityEngine.Vector2(pos.x, pos.y - step);
                 }

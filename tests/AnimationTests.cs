@@ -344,7 +344,8 @@ public class AnimationTests
         Assert.Equal(-440, sixty.anchoredPosition.y);
         reel.StartAnimFast();
         FrameLoop.Run(13);
-        Assert.Equal(-40, sixty.anchoredPosition.y);
+        Assert.Equal(-60, sixty.anchoredPosition.y); // wrapped at -920 to -20: the reel keeps its 60 spacing
+        Assert.Equal(-120, ((RectTransform)o.transform.GetChild(8)).anchoredPosition.y);
         reel.Slow();
         // Slow play stops only after 3 s of wall clock (OneYuanAnim.GetTimestamp).
         for (int i = 0; i < 3000 && !stopped; i++)
