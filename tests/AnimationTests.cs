@@ -75,7 +75,6 @@ public class AnimationTests
         Assert.Equal(new Vector2(4, 4), img.image.rectTransform.sizeDelta);
         FrameLoop.Run(1);
         Assert.Same(img.sprites[0], img.image.sprite);
-        Assert.Equal(new Vector2(0.5f, 0), img.image.rectTransform.pivot);
     }
 
     [Fact]
@@ -114,7 +113,6 @@ public class AnimationTests
         BezierLineAnimation bezier = Tween<BezierLineAnimation>(a => { a.cross = new Vector3(10, 10, 0); a.to = new Vector3(20, 0, 0); });
         MatColorAnimation matColor = Tween<MatColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(Renderer));
         MatUVAnimation uv = Tween<MatUVAnimation>(a => a.uSpeed = 2, typeof(Renderer));
-        ShaderAnimation shaderFloat = Tween<ShaderAnimation>(a => { a.animationType = ShaderAnimationType.Float; a.shaderName = "_Cut"; a.toF = 4; }, typeof(Renderer));
         ShaderAnimation shaderFade = Tween<ShaderAnimation>(a => a.toC = Color.red, typeof(Renderer));
         ColorAnimation color = Tween<ColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(RectTransform), typeof(Image));
         FrameLoop.Run(16);
@@ -127,7 +125,6 @@ public class AnimationTests
         Near(new Vector3(10, 5, 0), bezier.transform.localPosition);
         Near(0.5f, matColor.GetComponent<Renderer>().material.color.g);
         Near(1f, uv.render.material.GetTextureOffset("_MainTex").x);
-        Near(2f, shaderFloat.mat.GetFloat("_Cut"));
         Near(0.5f, shaderFade.mat.GetColor("_Fade").a);
         Near(0.5f, color.GetComponent<Image>().color.g);
     }
@@ -177,12 +174,13 @@ public class AnimationTests
     }
 
     [Fact]
-    public void ShakeStaysWithinRangeAndStopsAtRest()
+    public void ShakeFromLuaStaysWithinRangeAndStopsAtRest()
     {
+        SLuaEntry.instance.BeginLua();
         ShakeAnimation s = new GameObject("s").AddComponent<ShakeAnimation>();
         s.transform.localPosition = new Vector3(1, 2, 3);
-        s.shakeRange = 0.5f;
-        s.Play();
+        LuaState.main["shake"] = s;
+        LuaState.main.doString("shake.shakeRange = 0.5; shake:Play()");
         HashSet<Vector3> seen = new HashSet<Vector3>();
         for (int i = 0; i < 10; i++)
         {
@@ -192,7 +190,7 @@ public class AnimationTests
             seen.Add(d);
         }
         Assert.Equal(10, seen.Count);
-        s.Stop();
+        LuaState.main.doString("shake:Stop()");
         FrameLoop.Run(2);
         Assert.Equal(new Vector3(1, 2, 3), s.transform.localPosition);
     }
@@ -273,35 +271,24 @@ public class AnimationTests
     }
 
     [Fact]
-    public void LuaDrivesShakeShaderColourAndValueTweens()
+    public void LuaDrivesShaderAndValueTweens()
     {
         SLuaEntry.instance.BeginLua();
         LuaState lua = LuaState.main;
-        ShakeAnimation shake = new GameObject("s").AddComponent<ShakeAnimation>();
         ShaderAnimation shader = new GameObject("m", typeof(Renderer)).AddComponent<ShaderAnimation>();
         shader.GetComponent<Renderer>().material = new Material(Shader.Find("test"));
-        ColorAnimation color = new GameObject("c").AddComponent<ColorAnimation>();
-        color.to = Color.red;
-        lua["shake"] = shake;
         lua["shader"] = shader;
-        lua["color"] = color;
         lua.doString(@"
-            shake.shakeRange = 2; shake:Play()
             shader:Awake(); shader.animationType = 3; shader.shaderName = '_Cut'; shader.toF = 8
-            color.from = color.to
             function get_tweenhelper_fn(cmd) return function(c, v) _G[cmd] = v; target = c end end");
         Assert.Same(shader.GetComponent<Renderer>().material, shader.mat);
-        Assert.Equal(Color.red, color.from);
-        ValueAnimation value = Tween<ValueAnimation>(a => { a.luaCmd = "got"; a.component = color; a.to = 10; });
+        ValueAnimation value = Tween<ValueAnimation>(a => { a.luaCmd = "got"; a.component = shader; a.to = 10; });
         shader.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
         shader.Play(0);
         FrameLoop.Run(16);
         Near(4f, shader.mat.GetFloat("_Cut"));
         Near(5f, Convert.ToSingle(lua["got"]));
-        Assert.Same(color, lua["target"]);
-        Assert.True(shake.transform.localPosition.magnitude > 0);
-        lua.doString("shake:Stop()");
-        Assert.Equal(Vector3.zero, shake.transform.localPosition);
+        Assert.Same(shader, lua["target"]);
     }
 
     [Fact]

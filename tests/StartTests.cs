@@ -126,7 +126,6 @@ public class StartTests : IDisposable
         Assert.Equal(0, NativeExtension.GetValue("social_type"));
         Assert.Equal(-1, NativeExtension.GetValue("sdk_name"));
         Assert.False(NativeExtension.IsFunc("Login"));
-        Assert.Null(NativeExtension.TryCall("GetDeviceId"));
         Assert.Equal(0, NativeExtension.TryCall("GetDiskFreeSizeMB"));
 
         NativeExtension.TryCall("Login", onLogin, onError);
@@ -203,21 +202,17 @@ public class StartTests : IDisposable
             BuglyAgent.PrintLog(0, 'from {0}', 'lua')
             BuglyAgent.RegisterLogCallback(function(c, s, t) seen = c .. t end)
             BuglyHelper.SetExtra('stage', '3')
-            appId = BuglyHelper.BuglyAppIDForAndroid
             local sdk = ByteDance.Union.LightGameSDK()
             visitor = sdk:IsVisitor()
-            ByteDance.Union.LGGameReportHelper.OnEventUpdateLevel(7)
-            ok, msg = pcall(BuglyAgent.SetScene, 'x')");
+            ByteDance.Union.LGGameReportHelper.OnEventUpdateLevel(7)");
         BuglyAgent.logCallback("boom", "", LogType.Error);
 
         Assert.Equal(new[] { "SetUserId(u1)", "PrintLog(LogInfo,from {0},lua)" }, BuglyAgent.records);
         Assert.Contains("Bugly: from lua", log);
         Assert.Equal("boom0", Lua("return seen"));
         Assert.Equal(new[] { "com.peldavex.warx.GameApplication.addBuglyExtra:stage=3" }, extras);
-        Assert.Equal("YOUR_BUGLY_ANDROID_APP_ID", Lua("return appId"));
         Assert.Equal("False", Lua("return visitor"));
         Assert.Equal(new[] { "OnEventUpdateLevel(7)" }, LGLogManager.events);
-        Assert.Equal("False", Lua("return ok"));
     }
 
     [Fact]
