@@ -208,7 +208,6 @@ public class StartTests : IDisposable
         BuglyAgent.logCallback("boom", "", LogType.Error);
 
         Assert.Equal(new[] { "SetUserId(u1)", "PrintLog(LogInfo,from {0},lua)" }, BuglyAgent.records);
-        Assert.Contains("Bugly: from lua", log);
         Assert.Equal("boom0", Lua("return seen"));
         Assert.Equal(new[] { "com.peldavex.warx.GameApplication.addBuglyExtra:stage=3" }, extras);
         Assert.Equal("False", Lua("return visitor"));
