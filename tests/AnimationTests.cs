@@ -266,8 +266,12 @@ public class AnimationTests
         Assert.True(alpha > 0 && alpha < 1);
         Assert.True(o.transform.localScale.x > 0.5f && o.transform.localScale.x < 1.1f);
         FrameLoop.Run(10);
-        Assert.Equal(1f, alpha = o.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(1f, o.GetComponent<CanvasGroup>().alpha);
         Assert.Equal(Vector3.one, o.transform.localScale);
+        o.SetActive(false);
+        o.SetActive(true); // isAutoPlay: shown again, it plays again
+        FrameLoop.Run(5);
+        Assert.InRange(o.GetComponent<CanvasGroup>().alpha, 0.1f, 0.9f);
     }
 
     [Fact]
