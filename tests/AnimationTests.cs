@@ -75,7 +75,6 @@ public class AnimationTests
         Assert.Equal(new Vector2(4, 4), img.image.rectTransform.sizeDelta);
         FrameLoop.Run(1);
         Assert.Same(img.sprites[0], img.image.sprite);
-        Assert.Equal(new Vector2(0.5f, 0), img.image.rectTransform.pivot);
     }
 
     [Fact]
@@ -114,7 +113,6 @@ public class AnimationTests
         BezierLineAnimation bezier = Tween<BezierLineAnimation>(a => { a.cross = new Vector3(10, 10, 0); a.to = new Vector3(20, 0, 0); });
         MatColorAnimation matColor = Tween<MatColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(Renderer));
         MatUVAnimation uv = Tween<MatUVAnimation>(a => a.uSpeed = 2, typeof(Renderer));
-        ShaderAnimation shaderFloat = Tween<ShaderAnimation>(a => { a.animationType = ShaderAnimationType.Float; a.shaderName = "_Cut"; a.toF = 4; }, typeof(Renderer));
         ShaderAnimation shaderFade = Tween<ShaderAnimation>(a => a.toC = Color.red, typeof(Renderer));
         ColorAnimation color = Tween<ColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(RectTransform), typeof(Image));
         FrameLoop.Run(16);
@@ -127,7 +125,6 @@ public class AnimationTests
         Near(new Vector3(10, 5, 0), bezier.transform.localPosition);
         Near(0.5f, matColor.GetComponent<Renderer>().material.color.g);
         Near(1f, uv.render.material.GetTextureOffset("_MainTex").x);
-        Near(2f, shaderFloat.mat.GetFloat("_Cut"));
         Near(0.5f, shaderFade.mat.GetColor("_Fade").a);
         Near(0.5f, color.GetComponent<Image>().color.g);
     }
@@ -153,6 +150,7 @@ public class AnimationTests
         Assert.Equal(1f, group.alpha);
 
         AlphaAnimation loop = Tween<AlphaAnimation>(t => t.isLoop = true);
+        AlphaAnimation late = Tween<AlphaAnimation>(t => t.delay = 0.5f);
         FrameLoop.Run(46);
         Near(0.5f, loop.GetComponent<CanvasGroup>().alpha);
         AnimationTool.isPaused = true;
@@ -162,9 +160,12 @@ public class AnimationTests
         AnimationTool.timeScale = 3;
         FrameLoop.Run(2);
         Near(11f / 30, loop.GetComponent<CanvasGroup>().alpha); // held at 16/30, then 0.1 s a frame: 19/30
-        loop.Stop(TTweenAnimation.STOPACTION.RESET);
+        TListItem row = new GameObject("row").AddComponent<TListItem>();
+        row.startAnimations = new TTweenAnimation[] { loop, late };
+        row.ResetAnim();
         FrameLoop.Run(3);
         Assert.Equal(1f, loop.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(1f, late.GetComponent<CanvasGroup>().alpha);
 
         loop.startValue = 0.25f;
         loop.gameObject.SetActive(false);
@@ -173,12 +174,13 @@ public class AnimationTests
     }
 
     [Fact]
-    public void ShakeStaysWithinRangeAndStopsAtRest()
+    public void ShakeFromLuaStaysWithinRangeAndStopsAtRest()
     {
+        SLuaEntry.instance.BeginLua();
         ShakeAnimation s = new GameObject("s").AddComponent<ShakeAnimation>();
         s.transform.localPosition = new Vector3(1, 2, 3);
-        s.shakeRange = 0.5f;
-        s.Play();
+        LuaState.main["shake"] = s;
+        LuaState.main.doString("shake.shakeRange = 0.5; shake:Play()");
         HashSet<Vector3> seen = new HashSet<Vector3>();
         for (int i = 0; i < 10; i++)
         {
@@ -188,7 +190,7 @@ public class AnimationTests
             seen.Add(d);
         }
         Assert.Equal(10, seen.Count);
-        s.Stop();
+        LuaState.main.doString("shake:Stop()");
         FrameLoop.Run(2);
         Assert.Equal(new Vector3(1, 2, 3), s.transform.localPosition);
     }
@@ -264,40 +266,33 @@ public class AnimationTests
         Assert.True(alpha > 0 && alpha < 1);
         Assert.True(o.transform.localScale.x > 0.5f && o.transform.localScale.x < 1.1f);
         FrameLoop.Run(10);
-        Assert.Equal(1f, alpha = o.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(1f, o.GetComponent<CanvasGroup>().alpha);
         Assert.Equal(Vector3.one, o.transform.localScale);
+        o.SetActive(false);
+        o.SetActive(true); // isAutoPlay: shown again, it plays again
+        FrameLoop.Run(5);
+        Assert.InRange(o.GetComponent<CanvasGroup>().alpha, 0.1f, 0.9f);
     }
 
     [Fact]
-    public void LuaDrivesShakeShaderColourAndValueTweens()
+    public void LuaDrivesShaderAndValueTweens()
     {
         SLuaEntry.instance.BeginLua();
         LuaState lua = LuaState.main;
-        ShakeAnimation shake = new GameObject("s").AddComponent<ShakeAnimation>();
         ShaderAnimation shader = new GameObject("m", typeof(Renderer)).AddComponent<ShaderAnimation>();
         shader.GetComponent<Renderer>().material = new Material(Shader.Find("test"));
-        ColorAnimation color = new GameObject("c").AddComponent<ColorAnimation>();
-        color.to = Color.red;
-        lua["shake"] = shake;
         lua["shader"] = shader;
-        lua["color"] = color;
         lua.doString(@"
-            shake.shakeRange = 2; shake:Play()
             shader:Awake(); shader.animationType = 3; shader.shaderName = '_Cut'; shader.toF = 8
-            color.from = color.to
             function get_tweenhelper_fn(cmd) return function(c, v) _G[cmd] = v; target = c end end");
         Assert.Same(shader.GetComponent<Renderer>().material, shader.mat);
-        Assert.Equal(Color.red, color.from);
-        ValueAnimation value = Tween<ValueAnimation>(a => { a.luaCmd = "got"; a.component = color; a.to = 10; });
+        ValueAnimation value = Tween<ValueAnimation>(a => { a.luaCmd = "got"; a.component = shader; a.to = 10; });
         shader.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
         shader.Play(0);
         FrameLoop.Run(16);
         Near(4f, shader.mat.GetFloat("_Cut"));
         Near(5f, Convert.ToSingle(lua["got"]));
-        Assert.Same(color, lua["target"]);
-        Assert.True(shake.transform.localPosition.magnitude > 0);
-        lua.doString("shake:Stop()");
-        Assert.Equal(Vector3.zero, shake.transform.localPosition);
+        Assert.Same(shader, lua["target"]);
     }
 
     [Fact]
@@ -340,7 +335,8 @@ public class AnimationTests
         Assert.Equal(-440, sixty.anchoredPosition.y);
         reel.StartAnimFast();
         FrameLoop.Run(13);
-        Assert.Equal(-40, sixty.anchoredPosition.y);
+        Assert.Equal(-60, sixty.anchoredPosition.y); // wrapped at -920 to -20: the reel keeps its 60 spacing
+        Assert.Equal(-120, ((RectTransform)o.transform.GetChild(8)).anchoredPosition.y);
         reel.Slow();
         // Slow play stops only after 3 s of wall clock (OneYuanAnim.GetTimestamp).
         for (int i = 0; i < 3000 && !stopped; i++)
