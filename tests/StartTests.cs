@@ -80,7 +80,7 @@ public class StartTests : IDisposable
         StartGame(8);
 
         Assert.False(File.Exists(old));
-        Assert.Equal("1.0", AppConfig.instance.version);
+        Assert.Equal("1.0.0", AppConfig.instance.version);
         Assert.Single(log, l => l.StartsWith("SetResoulution:"));
         Assert.Equal("True", Lua("return package.loaded.main == true"));
     }
@@ -282,6 +282,6 @@ public class StartTests : IDisposable
         ShowVersionText svt = new GameObject("ver").AddComponent<ShowVersionText>();
         svt.label = svt.gameObject.AddComponent<TText>();
         FrameLoop.Step();
-        Assert.Equal("v1.0(345)", svt.label.text);
+        Assert.Equal("v1.0.0(345)", svt.label.text);
     }
 }

@@ -19,7 +19,7 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
         public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "game-persistent");
         public static string temporaryCachePath = Path.GetTempPath();
-        public static string version = "1.0";
+        public static string version = "1.0.0";
         public static string unityVersion = "2019.4.0f1";
         public static string identifier = "com.game.client";
         public static string productName = "Game";
