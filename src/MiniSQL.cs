@@ -73,6 +73,7 @@ public class MiniSQL : MonoBehaviour
     public void DeleteTable(string key)
     {
         var path = GetTablePath(key);
+        map.Remove(path);
         try {
             if (File.Exists(path))
             {

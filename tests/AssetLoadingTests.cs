@@ -301,6 +301,7 @@ public class AssetLoadingTests : IDisposable
         Assert.Equal(5.0, MiniSQL.GetTable("player")["gold"]);
         new GameObject("sql").AddComponent<MiniSQL>().DeleteTable("player");
         Assert.False(File.Exists(path));
+        Assert.Null(MiniSQL.GetTable("player")["gold"]);
         typeof(MiniSQL).GetField("_rootPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
