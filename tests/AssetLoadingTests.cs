@@ -305,36 +305,6 @@ public class AssetLoadingTests : IDisposable
         typeof(MiniSQL).GetField("_rootPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
-    [Fact]
-    public void LuaHelperHelpersDoWhatTheirNamesSay()
-    {
-        string a = Path.Combine(root, "a");
-        Assert.True(LuaHelper.CheckDirectory(Path.Combine(a, "b"), false));
-        File.WriteAllText(Path.Combine(a, "b", "f.txt"), "x");
-        Assert.True(LuaHelper.CopyDirectory(a, Path.Combine(root, "c")));
-        string copy = LuaHelper.PathCombine(Path.Combine(root, "c", "b"), "f.txt");
-        Assert.True(LuaHelper.FileExists(copy));
-        Assert.True(LuaHelper.CheckDirectory(a, true));
-        Assert.True(LuaHelper.DirectoryExists(a));
-        Assert.False(LuaHelper.DirectoryExists(Path.Combine(a, "b")));
-        Assert.True(LuaHelper.FileDelete(copy));
-        Assert.False(LuaHelper.FileDelete(copy));
-        Assert.Equal("f.txt", LuaHelper.GetPathFileName(copy));
-        Assert.Equal("http://h/api/login", LuaHelper.UrlPathCombine("http://h/", "/api/login"));
-        Assert.Equal(new[] { 16, -4, 7, 5, 2, -1 }, new[] { LuaHelper.BitSHL(1, 4), LuaHelper.BitSHR(-16, 2), LuaHelper.BitOR(5, 2),
-            LuaHelper.BitXOR(6, 3), LuaHelper.BitAND(6, 3), LuaHelper.BitNOT(0) });
-        Assert.Equal("a%20b%26c%3D%E4%BD%A0", LuaHelper.EscapeURL("a b&c=你"));
-        Assert.Equal("a b&c=你", LuaHelper.UnEscapeURL("a%20b%26c%3D%E4%BD%A0"));
-        Assert.Equal("龙", LuaHelper.ConvertUnicodeToString(unchecked((short)0x9F99)));
-        Assert.Equal("A", LuaHelper.ConvertUnicodeToString(65));
-
-        int frames = 0;
-        LuaHelper.ListenUpdate(() => frames++);
-        FrameLoop.Run(3);
-        LuaHelper.ListenUpdate(null);
-        Assert.Equal(3, frames);
-    }
-
     static void Serve(HttpListenerContext c)
     {
         string path = c.Request.Url.AbsolutePath;

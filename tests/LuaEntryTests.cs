@@ -59,28 +59,38 @@ public class LuaEntryTests : IDisposable
     public void LuaCallsLuaHelperThroughItsBinding()
     {
         SLuaEntry.instance.BeginLua();
-        string dir = Path.Combine(root, "made").Replace('\\', '/');
+        Directory.CreateDirectory(Path.Combine(root, "a", "b"));
+        File.WriteAllText(Path.Combine(root, "a", "b", "f.txt"), "x");
+        LuaState.main["root"] = root.Replace('\\', '/');
         LuaState.main.doString(@"
+            local H = LuaHelper
             ticks = 0
-            LuaHelper.ListenUpdate(function() ticks = ticks + 1 end)
-            bits = LuaHelper.BitOR(LuaHelper.BitSHL(1, 4), 3)
-            made = LuaHelper.CheckDirectory('" + dir + @"', false) and LuaHelper.DirectoryExists('" + dir + @"')
-            name = LuaHelper.GetPathFileName('a/b/c.txt')
-            url = LuaHelper.UnEscapeURL(LuaHelper.EscapeURL('a b&c'))
-            dragon = LuaHelper.ConvertUnicodeToString(-24679)
-            ok, msg = pcall(LuaHelper.BitAND, 'x', 1)
-            after = LuaHelper.BitXOR(6, 3)");
+            H.ListenUpdate(function() ticks = ticks + 1 end)
+            assert(H.BitOR(H.BitSHL(1, 4), 3) == 19 and H.BitSHR(-16, 2) == -4 and H.BitAND(6, 3) == 2 and H.BitNOT(0) == -1, 'bits')
+            assert(H.CopyDirectory(root .. '/a', root .. '/c') and H.FileExists(H.PathCombine(root .. '/c/b', 'f.txt')), 'copy')
+            assert(H.CheckDirectory(root .. '/a', true) and H.DirectoryExists(root .. '/a') and not H.DirectoryExists(root .. '/a/b'), 'clear')
+            assert(H.CheckDirectory(root .. '/n/m', false) and H.DirectoryExists(root .. '/n/m'), 'make')
+            assert(H.FileDelete(root .. '/c/b/f.txt') and not H.FileDelete(root .. '/c/b/f.txt'), 'delete')
+            assert(H.GetPathFileName('a/b/c.txt') == 'c.txt' and H.UrlPathCombine('http://h/', '/api/login') == 'http://h/api/login', 'names')
+            assert(H.EscapeURL('a b&c=你') == 'a%20b%26c%3D%E4%BD%A0' and H.UnEscapeURL('a%20b%26c%3D%E4%BD%A0') == 'a b&c=你', 'url')
+            assert(H.ConvertUnicodeToString(-24679) == '龙', 'unicode')
+            local ok, msg = pcall(H.BitAND, 'x', 1)
+            assert(not ok and msg:find('expected'), 'wrong argument')
+            assert(H.BitXOR(6, 3) == 5, 'goes on')");
         FrameLoop.Run(3);
+        Assert.Equal(3, Convert.ToInt32(LuaState.main["ticks"]));
+    }
 
-        LuaTable g = (LuaTable)LuaState.main.doString("return { bits = bits, made = made, name = name, url = url, dragon = dragon, ok = ok, msg = msg, after = after, ticks = ticks }");
-        Assert.Equal(19, Convert.ToInt32(g["bits"]));
-        Assert.Equal(true, g["made"]);
-        Assert.Equal("c.txt", g["name"]);
-        Assert.Equal("a b&c", g["url"]);
-        Assert.Equal("\u9F99", g["dragon"]);
-        Assert.Equal(false, g["ok"]);
-        Assert.Contains("expected", (string)g["msg"]);
-        Assert.Equal(5, Convert.ToInt32(g["after"]));
-        Assert.Equal(3, Convert.ToInt32(g["ticks"]));
+    [Fact]
+    public void LuaJsonDecodesEncodesAndReportsBadJson()
+    {
+        SLuaEntry.instance.BeginLua();
+        LuaState.main.doString(@"
+            local t = LuaJson.decode('{""a"":[1,2],""b"":""x""}')
+            assert(t.a[1] == 1 and t.a[2] == 2 and #t.a == 2 and t.b == 'x')
+            local back = LuaJson.decode(LuaJson.encode({n = {1, 2.5, {c = true}}, s = '中'}))
+            assert(back.n[2] == 2.5 and back.n[3].c == true and back.s == '中')
+            local ok, err = pcall(LuaJson.decode, '{bad')
+            assert(not ok and type(err) == 'string')");
     }
 }
