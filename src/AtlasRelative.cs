@@ -8,13 +8,12 @@ using UnityEngine;
 public class AtlasRelative : ScriptableObject
 {
     public static AtlasRelative instance;
-    public static string assetName = "atlasrelative";
     public List<string> sprites = new List<string>();
     public List<string> atlases = new List<string>();
 
     public static void Init()
     {
-        instance = Loader.BlockLoadAsset<AtlasRelative>(assetName);
+        instance = Loader.BlockLoadAsset<AtlasRelative>("atlasrelative");
         if (instance == null)
         {
             instance = CreateInstance<AtlasRelative>();

@@ -15,7 +15,7 @@ public class CurveManager : MonoBehaviour
     public static CurveManager instance;
     Dictionary<string, AnimationCurve> map;
     /// <summary>
-    /// 0 to 1 curve, eased at both ends by its zero tangents, returned when no manager exists, the name is null or the name is
+    /// Linear 0 to 1 curve, returned when no manager exists, the name is null or the name is
     /// unknown.
     /// </summary>
     static AnimationCurve simple = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));

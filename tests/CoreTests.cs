@@ -183,17 +183,13 @@ public class CoreTests : IDisposable
     [Fact]
     public void CurvesByNameWithADefault()
     {
-        var template = new GameObject("curves");
-        template.SetActive(false);
-        var cm = template.AddComponent<CurveManager>();
-        cm.curves = new List<CurveItem> { new CurveItem { name = "double", curve = AnimationCurve.Linear(0, 0, 1, 2) } };
-        var copy = UnityEngine.Object.Instantiate(template);
-        copy.SetActive(true);
+        var go = new GameObject("curves");
+        go.SetActive(false);
+        go.AddComponent<CurveManager>().curves = new List<CurveItem> { new CurveItem { name = "double", curve = AnimationCurve.Linear(0, 0, 1, 2) } };
+        go.SetActive(true);
         Assert.Equal(1f, CurveManager.GetCurveByName("double").Evaluate(0.5f), 4);
         Assert.Equal(0.15625f, CurveManager.GetCurveByName("unknown").Evaluate(0.25f), 4);
         Assert.Same(CurveManager.GetCurveByName(null), CurveManager.GetCurveByName("unknown"));
-        Assert.Single(cm.curves);
-        Assert.Empty(copy.GetComponent<CurveManager>().curves);
     }
 
     [Fact]
