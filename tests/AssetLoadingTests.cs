@@ -66,8 +66,6 @@ public class AssetLoadingTests : IDisposable
             ["appconfig"] = new
             {
                 version = "1.0.3",
-                allLuaConfig = new[] { "cfg_a" },
-                allMediators = new[] { "LoginMediator" },
                 depends = new
                 {
                     abs = bundles.Select(Ab),
@@ -105,8 +103,6 @@ public class AssetLoadingTests : IDisposable
         AppConfig.Init();
         Assert.Equal("1.0.3", AppConfig.instance.version);
         Assert.Equal(new[] { Ab("ui") }, AppConfig.instance.depends.abs);
-        Assert.Equal(new[] { "cfg_a" }, LuaHelper.GetAllLuaConfigs());
-        Assert.Equal(new[] { "LoginMediator" }, LuaHelper.GetAllMediators());
         Assert.Equal("taptap", AppConfig.GetChannel());
     }
 
