@@ -87,7 +87,7 @@ public class LuaEntryTests : IDisposable
         SLuaEntry.instance.BeginLua();
         LuaState.main.doString(@"
             local t = LuaJson.decode('{""a"":[1,2],""b"":""x""}')
-            assert(t.a[1] == 1 and t.a[2] == 2 and #t.a == 2 and t.b == 'x')
+            assert(tostring(t.a[1]) == '1' and t.a[2] == 2 and #t.a == 2 and t.b == 'x')
             local back = LuaJson.decode(LuaJson.encode({n = {1, 2.5, {c = true}}, s = '中'}))
             assert(back.n[2] == 2.5 and back.n[3].c == true and back.s == '中')
             local ok, err = pcall(LuaJson.decode, '{bad')
