@@ -4,3 +4,5 @@ namespace RedDotNetwork { internal class Placeholder { } }
 namespace Telnefen.Core.Base { internal class Placeholder { } }
 namespace Telnefen.Core.Asset { internal class Placeholder { } }
 namespace UnityEngine.Networking { internal class Placeholder { } }
+namespace UnityEngine.Serialization { internal class Placeholder { } }
+namespace UnityEngine.Scripting { internal class Placeholder { } }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Spine
 {
-    public enum MixBlend { Setup = 0, First = 1, Replace = 2, Add = 3 }
+    public enum MixBlend { Setup = 0, Replace = 2, Add = 3 }
 
     public class Animation
     {

@@ -3,7 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
 
     public struct Keyframe
     {
@@ -16,23 +15,8 @@ namespace UnityEngine
     public class AnimationCurve
     {
         public Keyframe[] keys;
-        public WrapMode preWrapMode, postWrapMode;
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
         public AnimationCurve() : this(new Keyframe[0]) { }
-        public int length { get { return keys.Length; } }
-        public Keyframe this[int i] { get { return keys[i]; } }
-
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-        public int AddKey(Keyframe key)
-        {
-            int i = 0;
-            while (i < keys.Length && keys[i].time < key.time) i++;
-            if (i < keys.Length && keys[i].time == key.time) return -1;
-            Keyframe[] n = new Keyframe[keys.Length + 1];
-            Array.Copy(keys, n, i); n[i] = key; Array.Copy(keys, i, n, i + 1, keys.Length - i);
-            keys = n;
-            return i;
-        }
 
         public float Evaluate(float t)
         {
@@ -54,7 +38,5 @@ namespace UnityEngine
             float k = t1 == t0 ? 0f : (v1 - v0) / (t1 - t0);
             return new AnimationCurve(new Keyframe(t0, v0, 0f, k), new Keyframe(t1, v1, k, 0f));
         }
-        public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) { return new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1)); }
-        public static AnimationCurve Constant(float t0, float t1, float v) { return new AnimationCurve(new Keyframe(t0, v), new Keyframe(t1, v)); }
     }
 }

@@ -16,12 +16,6 @@ namespace UnityEngine
         public static Camera current;
         public static Camera main { get { foreach (Camera c in FindObjectsOfType<Camera>()) if (c.enabled && c.CompareTag("MainCamera")) return c; return null; } }
         Vector2 HalfSize(float z) { float h = orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); return new Vector2(h * aspect, h); }
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            Vector3 v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-            Vector2 h = HalfSize(v.z);
-            return new Vector3((v.x / h.x + 1f) * 0.5f * Screen.width, (v.y / h.y + 1f) * 0.5f * Screen.height, v.z);
-        }
         public Vector3 ScreenToWorldPoint(Vector3 s)
         {
             Vector2 h = HalfSize(s.z);

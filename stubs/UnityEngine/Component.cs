@@ -14,22 +14,12 @@ namespace UnityEngine
         public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
         public bool CompareTag(string t) { return m_GameObject.tag == t; }
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type t) { return m_GameObject.GetComponent(t); }
-        public Component GetComponent(string t) { return m_GameObject.GetComponent(t); }
         public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> l) { m_GameObject.GetComponents(l); }
-        public Component[] GetComponents(Type t) { return m_GameObject.GetComponents(t); }
         public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type t) { return m_GameObject.GetComponentInChildren(t); }
         public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> l) { m_GameObject.GetComponentsInChildren(includeInactive, l); }
-        public void GetComponentsInChildren<T>(List<T> l) { m_GameObject.GetComponentsInChildren(l); }
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-        public Component GetComponentInParent(Type t) { return m_GameObject.GetComponentInParent(t); }
-        public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
     }
 
     public class Behaviour : Component
@@ -53,20 +43,10 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         [NonSerialized] internal bool awoken, started;
-        public bool useGUILayout = true;
-
-        public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return FrameLoop.Start(this, routine, null); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            object r = FrameLoop.Find(GetType(), methodName, value == null ? 0 : 1)?.Invoke(this, value == null ? null : new[] { value });
-            return FrameLoop.Start(this, (IEnumerator)r, methodName);
-        }
         public void StopCoroutine(Coroutine routine) { FrameLoop.Stop(this, c => c == routine); }
         public void StopCoroutine(IEnumerator routine) { FrameLoop.Stop(this, c => c.routine == routine); }
-        public void StopCoroutine(string methodName) { FrameLoop.Stop(this, c => c.method == methodName); }
         public void StopAllCoroutines() { FrameLoop.StopAll(this); }
 
         public void Invoke(string methodName, float time) { StartCoroutine(InvokeLater(methodName, time)); }

@@ -29,9 +29,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; set; }
-        public virtual float progress { get { return isDone ? 1f : 0f; } }
-        public int priority;
-        public bool allowSceneActivation = true;
     }
 
     // A coroutine nested in the one that yields it: it waits while keepWaiting.
@@ -46,21 +43,18 @@ namespace UnityEngine
     public sealed class WaitForSecondsRealtime : CustomYieldInstruction
     {
         double end;
-        public WaitForSecondsRealtime(float time) { end = FrameLoop.unscaledTime + time - FrameLoop.Epsilon; }
         public override bool keepWaiting { get { return FrameLoop.unscaledTime < end; } }
     }
 
     public sealed class WaitUntil : CustomYieldInstruction
     {
         Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting { get { return !predicate(); } }
     }
 
     public sealed class WaitWhile : CustomYieldInstruction
     {
         Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting { get { return predicate(); } }
     }
 }

@@ -12,8 +12,6 @@ namespace UnityEngine
         [NonSerialized] internal bool dontDestroyOnLoad;
         public int layer;
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
         public GameObject(string name, params Type[] components) : this(name, true)
         {
@@ -30,7 +28,6 @@ namespace UnityEngine
         public Transform transform { get { return (Transform)components[0]; } }
         public bool activeSelf { get { return m_Active; } }
         public bool activeInHierarchy { get { return m_Active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         internal Component Attach(Type t)
         {
@@ -74,18 +71,12 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && t.IsInstanceOfType(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-            return null;
-        }
         public T[] GetComponents<T>() { List<T> l = new List<T>(); GetComponents(l); return l.ToArray(); }
         public void GetComponents<T>(List<T> results)
         {
             results.Clear();
             foreach (Component c in components) if (!c.destroyed && c is T t) results.Add(t);
         }
-        public Component[] GetComponents(Type t) { return Collect(t, false, false, false); }
 
         internal Component[] Collect(Type t, bool children, bool parents, bool includeInactive)
         {
@@ -103,14 +94,9 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { T[] a = GetComponentsInChildren<T>(includeInactive); return a.Length > 0 ? a[0] : default(T); }
-        public Component GetComponentInChildren(Type t) { Component[] a = Collect(t, true, false, false); return a.Length > 0 ? a[0] : null; }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Array.ConvertAll(Collect(typeof(T), true, false, includeInactive), c => (T)(object)c); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
         public T GetComponentInParent<T>() { T[] a = GetComponentsInParent<T>(false); return a.Length > 0 ? a[0] : default(T); }
-        public Component GetComponentInParent(Type t) { Component[] a = Collect(t, false, true, false); return a.Length > 0 ? a[0] : null; }
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
         public T[] GetComponentsInParent<T>(bool includeInactive) { return Array.ConvertAll(Collect(typeof(T), false, true, includeInactive), c => (T)(object)c); }
 
         public void SetActive(bool value)

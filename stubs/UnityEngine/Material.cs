@@ -39,11 +39,8 @@ namespace UnityEngine
         T Get<T>(int id) { object v; return properties.TryGetValue(id, out v) ? (T)v : default(T); }
 
         public void SetFloat(string name, float value) { properties[Shader.PropertyToID(name)] = value; }
-        public void SetFloat(int id, float value) { properties[id] = value; }
         public float GetFloat(string name) { return Get<float>(Shader.PropertyToID(name)); }
-        public void SetInt(string name, int value) { SetFloat(name, value); }
         public void SetColor(string name, Color value) { properties[Shader.PropertyToID(name)] = value; }
-        public void SetColor(int id, Color value) { properties[id] = value; }
         public Color GetColor(string name) { return Get<Color>(Shader.PropertyToID(name)); }
         public void SetVector(string name, Vector4 value) { properties[Shader.PropertyToID(name)] = value; }
         public void SetVector(int id, Vector4 value) { properties[id] = value; }

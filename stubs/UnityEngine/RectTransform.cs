@@ -6,7 +6,6 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         public enum Axis { Horizontal = 0, Vertical = 1 }
-        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
 
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
@@ -30,11 +29,6 @@ namespace UnityEngine
             get { Vector2 p = AnchorReference + anchoredPosition; return new Vector3(p.x, p.y, m_LocalPosition.z); }
             set { anchoredPosition = (Vector2)value - AnchorReference; m_LocalPosition.z = value.z; }
         }
-        public Vector3 anchoredPosition3D
-        {
-            get { return new Vector3(anchoredPosition.x, anchoredPosition.y, m_LocalPosition.z); }
-            set { anchoredPosition = value; m_LocalPosition.z = value.z; }
-        }
 
         public Rect rect
         {
@@ -42,17 +36,6 @@ namespace UnityEngine
             {
                 Vector2 size = Vector2.Scale(ParentRect.size, anchorMax - anchorMin) + sizeDelta;
                 return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
-            }
-        }
-
-        public Vector2 offsetMin
-        {
-            get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); }
-            set
-            {
-                Vector2 d = value - offsetMin;
-                sizeDelta -= d;
-                anchoredPosition += Vector2.Scale(d, Vector2.one - pivot);
             }
         }
         public Vector2 offsetMax
@@ -83,14 +66,6 @@ namespace UnityEngine
         {
             int i = (int)axis;
             sizeDelta[i] = size - ParentRect.size[i] * (anchorMax[i] - anchorMin[i]);
-        }
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            int i = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-            bool end = edge == Edge.Top || edge == Edge.Right;
-            anchorMin[i] = anchorMax[i] = end ? 1f : 0f;
-            sizeDelta[i] = size;
-            anchoredPosition[i] = end ? -inset - size * (1f - pivot[i]) : inset + size * pivot[i];
         }
     }
 }

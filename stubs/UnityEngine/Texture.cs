@@ -4,7 +4,7 @@ using BigGustave;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture : Object
     {
@@ -34,9 +34,7 @@ namespace UnityEngine
 
         // Row 0 is the bottom row, as in Unity.
         public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
         public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-        public void SetPixels(Color[] colors) { colors.CopyTo(pixels, 0); }
         public void Apply() { }
 
         // Copies the source rect of RenderTexture.active (the screen when none) to destX, destY, as much as fits.
@@ -101,9 +99,7 @@ namespace UnityEngine
         readonly byte[] data;
 
         public TextAsset(string text) { data = System.Text.Encoding.UTF8.GetBytes(text); }
-        public TextAsset(byte[] bytes) { data = bytes; }
 
         public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
-        public byte[] bytes { get { return data; } }
     }
 }
