@@ -11,7 +11,6 @@ public class BuglyAgent
     // What the game gave the agent, one line per call, for the host to read.
     public static readonly List<string> records = new List<string>();
     public static LogCallbackDelegate logCallback;
-    public static Func<Dictionary<string, string>> extrasHandler;
 
     public static string PluginVersion { get { return "stand-in"; } }
     public static bool IsInitialized { get; private set; }
@@ -24,7 +23,7 @@ public class BuglyAgent
     public static void EnableExceptionHandler() { Record("EnableExceptionHandler"); }
     public static void RegisterLogCallback(LogCallbackDelegate handler) { logCallback += handler; }
     public static void UnregisterLogCallback(LogCallbackDelegate handler) { logCallback -= handler; }
-    public static void SetLogCallbackExtrasHandler(Func<Dictionary<string, string>> handler) { extrasHandler = handler; }
+    public static void SetLogCallbackExtrasHandler(Func<Dictionary<string, string>> handler) { }
     public static void ReportException(Exception e, string message) { Record("ReportException", e, message); }
     public static void ReportException(string name, string message, string stackTrace) { Record("ReportException", name, message, stackTrace); }
     public static void SetUserId(string userId) { Record("SetUserId", userId); }

@@ -39,12 +39,7 @@ namespace UnityEngine
 
     public class AndroidJavaProxy
     {
-        public readonly string javaInterface;
-
-        public AndroidJavaProxy(string javaInterface)
-        {
-            this.javaInterface = javaInterface;
-        }
+        public AndroidJavaProxy(string javaInterface) { }
 
         // The Java side calling the proxy: the host sends a callback by its method name.
         public virtual AndroidJavaObject Invoke(string methodName, object[] args)

@@ -44,7 +44,7 @@ namespace UnityEngine
     {
         [NonSerialized] internal bool awoken, started;
 
-        public Coroutine StartCoroutine(IEnumerator routine) { return FrameLoop.Start(this, routine, null); }
+        public Coroutine StartCoroutine(IEnumerator routine) { return FrameLoop.Start(this, routine); }
         public void StopCoroutine(Coroutine routine) { FrameLoop.Stop(this, c => c == routine); }
         public void StopCoroutine(IEnumerator routine) { FrameLoop.Stop(this, c => c.routine == routine); }
         public void StopAllCoroutines() { FrameLoop.StopAll(this); }

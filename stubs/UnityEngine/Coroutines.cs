@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's yield instructions (the engine is not rebuilt): waits the frame loop resolves on its fixed step.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -18,7 +17,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string method;
         internal object wait;
         internal int frame;
         internal double until;
@@ -38,23 +36,5 @@ namespace UnityEngine
         public object Current { get { return null; } }
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
-    }
-
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double end;
-        public override bool keepWaiting { get { return FrameLoop.unscaledTime < end; } }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        Func<bool> predicate;
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        Func<bool> predicate;
-        public override bool keepWaiting { get { return predicate(); } }
     }
 }

@@ -81,7 +81,7 @@ namespace UnityEngine
             if (mi == null) return;
             try
             {
-                if (mi.Invoke(o, null) is IEnumerator e && o is MonoBehaviour mb) Start(mb, e, name);
+                if (mi.Invoke(o, null) is IEnumerator e && o is MonoBehaviour mb) Start(mb, e);
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
@@ -92,7 +92,7 @@ namespace UnityEngine
             if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Send(mb, "OnEnable");
         }
 
-        internal static Coroutine Start(MonoBehaviour mb, IEnumerator routine, string method)
+        internal static Coroutine Start(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!mb.gameObject.activeInHierarchy)
@@ -100,7 +100,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = mb, routine = routine, method = method };
+            Coroutine c = new Coroutine { owner = mb, routine = routine };
             coroutines.Add(c);
             Advance(c);
             return c;
@@ -124,7 +124,7 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); End(c); return; }
             object w = c.routine.Current;
             c.frame = frame;
-            if (w is IEnumerator e2) w = Start(c.owner, e2, null);
+            if (w is IEnumerator e2) w = Start(c.owner, e2);
             if (w is WaitForSeconds s) c.until = time + s.seconds;
             c.wait = w;
         }

@@ -16,11 +16,11 @@ namespace UnityEngine
 
     public static class Input
     {
-        // Host side: set these before a frame; keysDown/keysUp and mouseDown/mouseUp are cleared at the end of it.
+        // Host side: set these before a frame; keysDown and mouseDown/mouseUp are cleared at the end of it.
         public static Vector3 mousePosition;
         public static Vector2 mouseScrollDelta;
         public static bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
-        public static HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+        public static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         public static List<Touch> touchList = new List<Touch>();
 
         public static bool GetMouseButton(int b) { return mouseHeld[b]; }
@@ -32,13 +32,13 @@ namespace UnityEngine
 
         internal static void EndFrame()
         {
-            keysDown.Clear(); keysUp.Clear();
+            keysDown.Clear();
             for (int i = 0; i < 3; i++) mouseDown[i] = mouseUp[i] = false;
             mouseScrollDelta = Vector2.zero;
         }
         internal static void Reset()
         {
-            EndFrame(); keysHeld.Clear(); touchList.Clear();
+            EndFrame(); touchList.Clear();
             for (int i = 0; i < 3; i++) mouseHeld[i] = false;
             mousePosition = Vector3.zero;
         }
