@@ -3,7 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-
     public struct Keyframe
     {
         public float time, value, inTangent, outTangent;

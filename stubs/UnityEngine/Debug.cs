@@ -7,7 +7,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-
         internal static void Write(LogType type, string message, string stackTrace)
         {
             Console.WriteLine(type == LogType.Log ? message : type + ": " + message);

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.SceneManagement (the engine is not rebuilt): one scene; loading it again, at the end of the frame, destroys what is not DontDestroyOnLoad and builds the first scene anew.
 namespace UnityEngine.SceneManagement
 {
-
     public struct Scene
     {
         public int buildIndex { get { return 0; } }
