@@ -4,7 +4,7 @@ using BigGustave;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3, ARGB32 = 5 }
 
     public class Texture : Object
     {
@@ -16,12 +16,8 @@ namespace UnityEngine
     {
         Color[] pixels;
 
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
-
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain)
-        {
-            Resize(width, height);
-        }
+        public Texture2D(int width, int height) { Resize(width, height); }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) { Resize(width, height); }
 
         void Resize(int w, int h)
         {
