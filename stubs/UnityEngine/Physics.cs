@@ -4,7 +4,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
         public float distance;
     }
 
@@ -44,7 +43,7 @@ namespace UnityEngine
             foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
                 float t = c.enabled ? c.Hit(ray) : -1f;
-                if (t >= 0f && t <= maxDistance && t < hitInfo.distance) hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t), distance = t };
+                if (t >= 0f && t <= maxDistance && t < hitInfo.distance) hitInfo = new RaycastHit { collider = c, distance = t };
             }
             return hitInfo.collider != null;
         }

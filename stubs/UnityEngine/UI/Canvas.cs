@@ -27,6 +27,5 @@ namespace UnityEngine
         // Three vertices per triangle.
         public List<UIVertex> vertices = new List<UIVertex>();
         public Material material;
-        public Texture texture;
     }
 }

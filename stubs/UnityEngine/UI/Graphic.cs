@@ -62,7 +62,6 @@ namespace UnityEngine.UI
             CanvasRenderer cr = canvasRenderer;
             vh.GetUIVertexStream(cr.vertices);
             cr.material = materialForRendering;
-            cr.texture = mainTexture;
         }
 
         // False when a filter on this object or a parent rejects the point.

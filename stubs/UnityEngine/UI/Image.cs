@@ -5,7 +5,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] Sprite m_Sprite;
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
-        public override Texture mainTexture { get { return m_Sprite != null ? m_Sprite.texture : null; } }
         // The rect takes the sprite's size in pixels.
         public void SetNativeSize() { if (m_Sprite != null) rectTransform.sizeDelta = m_Sprite.rect.size; }
 
@@ -28,7 +27,6 @@ namespace UnityEngine.UI
         [SerializeField] Texture m_Texture;
         public Rect uvRect = new Rect(0, 0, 1, 1);
         public Texture texture { get { return m_Texture; } set { m_Texture = value; SetAllDirty(); } }
-        public override Texture mainTexture { get { return m_Texture; } }
 
         protected override void OnPopulateMesh(VertexHelper vh) { vh.Clear(); AddQuad(vh, uvRect); }
     }
