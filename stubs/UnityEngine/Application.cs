@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's Application, Screen and Time (the engine is not rebuilt): paths and screen the host sets; Time follows the frame loop's fixed step, never the wall clock.
-using System;
 using System.IO;
 
 namespace UnityEngine

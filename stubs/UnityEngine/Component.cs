@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine's Component, Behaviour, MonoBehaviour and ScriptableObject (the engine is not rebuilt): messages by name and coroutines on the frame loop.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's RectTransform (the engine is not rebuilt): anchors, pivot, sizeDelta and anchoredPosition, with rect, offsets and corners computed from the parent's rect as Unity does.
-using System;
 
 namespace UnityEngine
 {

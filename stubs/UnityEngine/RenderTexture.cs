@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's RenderTexture and Graphics (no renderer): a render texture is a block of pixels, the screen is one too, and Blit copies pixels scaled to the destination.
-using System;
 
 namespace UnityEngine
 {
