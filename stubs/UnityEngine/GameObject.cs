@@ -12,12 +12,11 @@ namespace UnityEngine
         [NonSerialized] internal bool dontDestroyOnLoad;
         public int layer;
         public string tag = "Untagged";
-        public GameObject(string name) : this(name, true) { }
-        public GameObject(string name, params Type[] components) : this(name, true)
+        public GameObject(string name, params Type[] components) : this(name)
         {
             foreach (Type t in components) AddComponent(t);
         }
-        internal GameObject(string name, bool live)
+        public GameObject(string name)
         {
             this.name = name;
             Attach(typeof(Transform));

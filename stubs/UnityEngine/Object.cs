@@ -82,7 +82,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<object, object> map)
         {
-            GameObject go = new GameObject(src.name, false);
+            GameObject go = new GameObject(src.name);
             go.layer = src.layer; go.tag = src.tag; go.m_Active = src.m_Active;
             map[src] = go;
             foreach (Component c in src.components)
