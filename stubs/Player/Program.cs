@@ -23,7 +23,7 @@ static class Program
         Application.persistentDataPath = persistent.Replace('\\', '/');
         FrameLoop.firstScene = FirstScene;
         FrameLoop.LoadFirstScene();
-        while (!FrameLoop.quit && (frames < 0 || FrameLoop.frame < frames))
+        while (frames < 0 || FrameLoop.frame < frames)
         {
             FrameLoop.Step();
             Thread.Sleep((int)(FrameLoop.step * 1000));

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's yield instructions (the engine is not rebuilt): waits the frame loop resolves on its fixed step.
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -18,7 +17,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string method;
         internal object wait;
         internal int frame;
         internal double until;
@@ -29,9 +27,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; set; }
-        public virtual float progress { get { return isDone ? 1f : 0f; } }
-        public int priority;
-        public bool allowSceneActivation = true;
     }
 
     // A coroutine nested in the one that yields it: it waits while keepWaiting.
@@ -41,26 +36,5 @@ namespace UnityEngine
         public object Current { get { return null; } }
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
-    }
-
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double end;
-        public WaitForSecondsRealtime(float time) { end = FrameLoop.unscaledTime + time - FrameLoop.Epsilon; }
-        public override bool keepWaiting { get { return FrameLoop.unscaledTime < end; } }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
     }
 }

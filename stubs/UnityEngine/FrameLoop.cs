@@ -15,7 +15,6 @@ namespace UnityEngine
         public static Action firstScene;
         public static int frame;
         public static double time, unscaledTime;
-        public static bool quit;
         internal static float timeScale = 1f;
         internal static bool sceneRequested;
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -49,7 +48,7 @@ namespace UnityEngine
             unscaledTime += step;
         }
 
-        public static void Run(int frames) { for (int i = 0; i < frames && !quit; i++) Step(); }
+        public static void Run(int frames) { for (int i = 0; i < frames; i++) Step(); }
 
         public static void LoadFirstScene() { if (firstScene != null) firstScene(); }
 
@@ -58,7 +57,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in GameObject.all.ToArray()) if (go.transform.parent == null) DestroyNow(go);
             GameObject.all.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear();
-            frame = 0; time = unscaledTime = 0; timeScale = 1f; quit = sceneRequested = false;
+            frame = 0; time = unscaledTime = 0; timeScale = 1f; sceneRequested = false;
             Input.Reset();
         }
 
@@ -81,7 +80,7 @@ namespace UnityEngine
             if (mi == null) return;
             try
             {
-                if (mi.Invoke(o, null) is IEnumerator e && o is MonoBehaviour mb) Start(mb, e, name);
+                if (mi.Invoke(o, null) is IEnumerator e && o is MonoBehaviour mb) Start(mb, e);
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
@@ -92,7 +91,7 @@ namespace UnityEngine
             if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Send(mb, "OnEnable");
         }
 
-        internal static Coroutine Start(MonoBehaviour mb, IEnumerator routine, string method)
+        internal static Coroutine Start(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!mb.gameObject.activeInHierarchy)
@@ -100,7 +99,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = mb, routine = routine, method = method };
+            Coroutine c = new Coroutine { owner = mb, routine = routine };
             coroutines.Add(c);
             Advance(c);
             return c;
@@ -124,7 +123,7 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); End(c); return; }
             object w = c.routine.Current;
             c.frame = frame;
-            if (w is IEnumerator e2) w = Start(c.owner, e2, null);
+            if (w is IEnumerator e2) w = Start(c.owner, e2);
             if (w is WaitForSeconds s) c.until = time + s.seconds;
             c.wait = w;
         }

@@ -1,9 +1,8 @@
 // Stand-in for UnityEngine's RenderTexture and Graphics (no renderer): a render texture is a block of pixels, the screen is one too, and Blit copies pixels scaled to the destination.
-using System;
 
 namespace UnityEngine
 {
-    public enum RenderTextureFormat { ARGB32 = 0, Default = 7 }
+    public enum RenderTextureFormat { ARGB32 = 0 }
 
     public class RenderTexture : Texture
     {

@@ -4,7 +4,7 @@ using BigGustave;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3, ARGB32 = 5 }
 
     public class Texture : Object
     {
@@ -14,16 +14,10 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        public TextureFormat format;
         Color[] pixels;
 
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
-
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain)
-        {
-            this.format = format;
-            Resize(width, height);
-        }
+        public Texture2D(int width, int height) { Resize(width, height); }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) { Resize(width, height); }
 
         void Resize(int w, int h)
         {
@@ -34,9 +28,7 @@ namespace UnityEngine
 
         // Row 0 is the bottom row, as in Unity.
         public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
         public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-        public void SetPixels(Color[] colors) { colors.CopyTo(pixels, 0); }
         public void Apply() { }
 
         // Copies the source rect of RenderTexture.active (the screen when none) to destX, destY, as much as fits.
@@ -86,13 +78,12 @@ namespace UnityEngine
         public Texture2D texture;
         public Rect rect;
         public Vector2 pivot;
-        public float pixelsPerUnit = 100;
         public Texture2D associatedAlphaSplitTexture;
 
         // pivot is given 0-1 and kept in pixels, as Unity does.
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100)
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+            return new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height) };
         }
     }
 
@@ -101,9 +92,7 @@ namespace UnityEngine
         readonly byte[] data;
 
         public TextAsset(string text) { data = System.Text.Encoding.UTF8.GetBytes(text); }
-        public TextAsset(byte[] bytes) { data = bytes; }
 
         public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
-        public byte[] bytes { get { return data; } }
     }
 }
