@@ -41,7 +41,7 @@ public class NativeExtensionPlugin : NativeExtension
         switch (method)
         {
             case "Login":
-                // Both arguments must be LuaFunction, or the cast throws; only the first is used.
+                // Both arguments must be LuaFunction, or the cast throws; the first also runs at once.
                 Login((LuaFunction) args[0], (LuaFunction) args[1]);
                 return null;
             case "Logout":
