@@ -98,7 +98,7 @@ public class ButtonScale : MonoBehaviour, IPointerDownHandler,IPointerUpHandler,
 			float t = Time.time - st;
 			// A zero or negative duration jumps straight to the end value.
 			if(tt<=0)
-				t = 0;
+				t = 1;
 			else
 				t/=tt;
 

@@ -67,6 +67,12 @@ public class ControlTests : IDisposable
         bs.OnPointerDown(press);
         FrameLoop.Run(5);
         Near(Vector3.one, go.transform.localScale);
+        // A zero headTime jumps straight to to.
+        btn.interactable = true;
+        bs.headTime = 0f;
+        bs.OnPointerDown(press);
+        FrameLoop.Step();
+        Near(Vector3.one * 1.1f, go.transform.localScale);
     }
 
     [Fact]
