@@ -34,7 +34,6 @@ public class ControlTests : IDisposable
     }
 
     static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 1e-4f, expected + " != " + actual); }
-    static void Message(object o, string name) { o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, null); }
 
     [Fact]
     public void ButtonScaleTweensOnPressAndReleaseAndSnapsBackWhenDisabled()
@@ -369,7 +368,7 @@ public class ControlTests : IDisposable
         Assert.True(r.sharedMaterial.IsKeywordEnabled("_MASK"));
         Assert.Same(tex, r.sharedMaterial.mainTexture);
 
-        // TParticleMask: the shared unit quad and mask material, its order, scaled to the rect.
+        // TParticleMask: the shared unit quad and mask material, its order, scaled to the rect and again when it is resized.
         GameObject q = UI("quad", null, 40, 30);
         TParticleMask tpm = q.AddComponent<TParticleMask>();
         tpm.renderQueue = 12;
@@ -379,6 +378,8 @@ public class ControlTests : IDisposable
         Assert.Equal(12, qr.sortingOrder);
         Assert.Equal(new[] { 0, 3, 1, 1, 3, 2 }, q.GetComponent<MeshFilter>().mesh.triangles);
         Near(new Vector3(40, 30, 1), q.transform.localScale);
+        ((RectTransform)q.transform).sizeDelta = new Vector2(50, 20);
+        Near(new Vector3(50, 20, 1), q.transform.localScale);
 
         // U3DGray through its binding.
         GameObject g = new GameObject("gray", typeof(MeshRenderer));
@@ -410,17 +411,24 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
-    public void DimensionsDispatcherCallsOnChange()
+    public void DimensionsDispatcherCallsOnChangeOnEachSizeChangeOnly()
     {
-        GameObject go = UI("box");
-        OnRectTransformDimensionsChangeDispatcher d = go.AddComponent<OnRectTransformDimensionsChangeDispatcher>();
-        go.SetActive(true);
-        int n = 0;
-        d.onChange = () => n++;
-        ((RectTransform)go.transform).sizeDelta = new Vector2(10, 10);
-        // Unity's layout sends the message when the rect's size changes.
-        Message(d, "OnRectTransformDimensionsChange");
-        Assert.Equal(1, n);
+        GameObject parent = UI("panel", null, 400, 300);
+        RectTransform rt = (RectTransform)UI("box", parent.transform, 0, 0).transform;
+        rt.anchorMin = Vector2.zero;
+        rt.anchorMax = Vector2.one;
+        OnRectTransformDimensionsChangeDispatcher d = rt.gameObject.AddComponent<OnRectTransformDimensionsChangeDispatcher>();
+        parent.SetActive(true);
+        List<Vector2> sizes = new List<Vector2>();
+        d.onChange = () => sizes.Add(rt.rect.size);
+        FrameLoop.Run(2);
+        rt.sizeDelta = new Vector2(50, 0);
+        rt.anchoredPosition = new Vector2(5, 5);
+        FrameLoop.Run(2);
+        ((RectTransform)parent.transform).sizeDelta = new Vector2(800, 600);
+        rt.sizeDelta = new Vector2(50, 0);
+        FrameLoop.Run(2);
+        Assert.Equal(new[] { new Vector2(450, 300), new Vector2(850, 600) }, sizes);
     }
 
     [Fact]

@@ -182,7 +182,7 @@ public class ScreenTests : System.IDisposable
     [Fact]
     public void UIChildTransformMgrFollowersKeepTheirOffsetsUntilRemoved()
     {
-        UIChildTransformMgr mgr = new GameObject("Target").AddComponent<UIChildTransformMgr>();
+        UIChildTransformMgr mgr = new GameObject("Target", typeof(RectTransform)).AddComponent<UIChildTransformMgr>();
         Transform parent = new GameObject("Canvas").transform;
         parent.localScale = Vector3.one * 0.5f;
         GameObject a = new GameObject("A"), b = new GameObject("B");
@@ -192,13 +192,15 @@ public class ScreenTests : System.IDisposable
         mgr.KeepPosFollow(a);
         mgr.KeepScaleFollow(b);
         mgr.KeepAngleFollow(b);
-        mgr.transform.position = new Vector3(5, 0, 0);
         mgr.transform.localScale = Vector3.one * 2;
         mgr.transform.localEulerAngles = new Vector3(0, 0, 90);
         FrameLoop.Step();
-        Near(new Vector3(6, 2, 0), a.transform.position);
         Near(Vector3.one * 2.5f, b.transform.localScale);
         Near(new Vector3(0, 0, 90), b.transform.localEulerAngles);
+        // A UI manager moved by anchoredPosition alone.
+        ((RectTransform)mgr.transform).anchoredPosition = new Vector2(5, 0);
+        FrameLoop.Step();
+        Near(new Vector3(6, 2, 0), a.transform.position);
         mgr.RemoveItem(a);
         mgr.transform.position = Vector3.zero;
         FrameLoop.Step();

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's RectTransform (the engine is not rebuilt): anchors, pivot, sizeDelta and anchoredPosition, with rect, offsets and corners computed from the parent's rect as Unity does.
+// Stand-in for UnityEngine's RectTransform (the engine is not rebuilt): anchors, pivot, sizeDelta and anchoredPosition, with rect, offsets and corners computed from the parent's rect as Unity does; setting them sets hasChanged, and a size change sends OnRectTransformDimensionsChange down the tree.
 
 namespace UnityEngine
 {
@@ -6,11 +6,25 @@ namespace UnityEngine
     {
         public enum Axis { Horizontal = 0, Vertical = 1 }
 
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
+        Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f), m_SizeDelta = new Vector2(100f, 100f), m_AnchoredPosition;
         public Vector2 pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 sizeDelta = new Vector2(100f, 100f);
-        public Vector2 anchoredPosition;
+
+        // Setting these sets hasChanged; a set that changes the rect's size sends OnRectTransformDimensionsChange here and down the children.
+        public Vector2 anchorMin { get { return m_AnchorMin; } set { Set(ref m_AnchorMin, value); } }
+        public Vector2 anchorMax { get { return m_AnchorMax; } set { Set(ref m_AnchorMax, value); } }
+        public Vector2 sizeDelta { get { return m_SizeDelta; } set { Set(ref m_SizeDelta, value); } }
+        public Vector2 anchoredPosition { get { return m_AnchoredPosition; } set { Set(ref m_AnchoredPosition, value); } }
+
+        void Set(ref Vector2 field, Vector2 value) { Vector2 old = rect.size; field = value; hasChanged = true; Resized(old); }
+        // Each child's old size follows from this one's, as its rect does from the parent's.
+        void Resized(Vector2 oldSize)
+        {
+            if (rect.size == oldSize) return;
+            if (gameObject.activeInHierarchy)
+                foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>()) if (mb.awoken) FrameLoop.Send(mb, "OnRectTransformDimensionsChange");
+            foreach (Transform c in children.ToArray())
+                if (c is RectTransform r) r.Resized(Vector2.Scale(oldSize, r.m_AnchorMax - r.m_AnchorMin) + r.m_SizeDelta);
+        }
 
         Rect ParentRect { get { RectTransform p = m_Parent as RectTransform; return p != null ? p.rect : Rect.zero; } }
         Vector2 AnchorReference
@@ -64,7 +78,9 @@ namespace UnityEngine
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
         {
             int i = (int)axis;
-            sizeDelta[i] = size - ParentRect.size[i] * (anchorMax[i] - anchorMin[i]);
+            Vector2 d = sizeDelta;
+            d[i] = size - ParentRect.size[i] * (anchorMax[i] - anchorMin[i]);
+            sizeDelta = d;
         }
     }
 }
