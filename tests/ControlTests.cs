@@ -84,8 +84,12 @@ public class ControlTests : IDisposable
         cs.normal = Color.white;
         cs.down = Color.gray;
         cs.disable = Color.black;
-        go.SetActive(true);
         TButton btn = go.GetComponent<TButton>();
+        // Saved non-interactable, as a prefab's serialized field.
+        typeof(Selectable).GetField("m_Interactable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(btn, false);
+        go.SetActive(true);
+        Assert.Equal(Color.black, img.color);
+        btn.interactable = true;
         Assert.Equal(Color.white, img.color);
         cs.OnPointerDown(press);
         Assert.Equal(Color.gray, img.color);
@@ -95,8 +99,6 @@ public class ControlTests : IDisposable
         Assert.Equal(Color.black, img.color);
         cs.OnPointerDown(press);
         Assert.Equal(Color.black, img.color);
-        btn.interactable = true;
-        Assert.Equal(Color.white, img.color);
     }
 
     [Fact]

@@ -12,7 +12,7 @@ namespace UnityEngine.UI
         [SerializeField] bool m_Interactable = true;
         public Graphic targetGraphic;
 
-        // Setting it goes through DoStateTransition, as Unity's state update does.
+        // Setting it, and enabling, go through DoStateTransition, as Unity's state update does.
         public bool interactable
         {
             get { return m_Interactable; }
@@ -26,6 +26,7 @@ namespace UnityEngine.UI
 
         public virtual bool IsInteractable() { return m_Interactable; }
         protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
+        protected override void OnEnable() { DoStateTransition(IsInteractable() ? SelectionState.Normal : SelectionState.Disabled, true); }
         protected virtual void DoStateTransition(SelectionState state, bool instant) { }
         public virtual void OnPointerDown(PointerEventData eventData) { }
         public virtual void OnPointerUp(PointerEventData eventData) { }
