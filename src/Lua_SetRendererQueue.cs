@@ -53,7 +53,7 @@ public class Lua_SetRendererQueue : LuaObject
             SetRendererQueue self = (SetRendererQueue)checkSelf(l);
             int value;
             checkType(l, 2, out value);
-            // Only stores the value; renderers change only at Start or through SetOrder.
+            // Only stores the value; renderers change only at Awake and Start (not for -1) or through SetOrder.
             self.sortingOrder = value;
             pushValue(l, true);
             return 1;

@@ -14,6 +14,7 @@ public partial class SetRendererQueue : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        if (sortingOrder == -1) return;
         this.SetRender(this.gameObject, sortingOrder);
     }
 

@@ -333,7 +333,7 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
-    public void SetRendererQueueSortsItsRenderersAndSetOrderFromLua()
+    public void SetRendererQueueSortsItsRenderersUnlessMinusOneAndSetOrderFromLua()
     {
         GameObject root = new GameObject("fx");
         GameObject a = new GameObject("a", typeof(MeshRenderer)), b = new GameObject("b", typeof(MeshRenderer));
@@ -342,8 +342,15 @@ public class ControlTests : IDisposable
         b.SetActive(false);
         root.AddComponent<SetRendererQueue>().sortingOrder = 30;
         Assert.Equal(100, b.GetComponent<Renderer>().sortingOrder);
+        // -1 leaves the orders as they were, at Awake and at Start.
+        GameObject kept = new GameObject("kept", typeof(MeshRenderer));
+        kept.GetComponent<Renderer>().sortingOrder = 11;
+        kept.SetActive(false);
+        kept.AddComponent<SetRendererQueue>().sortingOrder = -1;
+        kept.SetActive(true);
         FrameLoop.Step();
         Assert.Equal(30, a.GetComponent<Renderer>().sortingOrder);
+        Assert.Equal(11, kept.GetComponent<Renderer>().sortingOrder);
         LuaState s = new LuaState();
         Lua_SetRendererQueue.reg(s.L);
         s["fx"] = root;
