@@ -34,7 +34,6 @@ public class ControlTests : IDisposable
     }
 
     static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 1e-4f, expected + " != " + actual); }
-    static void Message(object o, string name) { o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, null); }
 
     [Fact]
     public void ButtonScaleTweensOnPressAndReleaseAndSnapsBackWhenDisabled()
@@ -85,8 +84,12 @@ public class ControlTests : IDisposable
         cs.normal = Color.white;
         cs.down = Color.gray;
         cs.disable = Color.black;
-        go.SetActive(true);
         TButton btn = go.GetComponent<TButton>();
+        // Saved non-interactable, as a prefab's serialized field.
+        typeof(Selectable).GetField("m_Interactable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(btn, false);
+        go.SetActive(true);
+        Assert.Equal(Color.black, img.color);
+        btn.interactable = true;
         Assert.Equal(Color.white, img.color);
         cs.OnPointerDown(press);
         Assert.Equal(Color.gray, img.color);
@@ -96,8 +99,6 @@ public class ControlTests : IDisposable
         Assert.Equal(Color.black, img.color);
         cs.OnPointerDown(press);
         Assert.Equal(Color.black, img.color);
-        btn.interactable = true;
-        Assert.Equal(Color.white, img.color);
     }
 
     [Fact]
@@ -332,7 +333,7 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
-    public void SetRendererQueueSortsItsRenderersAndSetOrderFromLua()
+    public void SetRendererQueueSortsItsRenderersUnlessMinusOneAndSetOrderFromLua()
     {
         GameObject root = new GameObject("fx");
         GameObject a = new GameObject("a", typeof(MeshRenderer)), b = new GameObject("b", typeof(MeshRenderer));
@@ -341,8 +342,15 @@ public class ControlTests : IDisposable
         b.SetActive(false);
         root.AddComponent<SetRendererQueue>().sortingOrder = 30;
         Assert.Equal(100, b.GetComponent<Renderer>().sortingOrder);
+        // -1 leaves the orders as they were, at Awake and at Start.
+        GameObject kept = new GameObject("kept", typeof(MeshRenderer));
+        kept.GetComponent<Renderer>().sortingOrder = 11;
+        kept.SetActive(false);
+        kept.AddComponent<SetRendererQueue>().sortingOrder = -1;
+        kept.SetActive(true);
         FrameLoop.Step();
         Assert.Equal(30, a.GetComponent<Renderer>().sortingOrder);
+        Assert.Equal(11, kept.GetComponent<Renderer>().sortingOrder);
         LuaState s = new LuaState();
         Lua_SetRendererQueue.reg(s.L);
         s["fx"] = root;
@@ -369,7 +377,7 @@ public class ControlTests : IDisposable
         Assert.True(r.sharedMaterial.IsKeywordEnabled("_MASK"));
         Assert.Same(tex, r.sharedMaterial.mainTexture);
 
-        // TParticleMask: the shared unit quad and mask material, its order, scaled to the rect.
+        // TParticleMask: the shared unit quad and mask material, its order, scaled to the rect and again when it is resized.
         GameObject q = UI("quad", null, 40, 30);
         TParticleMask tpm = q.AddComponent<TParticleMask>();
         tpm.renderQueue = 12;
@@ -379,6 +387,8 @@ public class ControlTests : IDisposable
         Assert.Equal(12, qr.sortingOrder);
         Assert.Equal(new[] { 0, 3, 1, 1, 3, 2 }, q.GetComponent<MeshFilter>().mesh.triangles);
         Near(new Vector3(40, 30, 1), q.transform.localScale);
+        ((RectTransform)q.transform).sizeDelta = new Vector2(50, 20);
+        Near(new Vector3(50, 20, 1), q.transform.localScale);
 
         // U3DGray through its binding.
         GameObject g = new GameObject("gray", typeof(MeshRenderer));
@@ -410,17 +420,24 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
-    public void DimensionsDispatcherCallsOnChange()
+    public void DimensionsDispatcherCallsOnChangeOnEachSizeChangeOnly()
     {
-        GameObject go = UI("box");
-        OnRectTransformDimensionsChangeDispatcher d = go.AddComponent<OnRectTransformDimensionsChangeDispatcher>();
-        go.SetActive(true);
-        int n = 0;
-        d.onChange = () => n++;
-        ((RectTransform)go.transform).sizeDelta = new Vector2(10, 10);
-        // Unity's layout sends the message when the rect's size changes.
-        Message(d, "OnRectTransformDimensionsChange");
-        Assert.Equal(1, n);
+        GameObject parent = UI("panel", null, 400, 300);
+        RectTransform rt = (RectTransform)UI("box", parent.transform, 0, 0).transform;
+        rt.anchorMin = Vector2.zero;
+        rt.anchorMax = Vector2.one;
+        OnRectTransformDimensionsChangeDispatcher d = rt.gameObject.AddComponent<OnRectTransformDimensionsChangeDispatcher>();
+        parent.SetActive(true);
+        List<Vector2> sizes = new List<Vector2>();
+        d.onChange = () => sizes.Add(rt.rect.size);
+        FrameLoop.Run(2);
+        rt.sizeDelta = new Vector2(50, 0);
+        rt.anchoredPosition = new Vector2(5, 5);
+        FrameLoop.Run(2);
+        ((RectTransform)parent.transform).sizeDelta = new Vector2(800, 600);
+        rt.sizeDelta = new Vector2(50, 0);
+        FrameLoop.Run(2);
+        Assert.Equal(new[] { new Vector2(450, 300), new Vector2(850, 600) }, sizes);
     }
 
     [Fact]
