@@ -41,6 +41,7 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_Spine_TrackEntry.reg(state.L);
         Lua_Spine_Unity_SkeletonDataAsset.reg(state.L);
         Lua_TList.reg(state.L);
+        Lua_TScroller.reg(state.L);
         Lua_TText.reg(state.L);
         Lua_TypewriterEffect.reg(state.L);
         Lua_U3DGray.reg(state.L);

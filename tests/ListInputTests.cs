@@ -216,10 +216,9 @@ public class ListInputTests : System.IDisposable
 
     static SLua.LuaState Lua(TList list)
     {
-        SLua.LuaState lua = new SLua.LuaState();
-        Lua_TList.reg(lua.L);
-        lua["list"] = list;
-        return lua;
+        SLuaEntry.instance.BeginLua();
+        SLua.LuaState.main["list"] = list;
+        return SLua.LuaState.main;
     }
 
     [Fact]
@@ -317,35 +316,38 @@ public class ListInputTests : System.IDisposable
     }
 
     [Fact]
-    public void TListPullToRefreshCallsBackAndWaitsForFinish()
+    public void TListPullToRefreshFromLuaCallsBackAndWaitsForFinish()
     {
         TListItem prefab;
         TList list = MakeList<TList, TListItem>(out prefab);
         list.topLoading = new GameObject("loading");
         list.topLoading.SetActive(false);
-        int refresh = 0, ended = 0;
-        list.dealDragTopHandler = () => refresh++;
-        list.endDragHandler = () => ended++;
-        list.onRenderFunc = (item, id) => { };
-        list.Init();
-        list.AddData(1, 1);
-        list.InitDone();
+        SLua.LuaState lua = Lua(list);
+        lua.doString(@"
+            refresh, ended = 0, 0
+            list.dealDragTopHandler = function() refresh = refresh + 1 end
+            list.endDragHandler = function() ended = ended + 1 end
+            list.onRenderFunc = function() end
+            list:Init(); for i = 1, 10 do list:AddData(i, i) end list:InitDone()");
         list.OnBeginDrag(At(0, 200));
         list.OnDrag(At(0, 100));
         list.OnDrag(At(0, 90)); // past tweenSize (0.2 of the mask) the pull stops
-        Assert.Equal(100f, list.currentPos);
+        Assert.Equal(100.0, lua.doString("return list.currentPos"));
         Assert.True(list.topLoading.activeSelf);
         list.OnEndDrag(At(0, 90));
-        Assert.Equal(1, refresh);
+        Assert.Equal(1, System.Convert.ToInt32(lua["refresh"]));
         Assert.False(list.topLoading.activeSelf);
-        list.ScrollToPos(0, 0); // blocked until FinishDragTop
+        lua.doString("list:ScrollToPos(-200, 0)"); // blocked until FinishDragTop
         Assert.Equal(100f, list.currentPos);
-        list.FinishDragTop();
+        lua.doString("list:FinishDragTop()");
         list.OnBeginDrag(At(0, 0));
         list.OnEndDrag(At(0, 0));
-        Assert.Equal(1, ended);
+        Assert.Equal(1, System.Convert.ToInt32(lua["ended"]));
         FrameLoop.Run(15);
         Assert.Equal(0f, list.currentPos);
+        lua.doString("list:ScrollToPos(-200, 0.3)");
+        FrameLoop.Run(10);
+        Assert.Equal(-200f, list.currentPos);
     }
 
     [Fact]
@@ -367,7 +369,7 @@ public class ListInputTests : System.IDisposable
             list:InitDone()
             list:PlayStartAnimation(function() done = true end)");
         Assert.Equal("", lua["rendered"]);
-        Assert.True(list.isLock);
+        Assert.Equal(true, lua.doString("return list.isLock"));
         Transform row3 = list.GetItemWithId(3).transform;
         Assert.False(row3.gameObject.activeSelf);
         FrameLoop.Run(5);
@@ -378,7 +380,7 @@ public class ListInputTests : System.IDisposable
         Assert.Null(lua["done"]);
         FrameLoop.Run(15);
         Assert.Equal(true, lua["done"]);
-        Assert.False(list.isLock);
+        Assert.Equal(false, lua.doString("return list.isLock"));
         Assert.Equal(1f, row3.localScale.x, 3);
         Assert.Equal("123123", lua["rendered"]);
     }
