@@ -31,6 +31,7 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_CameraShot.reg(state.L);
         Lua_CatRole.reg(state.L);
         Lua_ColorAnimation.reg(state.L);
+        Lua_FrameAnimation.reg(state.L);
         Lua_LuaHelper.reg(state.L);
         Lua_LuaJson.reg(state.L);
         Lua_ScreenMask.reg(state.L);
@@ -43,6 +44,8 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_TList.reg(state.L);
         Lua_TScroller.reg(state.L);
         Lua_TText.reg(state.L);
+        Lua_TTweenAnimation.reg(state.L);
+        Lua_TrunkAnimation.reg(state.L);
         Lua_TypewriterEffect.reg(state.L);
         Lua_U3DGray.reg(state.L);
         Lua_UIAutoPath.reg(state.L);

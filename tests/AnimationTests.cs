@@ -180,7 +180,8 @@ public class AnimationTests
         ShakeAnimation s = new GameObject("s").AddComponent<ShakeAnimation>();
         s.transform.localPosition = new Vector3(1, 2, 3);
         LuaState.main["shake"] = s;
-        LuaState.main.doString("shake.shakeRange = 0.5; shake:Play()");
+        LuaState.main.doString("shake.shakeRange = 0.5; shake.isAutoPlay = true; shake:Play()");
+        Assert.Equal(true, LuaState.main.doString("return shake.isAutoPlay"));
         HashSet<Vector3> seen = new HashSet<Vector3>();
         for (int i = 0; i < 10; i++)
         {
@@ -275,24 +276,32 @@ public class AnimationTests
     }
 
     [Fact]
-    public void LuaDrivesShaderAndValueTweens()
+    public void LuaPlaysAndStopsShaderColorAndValueTweens()
     {
         SLuaEntry.instance.BeginLua();
         LuaState lua = LuaState.main;
         ShaderAnimation shader = new GameObject("m", typeof(Renderer)).AddComponent<ShaderAnimation>();
         shader.GetComponent<Renderer>().material = new Material(Shader.Find("test"));
+        ColorAnimation color = new GameObject("c", typeof(RectTransform), typeof(Image)).AddComponent<ColorAnimation>();
         lua["shader"] = shader;
+        lua["color"] = color;
         lua.doString(@"
             shader:Awake(); shader.animationType = 3; shader.shaderName = '_Cut'; shader.toF = 8
             function get_tweenhelper_fn(cmd) return function(c, v) _G[cmd] = v; target = c end end");
         Assert.Same(shader.GetComponent<Renderer>().material, shader.mat);
         ValueAnimation value = Tween<ValueAnimation>(a => { a.luaCmd = "got"; a.component = shader; a.to = 10; });
-        shader.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
-        shader.Play(0);
+        shader.animationCurve = color.animationCurve = AnimationCurve.Linear(0, 0, 1, 1);
+        lua.doString("shader:Play(0); color.from = {r = 0, g = 0, b = 0, a = 1}; color:Play(0)");
         FrameLoop.Run(16);
         Near(4f, shader.mat.GetFloat("_Cut"));
+        Near(0.5f, color.GetComponent<Image>().color.g);
         Near(5f, Convert.ToSingle(lua["got"]));
         Assert.Same(shader, lua["target"]);
+        lua.doString("shader:Stop(); color:Stop()"); // back at the start, and held there
+        FrameLoop.Run(5);
+        Near(0f, shader.mat.GetFloat("_Cut"));
+        Near(0f, color.GetComponent<Image>().color.g);
+        Assert.Equal(false, lua.doString("return color.isAutoPlay")); // through TTweenAnimation and FrameAnimation to TrunkAnimation
     }
 
     [Fact]
