@@ -34,6 +34,7 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_FrameAnimation.reg(state.L);
         Lua_LuaHelper.reg(state.L);
         Lua_LuaJson.reg(state.L);
+        Lua_NativeExtension.reg(state.L);
         Lua_ScreenMask.reg(state.L);
         Lua_ScreenShotForCamera.reg(state.L);
         Lua_SetRendererQueue.reg(state.L);

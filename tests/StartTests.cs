@@ -117,18 +117,14 @@ public class StartTests : IDisposable
     public void NativeBridgeAnswersLuaAndBringsJavaCallbacksToTheMainThread()
     {
         SLuaEntry.instance.BeginLua();
-        LuaFunction onLogin = (LuaFunction)LuaState.main.doString("return function(m) logins = (logins or '') .. '[' .. tostring(m) .. ']' end");
-        LuaFunction onError = (LuaFunction)LuaState.main.doString("return function(m) failed = m end");
         NativeExtension bridge = NativeExtension.instance;
         FrameLoop.Step();
 
-        Assert.Equal(1, NativeExtension.GetValue("sdk_value"));
-        Assert.Equal(0, NativeExtension.GetValue("social_type"));
-        Assert.Equal(-1, NativeExtension.GetValue("sdk_name"));
-        Assert.False(NativeExtension.IsFunc("Login"));
-        Assert.Equal(0, NativeExtension.TryCall("GetDiskFreeSizeMB"));
-
-        NativeExtension.TryCall("Login", onLogin, onError);
+        Assert.Equal("1 0 -1 false 0", Lua(@"local N = NativeExtension
+            return N.GetValue('sdk_value') .. ' ' .. N.GetValue('social_type') .. ' ' .. N.GetValue('sdk_name') .. ' ' .. tostring(N.IsFunc('Login')) .. ' ' .. N.TryCall('GetDiskFreeSizeMB')"));
+        Assert.Contains("cast", Lua("return select(2, pcall(NativeExtension.TryCall, 'Logout', 'not a function'))"));
+        LuaState.main.doString(@"
+            NativeExtension.TryCall('Login', function(m) logins = (logins or '') .. '[' .. tostring(m) .. ']' end, function(m) failed = m end)");
         ((NativeExtensionPlugin)bridge).LoginCallback("token");
         ((NativeExtensionPlugin)bridge).ErrorCallback("denied");
         Assert.Equal("[nil][token]", Lua("return logins"));
