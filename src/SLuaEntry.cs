@@ -31,8 +31,10 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_CameraShot.reg(state.L);
         Lua_CatRole.reg(state.L);
         Lua_ColorAnimation.reg(state.L);
+        Lua_FrameAnimation.reg(state.L);
         Lua_LuaHelper.reg(state.L);
         Lua_LuaJson.reg(state.L);
+        Lua_NativeExtension.reg(state.L);
         Lua_ScreenMask.reg(state.L);
         Lua_ScreenShotForCamera.reg(state.L);
         Lua_SetRendererQueue.reg(state.L);
@@ -41,7 +43,10 @@ public class SLuaEntry : MonoBehaviour, ISington
         Lua_Spine_TrackEntry.reg(state.L);
         Lua_Spine_Unity_SkeletonDataAsset.reg(state.L);
         Lua_TList.reg(state.L);
+        Lua_TScroller.reg(state.L);
         Lua_TText.reg(state.L);
+        Lua_TTweenAnimation.reg(state.L);
+        Lua_TrunkAnimation.reg(state.L);
         Lua_TypewriterEffect.reg(state.L);
         Lua_U3DGray.reg(state.L);
         Lua_UIAutoPath.reg(state.L);
