@@ -582,7 +582,7 @@ public class TText : Text,IGrayable
 					vertex.position.x += offsetY;
 					verts1.Add(vertex);
 					
-					vertex = omitVertices[i+1];
+					vertex = omitVertices[i];
 					vertex.position.x += offsetY;
 					verts1.Add(vertex);
 				}
@@ -644,7 +644,7 @@ public class TText : Text,IGrayable
 				item = verts[j + 3];
 				item.position += a;
 				list4.Add(item);
-				item = verts[j + 1];
+				item = verts[j];
 				item.position += a;
 				list4.Add(item);
 			}

@@ -98,6 +98,7 @@ public class GraphicsTests : System.IDisposable
         List<UIVertex> m = Mesh(t);
         Assert.Equal(7 * 6 + 3 * 6, m.Count);
         Assert.Equal(50f, m.Max(v => v.position.x));
+        Assert.Equal(m[42].position, m[47].position);
     }
 
     [Fact]
@@ -107,6 +108,7 @@ public class GraphicsTests : System.IDisposable
         t.isWrapTailCut = true;
         List<UIVertex> m = Mesh(t);
         Assert.Equal(4 * 6 + 3 * 6, m.Count);
+        Assert.Equal(m[24].position, m[29].position);
         Assert.True(m.Max(v => v.position.x) <= 20f);
         Assert.Equal(-20f, m.Skip(24).Min(v => v.position.y));
     }
