@@ -393,10 +393,12 @@ public class TText : Text,IGrayable
 			}
 			rowVertexCount.Add(charCountVisible - lastIndex);
 			lastIndex = 0;
+			int quadVertexCount = verts.Count;
 
 			for(int i=0; i < rowVertexCount.Count; i++){
-				// Each character is taken to own six vertices in the stream.
-				int vertexCount = rowVertexCount[i] * 6;//转换为6个顶点一组
+				// Each character is taken to own six vertices in the stream, as far as the stream's
+				// quads go: a tail cut leaves fewer quads than visible characters.
+				int vertexCount = Mathf.Min(rowVertexCount[i] * 6, quadVertexCount - lastIndex);//转换为6个顶点一组
 				if(vertexCount == 0){
 					continue;
 				}
@@ -483,10 +485,11 @@ public class TText : Text,IGrayable
 		}
 		Vector2 size = new Vector2(base.rectTransform.rect.size.x, base.rectTransform.rect.size.y);
 		TextGenerationSettings settings = GetGenerationSettings(size);
-		// Lays out "..." with the same settings to get the ellipsis quads and width. This replaces
-		// the label's layout held in cachedTextGenerator.
-		cachedTextGenerator.Populate("...", settings);
-		List<UIVertex> omitVertices = (List<UIVertex>)cachedTextGenerator.verts;
+		// Lays out "..." with the same settings to get the ellipsis quads and width, on a generator
+		// of its own so the label's lines stay in cachedTextGenerator for ApplyLine.
+		TextGenerator dots = new TextGenerator();
+		dots.Populate("...", settings);
+		List<UIVertex> omitVertices = (List<UIVertex>)dots.verts;
 
 		//TextAnchor  0-UpLeft 1-UpCenter 2-UpRight 3-MiddleLeft 4-MiddleCenter 5-MiddleRight 6-LowLeft 7-LowCenter 8-LowRight
 		int anchor = (int)settings.textAnchor;
@@ -605,8 +608,9 @@ public class TText : Text,IGrayable
 		if(list4.Count > 0 && list4.Count < this.text.Length * 6){
 			Vector2 size = base.rectTransform.rect.size;
 			TextGenerationSettings settings = base.GetGenerationSettings(size);
-			base.cachedTextGenerator.Populate("...", settings);
-			List<UIVertex> verts = (List<UIVertex>)cachedTextGenerator.verts;
+			TextGenerator dots = new TextGenerator();
+			dots.Populate("...", settings);
+			List<UIVertex> verts = (List<UIVertex>)dots.verts;
 			Rect rect = TEffectUtils.GetRect(verts);
 			int num = verts.Count - 4;
 			float size2 = base.rectTransform.rect.xMax;

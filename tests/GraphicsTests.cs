@@ -95,10 +95,13 @@ public class GraphicsTests : System.IDisposable
         TText t = Label<TText>("abcdefghijklmnop", 100, 20);
         t.horizontalOverflow = HorizontalWrapMode.Overflow;
         t.isTailCut = true;
+        t.isUnderLine = true;
         List<UIVertex> m = Mesh(t);
-        Assert.Equal(7 * 6 + 3 * 6, m.Count);
+        Assert.Equal(7 * 6 + 3 * 6 + 6, m.Count);
         Assert.Equal(50f, m.Max(v => v.position.x));
         Assert.Equal(m[42].position, m[47].position);
+        Near(new Vector3(-50, -11), m[60].position);
+        Near(new Vector3(50, -10), m[65].position);
     }
 
     [Fact]
