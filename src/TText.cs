@@ -83,7 +83,7 @@ public class TText : Text,IGrayable
 		base.Awake ();
 		// Text set in the inspector never passes through the text setter, so the SDF state and
 		// size are checked here.
-		ctrl.SetSDF(this.isSDF);
+		ctrl.SetSDF(this.isSDF && canSDF);
         if (this.isSDF) {
 			this.UpdateSDFText (this.text);
 		}

@@ -228,7 +228,7 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
-    public void TText_WithAnSdfFontDrawsThroughIt()
+    public void TText_WithAnSdfFontDrawsThroughItAndPlainlyWhenAGlyphIsMissing()
     {
         TText t = Label<TText>("", 50, 100);
         t.sdfFont = MakeSdfFont();
@@ -238,6 +238,14 @@ public class GraphicsTests : System.IDisposable
         Assert.Equal(0.2f, m[0].normal.z);
         Assert.Same(TEffectUtils.DefaultSDFGraphicMaterial, t.canvasRenderer.material);
         Assert.Equal(55f, t.preferredWidth);
+        // Set before the label first wakes.
+        TText z = Add<TText>(50, 100, null, false);
+        z.font = t.font;
+        z.sdfFont = t.sdfFont;
+        z.text = "aZ";
+        z.gameObject.SetActive(true);
+        Assert.Equal(2 * 6, Mesh(z).Count);
+        Assert.Same(TEffectUtils.DefaultGraphicMaterial, z.canvasRenderer.material);
     }
 
     [Fact]
