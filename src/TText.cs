@@ -311,10 +311,10 @@ public class TText : Text,IGrayable
 	}
 
 	/// <summary>
-	/// Lays glyphs out in columns. When a glyph drops more than the rect height below the current
-	/// column's top, a new column starts. That column is shifted left by xGap per column and moved
-	/// up to the starting height. Example: height 100, start 0, glyph at -110 gives revertYSize
-	/// -110, so the glyph moves up to 0.
+	/// Lays glyphs out in columns. When a glyph's bottom drops more than the rect height below the
+	/// current column's top, a new column starts. That column is shifted left by xGap per column and
+	/// moved up to the starting height. Example: height 100, start 0, a glyph from -90 down to -110
+	/// gives revertYSize -90, so the glyph moves up to 0.
 	/// </summary>
 	private void OnRevertMesh(VertexHelper vh){
 		List<UIVertex> verts1 = ListPool<UIVertex>.Get();
@@ -330,13 +330,13 @@ public class TText : Text,IGrayable
 
 		int rowCount = 0;
         float revertYSize = 0f;
-		// Steps one glyph of six vertices at a time and tests only its first vertex.
+		// Steps one glyph of six vertices at a time: its third vertex is its bottom, its first its top.
 		for(int i=0; i < verts1.Count; i += 6){
 			UIVertex vert1 = verts1[i];
 
-			// revertYSize is negative after a wrap, so this is the glyph's drop below the current
-			// column's top.
-			if(start - vert1.position.y + revertYSize > limit){
+			// revertYSize is negative after a wrap, so this is the glyph bottom's drop below the
+			// current column's top.
+			if(start - verts1[i + 2].position.y + revertYSize > limit){
 				revertYSize = vert1.position.y - start;//反转 开始的位置的向下
 				rowCount += 1;
 			}

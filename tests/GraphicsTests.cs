@@ -90,6 +90,19 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
+    public void TText_RevertPutsTheGlyphsInColumnsInsideTheRect()
+    {
+        TText t = Label<TText>("abcdef", 10, 40);
+        t.verticalOverflow = VerticalWrapMode.Overflow;
+        t.isRevert = true;
+        t.xGap = 10;
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(-20f, m.Min(v => v.position.y));
+        Near(new Vector3(-15, 20), m[12].position);
+        Near(new Vector3(-25, 20), m[24].position);
+    }
+
+    [Fact]
     public void TText_TailCutEndsAnOverlongLineWithDots()
     {
         TText t = Label<TText>("abcdefghijklmnop", 100, 20);
