@@ -66,7 +66,7 @@ public class SDFFont : ScriptableObject {
     public Vector3 sOffset = Vector2.zero;
 
     /// <summary>
-    /// Measures the wrapped height and the right edge of the last glyph. There is no '?' fallback
+    /// Measures the wrapped height and the widest line's right edge. There is no '?' fallback
     /// here, so every character except line breaks and whitespace needs a charMap entry or the lookup throws.
     /// </summary>
     public Vector2 GetPreferredSize(string s, SDFGenerateInfo info) {
@@ -113,10 +113,10 @@ public class SDFFont : ScriptableObject {
             }
             if ((((new Vector3(var.vert.xMax, var.vert.yMin) + sOffset) * sc).x + totalNum > info.rect.size.x) && info.hWrap) {
                 totalNum = 0;
-                lines++;
+                lines++;cTot = 0f;
             }
             totalNum += a * sc;
-            mx = cTot + var.vert.width * sc;
+            mx = Mathf.Max(mx, cTot + var.vert.width * sc);
             cTot += a * sc;
         }
         float fx = lineHeight * info.lineSpace * sc;

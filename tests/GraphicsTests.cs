@@ -228,6 +228,8 @@ public class GraphicsTests : System.IDisposable
         // The font has no space glyph: spaces are measured once, by their fixed width.
         Assert.Equal(new Vector2(55, 20), f.GetPreferredSize("ab ab", info));
         Assert.Equal(new Vector2(15, 20), f.GetPreferredSize("<color=></color>a", info));
+        Assert.Equal(new Vector2(55, 40), f.GetPreferredSize("ababab", info));
+        Assert.Equal(new Vector2(45, 40), f.GetPreferredSize("abab\na", info));
         VertexHelper vh = new VertexHelper();
         float pw = 0, ph = 0;
         f.Generate(vh, "<color=red>ab</color> aba", info, ref pw, ref ph);
