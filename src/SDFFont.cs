@@ -126,10 +126,11 @@ public class SDFFont : ScriptableObject {
         return ret;
     }
     static UIVertex[] tmpVertexArray = new UIVertex[4];
-    void AddEmpty(List<UIVertex> ls) {
+    void AddEmpty(List<UIVertex> ls, float x) {
         UIVertex v;
         v = new UIVertex();
         v.color = Color.clear;
+        v.position = new Vector3(x, 0f);
         for (int i = 0; i < 4; i++) {
             ls.Add(v);
         }
@@ -167,24 +168,24 @@ public class SDFFont : ScriptableObject {
                 li.start = i + 1;
                 li.end = s.Length - 1;
                 lineInfo.Add(li);
-                AddEmpty(ls);
+                AddEmpty(ls, dl);
                 continue;
             }
 
             if (c == ' ') {
+                AddEmpty(ls, dl);
                 dl += info.fontSize / 2;
                 pw += info.fontSize / 2;
-                AddEmpty(ls);
                 continue;
             } else if (c == '　') {
+                AddEmpty(ls, dl);
                 dl += info.fontSize;
                 pw += info.fontSize;
-                AddEmpty(ls);
                 continue;
             } else if (c == '\t') {
+                AddEmpty(ls, dl);
                 dl += info.fontSize * 2;
                 pw += info.fontSize * 2;
-                AddEmpty(ls);
                 continue;
             }
 

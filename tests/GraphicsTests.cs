@@ -251,6 +251,7 @@ public class GraphicsTests : System.IDisposable
         List<UIVertex> m = Mesh(t);
         Assert.Equal(5 * 6, m.Count);
         Assert.Equal(0.2f, m[0].normal.z);
+        Near(new Vector3(-5, 50), m[12].position);
         Assert.Same(TEffectUtils.DefaultSDFGraphicMaterial, t.canvasRenderer.material);
         Assert.Equal(55f, t.preferredWidth);
         // Set before the label first wakes.
