@@ -112,7 +112,7 @@ public class TypewriterEffect : MonoBehaviour
     }
     /// <summary>
     /// Moves index past one tag; an opening tag stores its closing tag, e.g. "&lt;color=red&gt;"
-    /// gives "&lt;/color&gt;".
+    /// gives "&lt;/color&gt;". A '&lt;' that no '&gt;' closes leaves index where it was.
     /// </summary>
     bool ParseSymbol(string text, ref int index)
     {
@@ -125,7 +125,7 @@ public class TypewriterEffect : MonoBehaviour
         {
             tempRichSymbol = "";
         }
-        for (int i = index; i < textLenth;)
+        for (int i = index; i < textLenth - 1;)
         {
             ++index;
             if (isBeginSymbol && string.IsNullOrEmpty(tempRichSymbol))
@@ -145,6 +145,7 @@ public class TypewriterEffect : MonoBehaviour
             }
             ++i;
         }
+        index = start - 1;
         return false;
     }
 

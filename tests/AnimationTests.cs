@@ -78,7 +78,7 @@ public class AnimationTests
     }
 
     [Fact]
-    public void TypewriterTypesTagsWholeAndFinishesFromLua()
+    public void TypewriterTypesTagsWholeALoneLessThanAsTextAndFinishesFromLua()
     {
         TypewriterEffect tw = new GameObject("tw", typeof(RectTransform), typeof(TText)).AddComponent<TypewriterEffect>();
         SLuaEntry.instance.BeginLua();
@@ -96,6 +96,11 @@ public class AnimationTests
         FrameLoop.Run(2);
         Assert.Equal("<b>ab</b><i>cd</i>e", tw.mLabel.text);
         Assert.False(tw.isActive);
+        tw.SetFullText("1 < 2 is true");
+        tw.ResetToBeginning();
+        FrameLoop.Run(10);
+        Assert.Equal("1 < 2 is true", tw.mLabel.text);
+        Assert.Equal(3, Convert.ToInt32(lua["finished"]));
     }
 
     [Fact]
