@@ -7,6 +7,7 @@ using UnityEngine.UI;
 public class TImage : Image
 {
     string _spriteName;
+    Vector2 ratioBox;
     /// <summary>
     /// Setting the same name again does not reload. A load that finishes after the name changed is
     /// dropped.
@@ -27,9 +28,15 @@ public class TImage : Image
         }
     }
 
+    /// <summary>
+    /// Once SetRatioSize has given a box, each sprite set is fitted into it, so a sprite that
+    /// arrives after SetRatioSize still takes its own shape.
+    /// </summary>
     public void SetSprite(Sprite sprite)
     {
         this.sprite = sprite;
+        if (ratioBox != Vector2.zero)
+            SetRatioSize(ratioBox.x, ratioBox.y);
     }
 
     /// <summary>
@@ -37,6 +44,7 @@ public class TImage : Image
     /// </summary>
     public void SetRatioSize(float w, float h)
     {
+        ratioBox = new Vector2(w, h);
         Vector2 size = new Vector2(w, h);
         if (sprite != null)
         {

@@ -265,7 +265,7 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
-    public void RichText_PlacesATImageOnEachEmojiMarker()
+    public void RichText_PlacesATImageOnEachEmojiMarkerInItsPicturesShape()
     {
         // The picture's bundle, as Loader finds it: a 30x10 PNG in the package's StreamingAssets.
         string data = Application.dataPath, ab = SlothALG.EncodeHexString("d83dde00") + ".ab";
@@ -289,6 +289,7 @@ public class GraphicsTests : System.IDisposable
             Assert.Equal("a\u3000b", t.text);
             FrameLoop.Run(5);
             Assert.Equal(30, img.sprite.texture.width);
+            Near(new Vector2(20, 20 / 3f), img.rectTransform.sizeDelta);
         }
         finally
         {
