@@ -9,8 +9,8 @@ public class TImage : Image
     string _spriteName;
     Vector2 ratioBox;
     /// <summary>
-    /// Setting the same name again does not reload. A load that finishes after the name changed is
-    /// dropped.
+    /// Setting the same name again does not reload. The previous name is given back to Loader, and
+    /// a load that finishes after the name changed is dropped.
     /// </summary>
     public string spriteName
     {
@@ -19,6 +19,8 @@ public class TImage : Image
         {
             if (value == _spriteName)
                 return;
+            if (!string.IsNullOrEmpty(_spriteName))
+                Loader.UnLoadAssetWithName(_spriteName);
             _spriteName = value;
             Loader.LoadAsset(value, (o) =>
             {

@@ -265,7 +265,7 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
-    public void RichText_PlacesATImageOnEachEmojiMarkerInItsPicturesShape()
+    public void RichText_PlacesATImageOnEachEmojiMarkerInItsPicturesShapeAndGivesOldPicturesBack()
     {
         // The picture's bundle, as Loader finds it: a 30x10 PNG in the package's StreamingAssets.
         string data = Application.dataPath, ab = SlothALG.EncodeHexString("d83dde00") + ".ab";
@@ -290,6 +290,10 @@ public class GraphicsTests : System.IDisposable
             FrameLoop.Run(5);
             Assert.Equal(30, img.sprite.texture.width);
             Near(new Vector2(20, 20 / 3f), img.rectTransform.sizeDelta);
+            // Another picture gives the first back: its bundle is unloaded.
+            t.richText = EmojiDecoder.instance.EncodeEmoji("a\U0001F601b");
+            FrameLoop.Run(2);
+            Assert.False(AssetBundleManager.instance.abMap.ContainsKey(ab));
         }
         finally
         {
