@@ -124,21 +124,47 @@ public static class TEffectUtils
     }
 
     /// <summary>
-    /// The highest vertex takes top, the lowest bottom, and those between a blend by height.
+    /// Each line of the text blends from top at its highest vertex to bottom at its lowest, as the
+    /// SDF font blends each line. A line's glyphs are six stream vertices per character, as ApplyLine
+    /// counts them (as far as the stream's quads go); the quads past them, the underline's, are one
+    /// a line in the same order and take their line's blend.
     /// </summary>
     public static void ApplyGradientColor(GameObject go, VertexHelper vh, Color top, Color bottom)
     {
+        TextGenerator gen = go.GetComponent<Text>().cachedTextGenerator;
+        List<UILineInfo> lines = ListPool<UILineInfo>.Get();
+        gen.GetLines(lines);
         List<UIVertex> verts = ListPool<UIVertex>.Get();
         vh.GetUIVertexStream(verts);
-        Rect r = GetRect(verts);
-        UIVertex v = new UIVertex();
-        for (int i = 0; i < vh.currentVertCount; i++)
+        int glyphEnd = Mathf.Min(verts.Count, gen.characterCountVisible * 6), extra = glyphEnd;
+        for (int l = 0; l < lines.Count; l++)
         {
-            vh.PopulateUIVertex(ref v, i);
-            v.color = Color.Lerp(bottom, top, r.height > 0 ? (v.position.y - r.yMin) / r.height : 1f);
-            vh.SetUIVertex(v, i);
+            int start = Mathf.Min(lines[l].startCharIdx * 6, glyphEnd);
+            int end = l + 1 < lines.Count ? Mathf.Min(lines[l + 1].startCharIdx * 6, glyphEnd) : glyphEnd;
+            if (start == end)
+                continue;
+            Rect r = GetRect(verts.GetRange(start, end - start));
+            Blend(verts, start, end, r, top, bottom);
+            if (extra < verts.Count)
+            {
+                Blend(verts, extra, extra + 6, r, top, bottom);
+                extra += 6;
+            }
         }
+        vh.Clear();
+        vh.AddUIVertexTriangleStream(verts);
         ListPool<UIVertex>.Release(verts);
+        ListPool<UILineInfo>.Release(lines);
+    }
+
+    static void Blend(List<UIVertex> verts, int start, int end, Rect r, Color top, Color bottom)
+    {
+        for (int i = start; i < end; i++)
+        {
+            UIVertex v = verts[i];
+            v.color = Color.Lerp(bottom, top, r.height > 0 ? (v.position.y - r.yMin) / r.height : 1f);
+            verts[i] = v;
+        }
     }
 
     /// <summary>

@@ -74,12 +74,15 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
-    public void TText_UnderlineAndStrikeLinesRunUnderEachRow()
+    public void TText_UnderlineAndStrikeLinesRunUnderEachRowAndTheGradientBlendsEachRow()
     {
         TText t = Label<TText>("abcdefgh", 40, 40);
         t.isUnderLine = true;
         t.isStrickLine = true;
         t.strickLineColor = Color.green;
+        t.colorType = TTextColorType.Gradient;
+        t.gradientTopColor = Color.red;
+        t.gradientBottomColor = Color.blue;
         List<UIVertex> m = Mesh(t);
         Assert.Equal(48 + 12 + 12, m.Count);
         Near(new Vector3(-20, -1), m[48].position);
@@ -87,6 +90,9 @@ public class GraphicsTests : System.IDisposable
         Near(new Vector3(-20, -21), m[54].position);
         Near(new Vector3(-20, 11), m[60].position);
         Assert.Equal((Color32)Color.green, m[60].color);
+        Assert.Equal((Color32)Color.blue, m[2].color);
+        Assert.Equal((Color32)Color.red, m[24].color);
+        Assert.Equal((Color32)Color.blue, m[48].color);
     }
 
     [Fact]
