@@ -66,7 +66,7 @@ public class SDFFont : ScriptableObject {
     public Vector3 sOffset = Vector2.zero;
 
     /// <summary>
-    /// Measures the wrapped height and the right edge of the last glyph. There is no '?' fallback
+    /// Measures the wrapped height and the widest line's right edge. There is no '?' fallback
     /// here, so every character except line breaks and whitespace needs a charMap entry or the lookup throws.
     /// </summary>
     public Vector2 GetPreferredSize(string s, SDFGenerateInfo info) {
@@ -113,10 +113,10 @@ public class SDFFont : ScriptableObject {
             }
             if ((((new Vector3(var.vert.xMax, var.vert.yMin) + sOffset) * sc).x + totalNum > info.rect.size.x) && info.hWrap) {
                 totalNum = 0;
-                lines++;
+                lines++;cTot = 0f;
             }
             totalNum += a * sc;
-            mx = cTot + var.vert.width * sc;
+            mx = Mathf.Max(mx, cTot + var.vert.width * sc);
             cTot += a * sc;
         }
         float fx = lineHeight * info.lineSpace * sc;
@@ -126,10 +126,11 @@ public class SDFFont : ScriptableObject {
         return ret;
     }
     static UIVertex[] tmpVertexArray = new UIVertex[4];
-    void AddEmpty(List<UIVertex> ls) {
+    void AddEmpty(List<UIVertex> ls, float x) {
         UIVertex v;
         v = new UIVertex();
         v.color = Color.clear;
+        v.position = new Vector3(x, 0f);
         for (int i = 0; i < 4; i++) {
             ls.Add(v);
         }
@@ -167,24 +168,24 @@ public class SDFFont : ScriptableObject {
                 li.start = i + 1;
                 li.end = s.Length - 1;
                 lineInfo.Add(li);
-                AddEmpty(ls);
+                AddEmpty(ls, dl);
                 continue;
             }
 
             if (c == ' ') {
+                AddEmpty(ls, dl);
                 dl += info.fontSize / 2;
                 pw += info.fontSize / 2;
-                AddEmpty(ls);
                 continue;
             } else if (c == '　') {
+                AddEmpty(ls, dl);
                 dl += info.fontSize;
                 pw += info.fontSize;
-                AddEmpty(ls);
                 continue;
             } else if (c == '\t') {
+                AddEmpty(ls, dl);
                 dl += info.fontSize * 2;
                 pw += info.fontSize * 2;
-                AddEmpty(ls);
                 continue;
             }
 

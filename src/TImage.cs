@@ -7,9 +7,10 @@ using UnityEngine.UI;
 public class TImage : Image
 {
     string _spriteName;
+    Vector2 ratioBox;
     /// <summary>
-    /// Setting the same name again does not reload. A load that finishes after the name changed is
-    /// dropped.
+    /// Setting the same name again does not reload. The previous name is given back to Loader, and
+    /// a load that finishes after the name changed is dropped.
     /// </summary>
     public string spriteName
     {
@@ -18,6 +19,8 @@ public class TImage : Image
         {
             if (value == _spriteName)
                 return;
+            if (!string.IsNullOrEmpty(_spriteName))
+                Loader.UnLoadAssetWithName(_spriteName);
             _spriteName = value;
             Loader.LoadAsset(value, (o) =>
             {
@@ -27,9 +30,15 @@ public class TImage : Image
         }
     }
 
+    /// <summary>
+    /// Once SetRatioSize has given a box, each sprite set is fitted into it, so a sprite that
+    /// arrives after SetRatioSize still takes its own shape.
+    /// </summary>
     public void SetSprite(Sprite sprite)
     {
         this.sprite = sprite;
+        if (ratioBox != Vector2.zero)
+            SetRatioSize(ratioBox.x, ratioBox.y);
     }
 
     /// <summary>
@@ -37,6 +46,7 @@ public class TImage : Image
     /// </summary>
     public void SetRatioSize(float w, float h)
     {
+        ratioBox = new Vector2(w, h);
         Vector2 size = new Vector2(w, h);
         if (sprite != null)
         {

@@ -83,7 +83,7 @@ public class TText : Text,IGrayable
 		base.Awake ();
 		// Text set in the inspector never passes through the text setter, so the SDF state and
 		// size are checked here.
-		ctrl.SetSDF(this.isSDF);
+		ctrl.SetSDF(this.isSDF && canSDF);
         if (this.isSDF) {
 			this.UpdateSDFText (this.text);
 		}
@@ -311,10 +311,10 @@ public class TText : Text,IGrayable
 	}
 
 	/// <summary>
-	/// Lays glyphs out in columns. When a glyph drops more than the rect height below the current
-	/// column's top, a new column starts. That column is shifted left by xGap per column and moved
-	/// up to the starting height. Example: height 100, start 0, glyph at -110 gives revertYSize
-	/// -110, so the glyph moves up to 0.
+	/// Lays glyphs out in columns. When a glyph's bottom drops more than the rect height below the
+	/// current column's top, a new column starts. That column is shifted left by xGap per column and
+	/// moved up to the starting height. Example: height 100, start 0, a glyph from -90 down to -110
+	/// gives revertYSize -90, so the glyph moves up to 0.
 	/// </summary>
 	private void OnRevertMesh(VertexHelper vh){
 		List<UIVertex> verts1 = ListPool<UIVertex>.Get();
@@ -330,13 +330,13 @@ public class TText : Text,IGrayable
 
 		int rowCount = 0;
         float revertYSize = 0f;
-		// Steps one glyph of six vertices at a time and tests only its first vertex.
+		// Steps one glyph of six vertices at a time: its third vertex is its bottom, its first its top.
 		for(int i=0; i < verts1.Count; i += 6){
 			UIVertex vert1 = verts1[i];
 
-			// revertYSize is negative after a wrap, so this is the glyph's drop below the current
-			// column's top.
-			if(start - vert1.position.y + revertYSize > limit){
+			// revertYSize is negative after a wrap, so this is the glyph bottom's drop below the
+			// current column's top.
+			if(start - verts1[i + 2].position.y + revertYSize > limit){
 				revertYSize = vert1.position.y - start;//反转 开始的位置的向下
 				rowCount += 1;
 			}
@@ -393,10 +393,12 @@ public class TText : Text,IGrayable
 			}
 			rowVertexCount.Add(charCountVisible - lastIndex);
 			lastIndex = 0;
+			int quadVertexCount = verts.Count;
 
 			for(int i=0; i < rowVertexCount.Count; i++){
-				// Each character is taken to own six vertices in the stream.
-				int vertexCount = rowVertexCount[i] * 6;//转换为6个顶点一组
+				// Each character is taken to own six vertices in the stream, as far as the stream's
+				// quads go: a tail cut leaves fewer quads than visible characters.
+				int vertexCount = Mathf.Min(rowVertexCount[i] * 6, quadVertexCount - lastIndex);//转换为6个顶点一组
 				if(vertexCount == 0){
 					continue;
 				}
@@ -483,10 +485,11 @@ public class TText : Text,IGrayable
 		}
 		Vector2 size = new Vector2(base.rectTransform.rect.size.x, base.rectTransform.rect.size.y);
 		TextGenerationSettings settings = GetGenerationSettings(size);
-		// Lays out "..." with the same settings to get the ellipsis quads and width. This replaces
-		// the label's layout held in cachedTextGenerator.
-		cachedTextGenerator.Populate("...", settings);
-		List<UIVertex> omitVertices = (List<UIVertex>)cachedTextGenerator.verts;
+		// Lays out "..." with the same settings to get the ellipsis quads and width, on a generator
+		// of its own so the label's lines stay in cachedTextGenerator for ApplyLine.
+		TextGenerator dots = new TextGenerator();
+		dots.Populate("...", settings);
+		List<UIVertex> omitVertices = (List<UIVertex>)dots.verts;
 
 		//TextAnchor  0-UpLeft 1-UpCenter 2-UpRight 3-MiddleLeft 4-MiddleCenter 5-MiddleRight 6-LowLeft 7-LowCenter 8-LowRight
 		int anchor = (int)settings.textAnchor;
@@ -582,7 +585,7 @@ public class TText : Text,IGrayable
 					vertex.position.x += offsetY;
 					verts1.Add(vertex);
 					
-					vertex = omitVertices[i+1];
+					vertex = omitVertices[i];
 					vertex.position.x += offsetY;
 					verts1.Add(vertex);
 				}
@@ -605,8 +608,9 @@ public class TText : Text,IGrayable
 		if(list4.Count > 0 && list4.Count < this.text.Length * 6){
 			Vector2 size = base.rectTransform.rect.size;
 			TextGenerationSettings settings = base.GetGenerationSettings(size);
-			base.cachedTextGenerator.Populate("...", settings);
-			List<UIVertex> verts = (List<UIVertex>)cachedTextGenerator.verts;
+			TextGenerator dots = new TextGenerator();
+			dots.Populate("...", settings);
+			List<UIVertex> verts = (List<UIVertex>)dots.verts;
 			Rect rect = TEffectUtils.GetRect(verts);
 			int num = verts.Count - 4;
 			float size2 = base.rectTransform.rect.xMax;
@@ -644,7 +648,7 @@ public class TText : Text,IGrayable
 				item = verts[j + 3];
 				item.position += a;
 				list4.Add(item);
-				item = verts[j + 1];
+				item = verts[j];
 				item.position += a;
 				list4.Add(item);
 			}

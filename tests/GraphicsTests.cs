@@ -74,12 +74,15 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
-    public void TText_UnderlineAndStrikeLinesRunUnderEachRow()
+    public void TText_UnderlineAndStrikeLinesRunUnderEachRowAndTheGradientBlendsEachRow()
     {
         TText t = Label<TText>("abcdefgh", 40, 40);
         t.isUnderLine = true;
         t.isStrickLine = true;
         t.strickLineColor = Color.green;
+        t.colorType = TTextColorType.Gradient;
+        t.gradientTopColor = Color.red;
+        t.gradientBottomColor = Color.blue;
         List<UIVertex> m = Mesh(t);
         Assert.Equal(48 + 12 + 12, m.Count);
         Near(new Vector3(-20, -1), m[48].position);
@@ -87,6 +90,22 @@ public class GraphicsTests : System.IDisposable
         Near(new Vector3(-20, -21), m[54].position);
         Near(new Vector3(-20, 11), m[60].position);
         Assert.Equal((Color32)Color.green, m[60].color);
+        Assert.Equal((Color32)Color.blue, m[2].color);
+        Assert.Equal((Color32)Color.red, m[24].color);
+        Assert.Equal((Color32)Color.blue, m[48].color);
+    }
+
+    [Fact]
+    public void TText_RevertPutsTheGlyphsInColumnsInsideTheRect()
+    {
+        TText t = Label<TText>("abcdef", 10, 40);
+        t.verticalOverflow = VerticalWrapMode.Overflow;
+        t.isRevert = true;
+        t.xGap = 10;
+        List<UIVertex> m = Mesh(t);
+        Assert.Equal(-20f, m.Min(v => v.position.y));
+        Near(new Vector3(-15, 20), m[12].position);
+        Near(new Vector3(-25, 20), m[24].position);
     }
 
     [Fact]
@@ -95,9 +114,13 @@ public class GraphicsTests : System.IDisposable
         TText t = Label<TText>("abcdefghijklmnop", 100, 20);
         t.horizontalOverflow = HorizontalWrapMode.Overflow;
         t.isTailCut = true;
+        t.isUnderLine = true;
         List<UIVertex> m = Mesh(t);
-        Assert.Equal(7 * 6 + 3 * 6, m.Count);
+        Assert.Equal(7 * 6 + 3 * 6 + 6, m.Count);
         Assert.Equal(50f, m.Max(v => v.position.x));
+        Assert.Equal(m[42].position, m[47].position);
+        Near(new Vector3(-50, -11), m[60].position);
+        Near(new Vector3(50, -10), m[65].position);
     }
 
     [Fact]
@@ -107,6 +130,7 @@ public class GraphicsTests : System.IDisposable
         t.isWrapTailCut = true;
         List<UIVertex> m = Mesh(t);
         Assert.Equal(4 * 6 + 3 * 6, m.Count);
+        Assert.Equal(m[24].position, m[29].position);
         Assert.True(m.Max(v => v.position.x) <= 20f);
         Assert.Equal(-20f, m.Skip(24).Min(v => v.position.y));
     }
@@ -210,6 +234,8 @@ public class GraphicsTests : System.IDisposable
         // The font has no space glyph: spaces are measured once, by their fixed width.
         Assert.Equal(new Vector2(55, 20), f.GetPreferredSize("ab ab", info));
         Assert.Equal(new Vector2(15, 20), f.GetPreferredSize("<color=></color>a", info));
+        Assert.Equal(new Vector2(55, 40), f.GetPreferredSize("ababab", info));
+        Assert.Equal(new Vector2(45, 40), f.GetPreferredSize("abab\na", info));
         VertexHelper vh = new VertexHelper();
         float pw = 0, ph = 0;
         f.Generate(vh, "<color=red>ab</color> aba", info, ref pw, ref ph);
@@ -223,7 +249,7 @@ public class GraphicsTests : System.IDisposable
     }
 
     [Fact]
-    public void TText_WithAnSdfFontDrawsThroughIt()
+    public void TText_WithAnSdfFontDrawsThroughItAndPlainlyWhenAGlyphIsMissing()
     {
         TText t = Label<TText>("", 50, 100);
         t.sdfFont = MakeSdfFont();
@@ -231,12 +257,21 @@ public class GraphicsTests : System.IDisposable
         List<UIVertex> m = Mesh(t);
         Assert.Equal(5 * 6, m.Count);
         Assert.Equal(0.2f, m[0].normal.z);
+        Near(new Vector3(-5, 50), m[12].position);
         Assert.Same(TEffectUtils.DefaultSDFGraphicMaterial, t.canvasRenderer.material);
         Assert.Equal(55f, t.preferredWidth);
+        // Set before the label first wakes.
+        TText z = Add<TText>(50, 100, null, false);
+        z.font = t.font;
+        z.sdfFont = t.sdfFont;
+        z.text = "aZ";
+        z.gameObject.SetActive(true);
+        Assert.Equal(2 * 6, Mesh(z).Count);
+        Assert.Same(TEffectUtils.DefaultGraphicMaterial, z.canvasRenderer.material);
     }
 
     [Fact]
-    public void RichText_PlacesATImageOnEachEmojiMarker()
+    public void RichText_PlacesATImageOnEachEmojiMarkerInItsPicturesShapeAndGivesOldPicturesBack()
     {
         // The picture's bundle, as Loader finds it: a 30x10 PNG in the package's StreamingAssets.
         string data = Application.dataPath, ab = SlothALG.EncodeHexString("d83dde00") + ".ab";
@@ -260,6 +295,11 @@ public class GraphicsTests : System.IDisposable
             Assert.Equal("a\u3000b", t.text);
             FrameLoop.Run(5);
             Assert.Equal(30, img.sprite.texture.width);
+            Near(new Vector2(20, 20 / 3f), img.rectTransform.sizeDelta);
+            // Another picture gives the first back: its bundle is unloaded.
+            t.richText = EmojiDecoder.instance.EncodeEmoji("a\U0001F601b");
+            FrameLoop.Run(2);
+            Assert.False(AssetBundleManager.instance.abMap.ContainsKey(ab));
         }
         finally
         {
