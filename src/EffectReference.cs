@@ -48,7 +48,13 @@ public class EffectReference : MonoBehaviour
        {
            yield return new WaitForSeconds(delay);
            if (_instance != null)
+           {
                _instance.SetActive(true);
+               if (setChildrenActive)
+               {
+                   SetChildrenActive(childrenActive);
+               }
+           }
        }
        else
        {
@@ -56,8 +62,8 @@ public class EffectReference : MonoBehaviour
            if (_instance != null)
            {
                _instance.SetActive(true);
-               // A SetChildrenActive value set before the copy appeared is reapplied here, only on
-               // the no-delay path.
+               // A SetChildrenActive value set before the copy appeared is reapplied here, as after
+               // a delay.
                if (setChildrenActive)
                {
                    SetChildrenActive(childrenActive);

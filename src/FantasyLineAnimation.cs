@@ -52,6 +52,10 @@ public class FantasyLineAnimation : TTweenAnimation
         float offestValue = fantasyCurve.Evaluate(value);
         offset.x = -offestValue * sinResult;
         offset.y = offestValue * cosResult;
+        // A locked axis takes no bulge either, or the offset would pile up on the position it
+        // was rewritten from.
+        if (isLockAxes.x == 1f) offset.x = 0;
+        if (isLockAxes.y == 1f) offset.y = 0;
 
         transform.localPosition = from * (1 - value) + to * value + offset;
         if (IsLineDirection){

@@ -259,6 +259,8 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
         if(Input.touchCount == 2) {
             var t1 = Input.GetTouch(0);
             var t2 = Input.GetTouch(1);
+            // A one-finger drag that the second finger turns into a pinch ends here.
+            if(curInputStatus == InputStatus.Move && onEndDrag != null) onEndDrag();
             curInputStatus = InputStatus.Scale;
             if(t1.phase == TouchPhase.Began || t2.phase == TouchPhase.Began) {
                 touchStartDistance = Vector2.Distance(t1.position, t2.position);

@@ -107,10 +107,10 @@ public class PointerHandler : MonoBehaviour ,
 			if(0 == onClickCount)
 				m_OnLongClick.Invoke(onClickCount);
 			m_OnLongClickCancel.Invoke();
-
-			onClickCount = 0;
-			isClickDown = false;
 		}
+		// A release always ends the hold, even after a listener made the button non-interactable.
+		onClickCount = 0;
+		isClickDown = false;
 	}
 
     [DoNotToLua]

@@ -17,6 +17,8 @@ public class RatioAdjust : UIBehaviour {
     public Vector2 supposeRatio = new Vector2(1, 1);
     ///想要固定的为宽还是高
     public AdjustType adjustType = AdjustType.Height;
+    // The notch shift already applied, so a later UpdateSize replaces it instead of adding another.
+    float notchShift = 0;
     protected override void Awake() {
         base.Awake();
         UpdateSize();
@@ -51,7 +53,8 @@ public class RatioAdjust : UIBehaviour {
             var s = rt.sizeDelta;
             rt.sizeDelta = new Vector2(s.x, s.y + NotchAdjust.notchWidth);
             var a = rt.anchoredPosition;
-            rt.anchoredPosition = new Vector2(a.x, a.y + NotchAdjust.notchWidth / 4);
+            rt.anchoredPosition = new Vector2(a.x, a.y - notchShift + NotchAdjust.notchWidth / 4);
+            notchShift = NotchAdjust.notchWidth / 4;
         }
 
     }

@@ -20,6 +20,8 @@ public class RatioAdjustScale : UIBehaviour {
     ///想要固定的为宽还是高
     public AdjustType adjustType = AdjustType.Height;
     public Vector2 offset = Vector2.zero;
+    // The notch shift already applied, so a later UpdateSize replaces it instead of adding another.
+    float notchShift = 0;
     protected override void Awake() {
         base.Awake();
         UpdateSize();
@@ -84,7 +86,8 @@ public class RatioAdjustScale : UIBehaviour {
         if(NotchAdjust.isNotch && Application.isPlaying) {//only notch
             var a = rt.anchoredPosition;
             // In play mode on notched screens, the rect moves up by a quarter of notchWidth.
-            rt.anchoredPosition = new Vector2(a.x, a.y + NotchAdjust.notchWidth / 4);
+            rt.anchoredPosition = new Vector2(a.x, a.y - notchShift + NotchAdjust.notchWidth / 4);
+            notchShift = NotchAdjust.notchWidth / 4;
         }
 
 

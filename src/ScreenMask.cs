@@ -33,6 +33,9 @@ public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandl
     {
         maskBtn.raycastTarget = false;
         color = enableColor;
+        // The overlay itself takes every press, and no earlier area lets one through.
+        this.raycastTarget = true;
+        this._screenArea = null;
     }
 
     /// <summary>

@@ -115,6 +115,12 @@ public class AnimationTests
             a.to = new Vector3(10, 0, 0);
             a.fantasyCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0));
         });
+        FantasyLineAnimation lockedArc = Tween<FantasyLineAnimation>(a =>
+        {
+            a.to = new Vector3(10, 0, 0);
+            a.isLockAxes = new Vector3(0, 1, 1);
+            a.fantasyCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0));
+        });
         BezierLineAnimation bezier = Tween<BezierLineAnimation>(a => { a.cross = new Vector3(10, 10, 0); a.to = new Vector3(20, 0, 0); });
         MatColorAnimation matColor = Tween<MatColorAnimation>(a => { a.from = Color.black; a.to = Color.white; }, typeof(Renderer));
         MatUVAnimation uv = Tween<MatUVAnimation>(a => a.uSpeed = 2, typeof(Renderer));
@@ -127,6 +133,7 @@ public class AnimationTests
         Near(new Vector3(5, 10, 0), line.transform.localPosition);
         Assert.Equal(new Vector2(0, 10), ((RectTransform)rtLine.transform).anchoredPosition);
         Near(new Vector3(5, 10, 0), arc.transform.localPosition);
+        Near(new Vector3(5, 0, 0), lockedArc.transform.localPosition);
         Near(new Vector3(10, 5, 0), bezier.transform.localPosition);
         Near(0.5f, matColor.GetComponent<Renderer>().material.color.g);
         Near(1f, uv.render.material.GetTextureOffset("_MainTex").x);

@@ -326,6 +326,7 @@ public class ControlTests : IDisposable
         s.doString("mask:Hide() mask:ShowFullMask()");
         Assert.False(sm.maskBtn.raycastTarget);
         Assert.Equal(sm.enableColor, sm.color);
+        Assert.True(sm.raycastTarget); // the full mask takes the presses
         s.doString("mask:Show({{x = 1, y = 1, z = 1, w = 1}}, nil) mask:Hide()");
         Assert.False(sm.raycastTarget);
         Assert.False(sm.maskBtn.raycastTarget);
@@ -468,5 +469,10 @@ public class ControlTests : IDisposable
         Assert.False(copy);
         Assert.Null(er._instance);
         Assert.Equal(1, created);
+        // Children hidden while the copy waits for its delay stay hidden when it comes.
+        holder.SetActive(true);
+        er.SetChildrenActive(false);
+        FrameLoop.Run(5);
+        Assert.False(er._instance.activeSelf);
     }
 }

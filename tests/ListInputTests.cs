@@ -298,6 +298,8 @@ public class ListInputTests : System.IDisposable
         list.ChildSelect(-1);
         row2.OnPointerClick(At(0, 0)); // a row deselected by -1 can be selected again
         Assert.True(row2.isSelected);
+        list.RemoveData(2); // the row that would take the selection, 1, is vetoed
+        Assert.Equal(-1, list.selectId);
 
         TListItemClickable crow;
         TList clicks = MakeList<TList, TListItemClickable>(out crow);
@@ -305,6 +307,7 @@ public class ListInputTests : System.IDisposable
         clicks.onRenderFunc = (item, id) => { };
         clicks.onClickFunc = (item, id) => clicked.Add(id);
         clicks.Init();
+        Assert.Equal(0f, clicks.GetPosWithIndex(0)); // no rows yet
         clicks.AddData(7, 1);
         clicks.InitDone();
         TListItemClickable row = (TListItemClickable)clicks.GetItemWithId(7);
@@ -552,5 +555,14 @@ public class ListInputTests : System.IDisposable
         h.OnPointerUp(At(360, 640));
         Assert.Equal(new[] { "down " + new Vector3(360, -640, -10), "long 1", "long 2", "up", "cancel", "click",
             "down " + new Vector3(0, 0, -10), "up", "long 0", "cancel" }, log);
+
+        // A listener that disables the button mid-hold: the release still ends the repeats.
+        log.Clear();
+        h.onLongClick.AddListener(n => h.longClickButton.interactable = false);
+        h.OnPointerDown(At(360, 640));
+        FrameLoop.Run(8);
+        h.OnPointerUp(At(360, 640));
+        FrameLoop.Run(15);
+        Assert.Equal(new[] { "down " + new Vector3(0, 0, -10), "long 1", "up" }, log);
     }
 }

@@ -236,7 +236,7 @@ namespace UnityEngine
                 return;
             }
             // Sorted ascending by score when sortClock is true and descending otherwise. Equal
-            // scores keep no set order here, while InsertDataToList orders ties by id.
+            // scores are ordered by id, as InsertDataToList orders them.
             this.datas.Sort((a, b) =>
             {
                 if (a.score > b.score)
@@ -247,7 +247,7 @@ namespace UnityEngine
                 {
                     return this.sortClock ? -1 : 1;
                 }
-                return 0;
+                return a.id.CompareTo(b.id);
             });
             HandleChangeData(0, this.datas.Count, false);
 
@@ -420,14 +420,15 @@ namespace UnityEngine
             {
                 TListDataItem item = datasMap[id];
                 // The index is read before removal, so the entry that moves into this slot, or the
-                // one before it, becomes the new selection. When the list is empty, the selection
-                // is cleared with -1.
+                // one before it, becomes the new selection. The removed id is let go first, so the
+                // selection stays cleared (-1) when the list is empty or the new one is vetoed.
                 int index = item.index;
                 item.Clear();
                 datas.Remove(item);
                 datasMap.Remove(id);
                 if (this.selectId == id)
                 {
+                    this.selectId = -1;
                     if (index < datas.Count)
                     {
                         this.ChildSelect(datas[index].id);
@@ -741,6 +742,10 @@ namespace UnityEngine
 
         public float GetPosWithIndex(int index)
         {
+            if (datas.Count == 0)
+            {
+                return 0;
+            }
             index = Mathf.Clamp(index, 0, datas.Count - 1);
             return -this.datas[index].pos;
         }

@@ -144,6 +144,9 @@ namespace UnityEngine
         float dir = 1f;
         public virtual void OnBeginDrag(PointerEventData eventData)
         {
+            // A drag begun while locked starts nothing, so a later unlock does not resume the last
+            // one.
+            isStartDrag = false;
             if (this.isLock)
             {
                 return;
@@ -198,9 +201,9 @@ namespace UnityEngine
             {
                 effectSubSize = Mathf.Abs(currentPos);
             }
-            else if (-currentPos > addMaskSize && subValue < 0)
+            else if (-currentPos > Mathf.Max(0, addMaskSize) && subValue < 0)
             {
-                effectSubSize = -currentPos - addMaskSize;
+                effectSubSize = -currentPos - Mathf.Max(0, addMaskSize);
             }
 
             effectSubSize = Mathf.Min(effectSubSize, tweenSize);
@@ -348,6 +351,7 @@ namespace UnityEngine
                     speed -= Time.deltaTime * 4000;
                     if (speed <= 0)
                     {
+                        speed = 0;
                         isAcc = false;
                     }
                     currentPos += speed * Time.deltaTime * dir;
