@@ -55,7 +55,11 @@ public class AssetBundleManager : MonoBehaviour, ISington
         {
             for (int i = 0; i < unloadQueue.Count; i++)
             {
-                LateCheckUnLoadAB(unloadQueue[i]);
+                // Taken off the queue first, so LateCheckUnLoadAB sees only the unloads still to
+                // come.
+                var abName = unloadQueue[i];
+                unloadQueue[i] = null;
+                LateCheckUnLoadAB(abName);
             }
             unloadQueue.Clear();
         }
@@ -93,16 +97,13 @@ public class AssetBundleManager : MonoBehaviour, ISington
                 {
                     var mcache = this.abMap[abFileName];
                     // An UnLoadAB of the main bundle made while it was still loading only raised
-                    // markDispose. It is applied here once every dependency has resolved, and then
-                    // neither complete nor error is called.
+                    // markDispose. Each one is applied here, by one request, once every dependency
+                    // has resolved, and then that request gets neither complete nor error.
                     if (mcache.markDispose > 0)
                     {
                         mcache.markDispose--;
-                        if (mcache.markDispose == 0)
-                        {
-                            this.UnLoadAB(abFileName);
-                            return;
-                        }
+                        this.UnLoadAB(abFileName);
+                        return;
                     }
                     // An error from a dependency that was not the last to resolve is reported
                     // here.
@@ -303,7 +304,9 @@ public class AssetBundleManager : MonoBehaviour, ISington
 
         var vABInfo = abMap[abName];
         var depends = vABInfo.depends;
-        if (vABInfo.refCount == 0)
+        // A bundle unloaded again later in this frame stays until that last unload, which still
+        // gives its dependencies their reference back.
+        if (vABInfo.refCount == 0 && !unloadQueue.Contains(abName))
         {
             if (vABInfo.ab != null)
             {

@@ -14,7 +14,11 @@ public class BuglyHelper
     {
         BuglyAgent.ConfigDebugMode(false);
         BuglyAgent.ConfigDefault(AppConfig.GetChannel(), AppConfig.instance.version, (string)NativeExtension.TryCall("GetDeviceId"), 0);
+#if UNITY_IOS
+        BuglyAgent.InitWithAppId(GetBuglyAppIDForiOS());
+#else
         BuglyAgent.InitWithAppId(GetBuglyAppIDForAndroid());
+#endif
 
         BuglyAgent.SetLogCallbackExtrasHandler(new Func<Dictionary<string, string>>(MyLogCallbackExtrasHandler));
         BuglyAgent.PrintLog(LogSeverity.LogInfo, "Init the bugly sdk");

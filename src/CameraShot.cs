@@ -61,6 +61,7 @@ public class CameraShot : MonoBehaviour
             _path = Application.dataPath + "/Screenshot.png";
 
         byte[] bytes = imageOverview.EncodeToPNG();
+        Destroy(imageOverview);
 
         // Now, write it all out.
         string filename = _path;

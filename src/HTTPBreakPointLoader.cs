@@ -135,17 +135,27 @@ public class HTTPBreakPointLoader : MonoBehaviour
         working = true;
         FileStream sw = null;
         long seek = 0;
-        if (File.Exists(tmpPath))
+        try
         {
-            sw = File.OpenWrite(tmpPath);
-            seek = sw.Length;
-            // OpenWrite starts at position 0, so seeking by the file length from Current appends.
-            sw.Seek(seek, SeekOrigin.Current);
+            if (File.Exists(tmpPath))
+            {
+                sw = File.OpenWrite(tmpPath);
+                seek = sw.Length;
+                // OpenWrite starts at position 0, so seeking by the file length from Current appends.
+                sw.Seek(seek, SeekOrigin.Current);
+            }
+            else
+            {
+                LuaHelper.CheckDirectory(Path.GetDirectoryName(to), false);
+                sw = new FileStream(tmpPath, FileMode.Create);
+            }
         }
-        else
+        catch (Exception e)
         {
-            LuaHelper.CheckDirectory(Path.GetDirectoryName(to), false);
-            sw = new FileStream(tmpPath, FileMode.Create);
+            // A .tmp that can't be opened fails this pass, which Update retries.
+            status = DownLoadStatus.Error;
+            Debug.LogError("下载出错：" + e.Message);
+            return;
         }
 
 
@@ -166,10 +176,15 @@ public class HTTPBreakPointLoader : MonoBehaviour
             // The server is asked only for bytes from the resume point onward.
             if (seek > 0)
             {
-                request.AddRange((int)seek);
+                request.AddRange(seek);
             }
 
             response = request.GetResponse();
+            // When Init could not read the length, this response gives it: the bytes from seek on.
+            if (totalSize < 0)
+            {
+                totalSize = seek + response.ContentLength;
+            }
 
             stream = response.GetResponseStream();
             curSize = seek;
@@ -180,8 +195,8 @@ public class HTTPBreakPointLoader : MonoBehaviour
             while (working)
             {
 
-                // Completion comes only from matching the length Init read; a stream that ends
-                // short falls through to Error.
+                // Completion comes only from matching the length Init (or the first response) read;
+                // a stream that ends short falls through to Error.
                 if (curSize == totalSize)
                 {
                     sw.Flush();

@@ -115,6 +115,9 @@ public class HTTPLoader
                 error();
             }
             YieldHelper.instance.StopCoroutine(loadThread);
+            // The request still pending is let go with the load.
+            var www = loadThread.Current as WWW;
+            if (www != null) www.Dispose();
         }
         yield break;
     }

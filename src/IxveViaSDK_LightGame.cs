@@ -186,13 +186,14 @@ public class IxveViaSDK_LightGame : MonoBehaviour, ISington
         public void onTriggerAntiAddiction(LGAntiAddictionGlobalResult result)
         {
             Debug.Log("是否关闭应用：" + result.ExitApp + ",errno:" + result.Errno + ",errmsg:" + result.ErrMsg);
+            // Cached even with no Lua callback yet, so a later GetAntiAddInfo still has it.
+            Hashtable hash = new Hashtable();
+            hash.Add("errono", result.Errno);
+            hash.Add("errmsg", result.ErrMsg);
+            hash.Add("exit", result.ExitApp ? "1" : "0");
+            IxveViaSDK_LightGame.instance.cacheAntiInfo = MiniJSON.jsonEncode(hash);
             if (IxveViaSDK_LightGame.instance.onAntiAddictionInfoCallBack != null) 
             {
-                Hashtable hash = new Hashtable();
-                hash.Add("errono", result.Errno);
-                hash.Add("errmsg", result.ErrMsg);
-                hash.Add("exit", result.ExitApp ? "1" : "0");
-                IxveViaSDK_LightGame.instance.cacheAntiInfo = MiniJSON.jsonEncode(hash);
                 IxveViaSDK_LightGame.instance.onAntiAddictionInfoCallBack(IxveViaSDK_LightGame.instance.cacheAntiInfo);
             }
         }

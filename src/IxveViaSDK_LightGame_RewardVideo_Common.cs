@@ -120,8 +120,8 @@ internal class RewardAdInteractionListener : ILGRewardAdInteractionCallback
 
     public void OnRewardVerify(bool rewardVerify, int rewardAmount, string rewardName)
     {
-        // Sent whether rewardVerify is true or false; the amount and name only reach the log.
-        if (callback != null) callback("RewardVerify");
+        // Sent only when the reward is verified; the amount and name only reach the log.
+        if (rewardVerify && callback != null) callback("RewardVerify");
         Debug.Log("verify:" + rewardVerify + " amount:" + rewardAmount + " name:" + rewardName);
     }
 

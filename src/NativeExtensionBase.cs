@@ -152,15 +152,22 @@ public class NativeExtensionBase : MonoBehaviour
 
     protected void addCallbackFunc(Action action)
     {
-        actionQueue.Enqueue(action);
+        // Native callbacks may come from another thread, so the queue is used under its lock.
+        lock (actionQueue)
+        {
+            actionQueue.Enqueue(action);
+        }
     }
     
     private void Update()
     {
         // Runs every queued action on the main thread each frame, in the order they were added.
-        while (actionQueue.Count > 0)
+        lock (actionQueue)
         {
-            actionQueue.Dequeue().Invoke();
+            while (actionQueue.Count > 0)
+            {
+                actionQueue.Dequeue().Invoke();
+            }
         }
     }
 }

@@ -176,6 +176,17 @@ public class AssetLoadingTests : IDisposable
         Assert.False(abMap.ContainsKey(Ab("common")));
         Assert.False((bool)a);
 
+        // Two loads unloaded twice before they finish: both unloads apply, in the same frame, and
+        // the dependency is let go with them.
+        int completes = 0;
+        Loader.LoadAssetBundle("ui.ab", ab => completes++, null);
+        Loader.LoadAssetBundle("ui.ab", ab => completes++, null);
+        AssetBundleManager.instance.UnLoadAB(Ab("ui"));
+        AssetBundleManager.instance.UnLoadAB(Ab("ui"));
+        RunUntil(() => !abMap.ContainsKey(Ab("ui")));
+        Assert.False(abMap.ContainsKey(Ab("common")));
+        Assert.Equal(0, completes);
+
         Sprite icon = null;
         Loader.LoadAsset("icon", o => icon = (Sprite)o, null, typeof(Sprite));
         RunUntil(() => icon != null);
@@ -245,8 +256,17 @@ public class AssetLoadingTests : IDisposable
     public void BreakPointLoaderResumesWithARange()
     {
         byte[] file = Enumerable.Range(0, 100000).Select(i => (byte)(i * 7)).ToArray();
+        int smallAsked = 0;
         using (Loopback web = new Loopback(c =>
         {
+            if (c.Request.Url.AbsolutePath == "/small.bin")
+            {
+                // The first request, Init's length request, fails.
+                c.Response.StatusCode = smallAsked++ == 0 ? 500 : 200;
+                if (c.Response.StatusCode == 200) { c.Response.ContentLength64 = 1000; c.Response.OutputStream.Write(file, 0, 1000); }
+                c.Response.Close();
+                return;
+            }
             string range = c.Request.Headers["Range"];
             int from = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
             c.Response.StatusCode = range == null ? 200 : 206;
@@ -274,6 +294,17 @@ public class AssetLoadingTests : IDisposable
             Assert.Equal(1, retries);
             Assert.True(last > 0);
             Assert.Contains(web.seen, r => r.StartsWith("GET /big.bin bytes="));
+
+            HTTPBreakPointLoader small = new GameObject("dl2").AddComponent<HTTPBreakPointLoader>();
+            small.url = web.url + "small.bin";
+            small.to = Path.Combine(root, "dl", "small.bin");
+            bool smallDone = false;
+            small.suc = () => smallDone = true;
+            small.Init();
+            Assert.Equal(-1, small.totalSize);
+            small.BeginLoad();
+            RunUntil(() => smallDone);
+            Assert.Equal(file.Take(1000), File.ReadAllBytes(small.to));
         }
     }
 

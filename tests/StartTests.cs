@@ -162,11 +162,17 @@ public class StartTests : IDisposable
         glue.Login(toLua);
         glue.RealNameVerified(toLua);
         glue.GetDeviceRealNameVerifiedInfo(toLua);
+        glue.onAntiAddictionInfoCallBack = null;
+        glue.LightGameSDK.antiAddictionCallback.onTriggerAntiAddiction(new LGAntiAddictionGlobalResult { Errno = 2, ErrMsg = "early" });
+        Assert.Contains("early", glue.GetAntiAddInfo());
         glue.onAntiAddictionInfoCallBack = toLua;
         glue.LightGameSDK.antiAddictionCallback.onTriggerAntiAddiction(new LGAntiAddictionGlobalResult { Errno = 3, ErrMsg = "late", ExitApp = true });
         string cached = glue.GetAntiAddInfo();
         glue.OnAntiAddictionInfo("ios-info");
         glue.LoadAwardVideo("slot", "p1", "coin", 5, "", ad => ad.Play(toLua, "shop"), (m, c) => toLua("load error"));
+        LGRewardVideoAd.rewardVerify = false;
+        glue.LoadAwardVideo("slot", "p1", "coin", 5, "", ad => ad.Play(toLua, "shop"), (m, c) => toLua("load error"));
+        LGRewardVideoAd.rewardVerify = true;
 
         Assert.Equal("ios-info", glue.GetAntiAddInfo());
         Assert.Contains("\"exit\":\"1\"", cached);
@@ -177,6 +183,7 @@ public class StartTests : IDisposable
         Assert.Equal(cached, a[4]);
         Assert.Equal("ios-info", a[5]);
         Assert.Equal("OnShow,Complete,RewardVerify,Close", string.Join(",", a[6], a[7], a[8], a[9]));
+        Assert.Equal("OnShow,Complete,Close,", string.Join(",", a[10], a[11], a[12], a[13]));
 
         LGLogManager.events.Clear();
         glue.Report("{\"cmd\":\"login\",\"register_type\":\"phone\"}");

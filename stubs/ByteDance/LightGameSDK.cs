@@ -71,6 +71,8 @@ namespace ByteDance.Union
     public class LGRewardVideoAd
     {
         ILGRewardAdInteractionCallback callback;
+        // Whether the SDK verifies the reward it reports; the host may say no.
+        public static bool rewardVerify = true;
 
         public void SetInteractionCallback(ILGRewardAdInteractionCallback callback, bool again) { this.callback = callback; }
         public void Dispose() { }
@@ -80,7 +82,7 @@ namespace ByteDance.Union
         {
             callback.OnAdShow();
             callback.OnVideoComplete();
-            callback.OnRewardVerify(true, 0, "");
+            callback.OnRewardVerify(rewardVerify, 0, "");
             callback.OnAdClose();
         }
     }
