@@ -440,7 +440,7 @@ public class SDFFont : ScriptableObject {
     /// Strips colour tags from s and records the coloured ranges in rst. States: 0 outside, 1 in
     /// the opening tag, 2 in the content counting nesting depth r, 3 in the closing tag that brings
     /// r back to 0. Only the outermost pair is removed per pass. A nested opening sets need, which
-    /// reparses the shortened string. Unclosed tags stay as text.
+    /// reparses the string a colour pair shortened. Unclosed tags stay as text.
     /// </summary>
     void ParseRich(ref string s,List<RichTextInfo> rst) {
         int state = 0;// none,in <,out <,end
@@ -501,7 +501,8 @@ public class SDFFont : ScriptableObject {
                             start = s1,length = seconds.Length,color = decode
                         });
                     }
-                    if (need) {ParseRich(ref s,rst);}
+                    // Only a pass that stripped a pair reparses; otherwise s is unchanged.
+                    if (need && decode != Color.clear) {ParseRich(ref s,rst);}
                 }
             }
         }

@@ -21,6 +21,10 @@ public class TGUIController
 	bool isSDF = false;
 	bool isNeedCheckOnEnable = true;
 	/// <summary>
+	/// An edit-mode disable released a material, so the next enable takes one again.
+	/// </summary>
+	bool isMaterialReleased = false;
+	/// <summary>
 	/// -1 means grey has not been set, so any first ChangeGray value rebuilds.
 	/// </summary>
 	int gray = -1;
@@ -126,7 +130,12 @@ public class TGUIController
 		if (isNeedCheckOnEnable)
 		{
 			UpdateParent();
+			if (isMaterialReleased && specialMaterial == null)
+			{
+				AddMaterial();
+			}
 		}
+		isMaterialReleased = false;
 		isNeedCheckOnEnable = false;
 		
 	}
@@ -138,6 +147,7 @@ public class TGUIController
 	{
         if(!Application.isPlaying)
         {
+            isMaterialReleased = specialMaterial != null;
             RemoveMaterail();
 			mask = null;
 			isNeedCheckOnEnable = true;

@@ -142,7 +142,7 @@ public class TTextStyleManager : MonoBehaviour
         _instance = this;
     }
 
-    void Destroy()
+    void OnDestroy()
     {
         _instance = null;
     }

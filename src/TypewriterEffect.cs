@@ -18,6 +18,8 @@ public class TypewriterEffect : MonoBehaviour
     bool mReset = true;
     float mNextChar = 0f;
     bool mActive = false;
+    // Set by Finish: the rest of this run is typed fast and its onFinish has been sent.
+    bool mFinished = false;
     int charsPerSecondFast = 100;
     
     public bool isActive
@@ -99,11 +101,11 @@ public class TypewriterEffect : MonoBehaviour
 
     public void Finish()
     {
-        // A run counts as started only after Update has consumed mReset; finishing raises the
-        // speed to charsPerSecondFast.
-        if (mActive && !mReset)
+        // A run counts as started only after Update has consumed mReset; finishing types the rest
+        // of this run at charsPerSecondFast, and its end sends no second onFinish.
+        if (mActive && !mReset && !mFinished)
         {
-            charsPerSecond = charsPerSecondFast;
+            mFinished = true;
             if (onFinish != null)
             {
                 onFinish();
@@ -179,6 +181,7 @@ public class TypewriterEffect : MonoBehaviour
             tempRichSymbol = "";
             mNextChar = 0f;
             mReset = false;
+            mFinished = false;
         }
         // With empty text the effect stays active, so typing starts once text is set.
         if(string.IsNullOrEmpty(mFullText))
@@ -200,7 +203,7 @@ public class TypewriterEffect : MonoBehaviour
             {
                 break;
             }
-            float delay = 1f / charsPerSecond;
+            float delay = 1f / (mFinished ? charsPerSecondFast : charsPerSecond);
             // Later characters add to the previous time, so after a slow frame several characters
             // are typed in one Update.
             if (mNextChar == 0f)
@@ -219,7 +222,7 @@ public class TypewriterEffect : MonoBehaviour
         if (mCurrentOffset >= mFullText.Length)
         {
             mActive = false;
-            if (onFinish != null)
+            if (onFinish != null && !mFinished)
             {
                 onFinish();
             }

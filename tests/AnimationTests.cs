@@ -96,9 +96,15 @@ public class AnimationTests
         FrameLoop.Run(2);
         Assert.Equal("<b>ab</b><i>cd</i>e", tw.mLabel.text);
         Assert.False(tw.isActive);
+        Assert.Equal(1, Convert.ToInt32(lua["finished"])); // the fast end sends no second onFinish
         tw.SetFullText("1 < 2 is true");
         tw.ResetToBeginning();
         FrameLoop.Run(10);
+        tw.ResetToBeginning(); // mid-run: the old run finishes, and the new one types at 10 a second again
+        Assert.Equal(2, Convert.ToInt32(lua["finished"]));
+        FrameLoop.Run(10);
+        Assert.True(tw.mLabel.text.Length < 6, tw.mLabel.text);
+        FrameLoop.Run(40);
         Assert.Equal("1 < 2 is true", tw.mLabel.text);
         Assert.Equal(3, Convert.ToInt32(lua["finished"]));
     }

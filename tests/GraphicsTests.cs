@@ -214,13 +214,13 @@ public class GraphicsTests : System.IDisposable
         Assert.Equal(new[] { "没有这个Color Style 5了，请修改代码重新设置。" }, errors);
     }
 
-    static SDFFont MakeSdfFont()
+    static SDFFont MakeSdfFont(string chars = "ab2?")
     {
         SDFFont f = ScriptableObject.CreateInstance<SDFFont>();
         f.pointSize = 40;
         f.lineHeight = 40;
         f.texture = new Texture2D(8, 8);
-        f.charInfos = "ab2?".Select(c => new SDFCharInfo { id = c, uv = new Rect(0, 0, 0.1f, 0.1f), vert = new Rect(0, -40, 20, 40), advance = 20 }).ToArray();
+        f.charInfos = chars.Select(c => new SDFCharInfo { id = c, uv = new Rect(0, 0, 0.1f, 0.1f), vert = new Rect(0, -40, 20, 40), advance = 20 }).ToArray();
         return f;
     }
 
@@ -236,6 +236,10 @@ public class GraphicsTests : System.IDisposable
         Assert.Equal(new Vector2(15, 20), f.GetPreferredSize("<color=></color>a", info));
         Assert.Equal(new Vector2(55, 40), f.GetPreferredSize("ababab", info));
         Assert.Equal(new Vector2(45, 40), f.GetPreferredSize("abab\na", info));
+        // A tag pair inside a pair that is not a colour stays as text, 16 glyphs on one line.
+        info.hWrap = false;
+        Assert.Equal(new Vector2(165, 20), MakeSdfFont("<>/ab").GetPreferredSize("<a><b>ab</b></a>", info));
+        info.hWrap = true;
         VertexHelper vh = new VertexHelper();
         float pw = 0, ph = 0;
         f.Generate(vh, "<color=red>ab</color> aba", info, ref pw, ref ph);
@@ -300,6 +304,10 @@ public class GraphicsTests : System.IDisposable
             t.richText = EmojiDecoder.instance.EncodeEmoji("a\U0001F601b");
             FrameLoop.Run(2);
             Assert.False(AssetBundleManager.instance.abMap.ContainsKey(ab));
+            // A marker with more parts than name and offset still names its picture.
+            t.richText = "a\u2259d83dde00,2,x\u2259b";
+            FrameLoop.Run(2);
+            Assert.Equal("d83dde00", Assert.Single(t.images).spriteName);
         }
         finally
         {
@@ -353,6 +361,16 @@ public class GraphicsTests : System.IDisposable
         Assert.Equal(6, Mesh(a).Count);
         Assert.Same(alpha, a.canvasRenderer.material.GetTexture("_AlphaTex"));
         Assert.Same(a.canvasRenderer.material, b.canvasRenderer.material);
+        // In the editor a disable lets the material go, and the enable after it takes it again.
+        Application.isPlaying = false;
+        try
+        {
+            a.gameObject.SetActive(false);
+            a.gameObject.SetActive(true);
+        }
+        finally { Application.isPlaying = true; }
+        Mesh(a);
+        Assert.Same(alpha, a.canvasRenderer.material.GetTexture("_AlphaTex"));
     }
 
     [Fact]

@@ -146,6 +146,8 @@ namespace UIComponent {
                         builder.Append(s.Substring(start, number - start));
                         int end = s.IndexOf(CHAR, number + 1);
                         if (end == -1) {
+                            // A marker that never closes stays as text.
+                            builder.Append(s.Substring(number));
                             break;
                         } else {
                             var info = new RichTextPicItem();
@@ -154,7 +156,7 @@ namespace UIComponent {
                             int offsetY = -1; 
                             if (sps.Length == 1) {
                                 spriteName = sps[0];
-                            } else if (sps.Length == 2) {
+                            } else if (sps.Length >= 2) {
                                 // A non-numeric offset leaves offsetY at 0.
                                 if (int.TryParse(sps[1], out offsetY)) {
                                     info.offsetY = offsetY;
