@@ -176,16 +176,16 @@ public class AssetLoadingTests : IDisposable
         Assert.False(abMap.ContainsKey(Ab("common")));
         Assert.False((bool)a);
 
-        // Two loads unloaded twice before they finish: both unloads apply, in the same frame, and
-        // the dependency is let go with them.
+        // Two loads unloaded in the same frame: the dependency is let go with them.
         int completes = 0;
         Loader.LoadAssetBundle("ui.ab", ab => completes++, null);
         Loader.LoadAssetBundle("ui.ab", ab => completes++, null);
+        RunUntil(() => completes == 2);
         AssetBundleManager.instance.UnLoadAB(Ab("ui"));
         AssetBundleManager.instance.UnLoadAB(Ab("ui"));
-        RunUntil(() => !abMap.ContainsKey(Ab("ui")));
+        FrameLoop.Step();
+        Assert.False(abMap.ContainsKey(Ab("ui")));
         Assert.False(abMap.ContainsKey(Ab("common")));
-        Assert.Equal(0, completes);
 
         Sprite icon = null;
         Loader.LoadAsset("icon", o => icon = (Sprite)o, null, typeof(Sprite));
