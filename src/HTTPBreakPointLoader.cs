@@ -141,7 +141,8 @@ public class HTTPBreakPointLoader : MonoBehaviour
             {
                 sw = File.OpenWrite(tmpPath);
                 seek = sw.Length;
-                // OpenWrite starts at position 0, so seeking by the file length from Current appends.
+                // OpenWrite starts at position 0, so seeking by the file length from Current
+                // appends.
                 sw.Seek(seek, SeekOrigin.Current);
             }
             else
