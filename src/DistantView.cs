@@ -16,10 +16,10 @@ public class DistantView : MonoBehaviour
         if (follow != null)
         {
             RectTransform rect = (RectTransform)transform;
-            RectTransform rect1 = (RectTransform)follow.transform;
+            RectTransform followRect = (RectTransform)follow.transform;
             Vector2 pos = rect.anchoredPosition;
             // Only x follows, scaled. Example: scaleOffset 0.5 moves half as far, and y is kept.
-            pos.x = rect1.anchoredPosition.x * scaleOffset;
+            pos.x = followRect.anchoredPosition.x * scaleOffset;
             rect.anchoredPosition = pos;
         }
     }
