@@ -74,9 +74,9 @@ public class GameObjectDragHandler : MonoBehaviour, IPointerDownHandler, IPointe
     public void OnDrag(PointerEventData eventData)
     {
         var mousePos = eventData.position;
-        var mousePostDelta = ScreenPosToMapPos(mousePos) - startMousePos;
+        var mousePosDelta = ScreenPosToMapPos(mousePos) - startMousePos;
 
-        SetMapPos(startRtPos + mousePostDelta);
+        SetMapPos(startRtPos + mousePosDelta);
     }
     public void OnEndDrag(PointerEventData eventData)
     {
