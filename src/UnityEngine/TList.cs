@@ -772,11 +772,11 @@ namespace UnityEngine
             return -1;
         }
 
-        public bool ItemIsActive(int idx)
+        public bool ItemIsActive(int id)
         {
             for (int i = 0; i < datas.Count; i++)
             {
-                if (datas[i].id == idx)
+                if (datas[i].id == id)
                 {
                     if (datas[i].item != null)
                     {
