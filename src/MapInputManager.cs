@@ -82,7 +82,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
         Vector2 mousePos = eventData.position;
         curInputStatus = InputStatus.Down;
         startRtPos = rt.anchoredPosition;
-        startMousePos = ScreenPosToCanvasPos((Vector3)mousePos);
+        startMousePos = ScreenPosToCanvasPos(mousePos);
         prevMousePos = startMousePos;
         // onHold fires on every press with the pressed point in map-local units.
         if(onHold != null) onHold(ScreenPosToMapPos(mousePos));
@@ -94,7 +94,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
             Vector2 mousePos = eventData.position;
             // A release within dragThreshold canvas units of the press counts as a click and drops
             // leftover inertia.
-            if(Vector2.Distance(ScreenPosToCanvasPos((Vector3)mousePos), startMousePos) <= dragThreshold) {
+            if(Vector2.Distance(ScreenPosToCanvasPos(mousePos), startMousePos) <= dragThreshold) {
                 moveSpeed = Vector2.zero;
                 curInputStatus = InputStatus.None;
                 if(onClickEvent != null) onClickEvent(ScreenPosToMapPos(mousePos));
@@ -218,7 +218,7 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
         }
         //Back
         else if(curInputStatus == InputStatus.Back) {
-            var v = overPadding;
+            var prevOverPadding = overPadding;
             // The lerp factor is the seconds since spring-back began, so each frame removes a
             // growing share of the rest. At 1 s the remainder goes at once. Only the change in
             // overPadding is applied to the position.
@@ -228,8 +228,8 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
                 curInputStatus = InputStatus.None;
             }
             overPadding = Vector2.Lerp(overPadding, Vector2.zero, deltaTime);
-            var v1 = overPadding - v;
-            SafeSetMapPos(rt.anchoredPosition + v1);
+            var overPaddingChange = overPadding - prevOverPadding;
+            SafeSetMapPos(rt.anchoredPosition + overPaddingChange);
         }
         //focusTo
         else if(curInputStatus == InputStatus.Focus) {
@@ -292,13 +292,13 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
             c.x / (r.x - padding.x * 2f));
 
         currentScale = scale;
-        Vector2 mousePosInt = ScreenPosToMapPos(pos);
+        Vector2 mouseMapPos = ScreenPosToMapPos(pos);
         var curScale = rt.localScale;
         float diffScale = scale - curScale.x;
         rt.localScale = Vector3.one * scale;
         // Scaling moves the point under pos by point*diffScale, and subtracting that keeps it
         // under the finger or cursor.
-        SafeSetMapPos(rt.anchoredPosition - mousePosInt * diffScale);
+        SafeSetMapPos(rt.anchoredPosition - mouseMapPos * diffScale);
     }
     #endregion
 
@@ -332,15 +332,15 @@ public class MapInputManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
     }
 
     Vector2 ScreenPosToCanvasPos(Vector3 pos) {
-        Vector2 posInt;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvasRt, pos, canvas.worldCamera, out posInt);
-        return posInt;
+        Vector2 localPos;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(canvasRt, pos, canvas.worldCamera, out localPos);
+        return localPos;
     }
 
     Vector2 ScreenPosToMapPos(Vector3 pos) {
-        Vector2 posInt;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, pos, canvas.worldCamera, out posInt);
-        return posInt;
+        Vector2 localPos;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, pos, canvas.worldCamera, out localPos);
+        return localPos;
     }
     #endregion
 
