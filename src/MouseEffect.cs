@@ -20,7 +20,7 @@ public class MouseEffect : MonoBehaviour {
         // Each pooled copy of follow is placed under the same parent and reset to unit scale, no
         // rotation and the origin.
         pool = new EasyObjectPool<GameObject>(() => {
-            var o = GameObject.Instantiate(follow.gameObject) as GameObject;
+            var o = GameObject.Instantiate(follow.gameObject);
             o.transform.SetParent(follow.parent);
             o.transform.localScale = Vector3.one;
             o.transform.rotation = Quaternion.identity;
