@@ -24,7 +24,7 @@ public class PointerHandler : MonoBehaviour ,
 	private UnityEvent m_OnLongClickCancel = new UnityEvent();
 	private bool isClickDown = false;
 	private float startTime = 0;
-	private int onClickCount = 0;
+	private int longClickCount = 0;
 
 	public OnLongClickEvent onLongClick
 	{
@@ -55,7 +55,7 @@ public class PointerHandler : MonoBehaviour ,
 			// at 1. For example, 0.2 gives about five events per second of hold.
 			if (time - startTime > intervalTime)
 			{
-				onLongClick.Invoke(++onClickCount);
+				onLongClick.Invoke(++longClickCount);
 				startTime = time;
 			}
 		}
@@ -65,7 +65,7 @@ public class PointerHandler : MonoBehaviour ,
 	{
 		// Clearing state here stops a hold that was interrupted by disabling from resuming when
 		// the object is enabled again.
-		onClickCount = 0;
+		longClickCount = 0;
 		isClickDown = false;
 	}
 
@@ -104,12 +104,12 @@ public class PointerHandler : MonoBehaviour ,
 		{
 			// A release before the first repeat reports count 0, so listeners can treat it as a
 			// short press.
-			if(0 == onClickCount)
-				m_OnLongClick.Invoke(onClickCount);
+			if(0 == longClickCount)
+				m_OnLongClick.Invoke(longClickCount);
 			m_OnLongClickCancel.Invoke();
 		}
 		// A release always ends the hold, even after a listener made the button non-interactable.
-		onClickCount = 0;
+		longClickCount = 0;
 		isClickDown = false;
 	}
 
@@ -126,10 +126,10 @@ public class PointerHandler : MonoBehaviour ,
 		{
 			// Exit sends cancel only if a repeat already fired. It always resets so Update stops
 			// counting.
-			if (onClickCount > 0)
+			if (longClickCount > 0)
 				m_OnLongClickCancel.Invoke();
 			
-			onClickCount = 0;
+			longClickCount = 0;
 			isClickDown = false;
 		}
 	}
