@@ -88,19 +88,18 @@ public class ButtonScale : MonoBehaviour, IPointerDownHandler,IPointerUpHandler,
     
 	IEnumerator YieldPlay(Vector3 current,Vector3 from, Vector3 to, float time, AnimationCurve curve)
 	{
-		float tt = time;
 		// The from parameter is replaced by the current scale; the passed from value is unused
 		// here.
 		from = current;
-		float st = Time.time;
+		float startTime = Time.time;
 		while (true)
 		{
-			float t = Time.time - st;
+			float t = Time.time - startTime;
 			// A zero or negative duration jumps straight to the end value.
-			if(tt<=0)
+			if(time<=0)
 				t = 1;
 			else
-				t/=tt;
+				t/=time;
 
 			if (t >= 1.0f)
 				t = 1.0f;
