@@ -77,17 +77,17 @@ public class ButtonTextColorSwitch : MonoBehaviour, IPointerDownHandler, IPointe
 	{
 		if(target!=null)
 		{
-			int cc;
+			int styleId;
 			// A non-interactable button always shows the disable style.
 			if(btn.interactable)
 			{
-				cc = c;
+				styleId = c;
 			}else
 			{
-				cc = disable;
+				styleId = disable;
 			}
 
-			TTextStyleManager.SetColor(cc,target);
+			TTextStyleManager.SetColor(styleId,target);
 		}
 	}
 
