@@ -92,7 +92,7 @@ public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandl
             return;
         }
         Vector2 point = eventData.position;
-        bool bResult = false;
+        bool inArea = false;
         for (int i = 0, imax = _screenArea.Length; i < imax; ++i)
         {
             Vector4 v = this._screenArea[i];
@@ -102,13 +102,13 @@ public partial class ScreenMask : Image, IPointerClickHandler, IPointerDownHandl
             float bottom = Screen.height - v.w;
             if (point.x >= left && point.x <= v.x  && point.y >= bottom && point.y <= v.y )
             {
-                bResult = true;
+                inArea = true;
                 break;
             }
         }
         // Inside any area the button stops blocking; outside it keeps blocking.
         if(maskBtn)
-            maskBtn.raycastTarget = !bResult;
+            maskBtn.raycastTarget = !inArea;
     }
 }
 
