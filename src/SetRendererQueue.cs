@@ -18,14 +18,14 @@ public partial class SetRendererQueue : MonoBehaviour
         this.SetRender(this.gameObject, sortingOrder);
     }
 
-    void SetRender(GameObject go,int layer)
+    void SetRender(GameObject go,int order)
     {
         // GetComponentsInChildren skips inactive children, so renderers enabled later keep their
         // old order.
         Renderer[] ren = go.GetComponentsInChildren<Renderer>();
         for (int i = 0; i < ren.Length; ++i)
         {
-            ren[i].sortingOrder = layer;
+            ren[i].sortingOrder = order;
         }     
     }
 }
