@@ -50,7 +50,7 @@ public class SliderComponent : MonoBehaviour
             _value = value;
             // Maps value into the rangeOffset slice of the bar; with min 0, max 100 and offset
             // (0.1, 0.9), 50 stays 50 and 0 becomes 10.
-            float v = (float) (value / (maxValue - minValue));
+            float v = value / (maxValue - minValue);
             v = (rangeOffset.y - rangeOffset.x) * v + rangeOffset.x;
             value = v * (maxValue - minValue);
             // Inactive objects get no Update calls, so they jump straight to the value.
