@@ -66,13 +66,13 @@ public class TabGroup : MonoBehaviour {
 			var button = tab.GetComponent<TButton>();
 			button.onClick.RemoveAllListeners();
 			// Captured per tab, so each click selects the tab's own 1-based index.
-			int _i = childRefs.Count;
+			int tabIndex = childRefs.Count;
 			button.onClick.AddListener(()=>{
 				// 预判断不通过，不允许切换
-				if(preCheckEvent!=null && !preCheckEvent(_i)) {
+				if(preCheckEvent!=null && !preCheckEvent(tabIndex)) {
 					return;
 				}
-				curIdx = _i;
+				curIdx = tabIndex;
 			});
 		}
 		// Selecting the first tab on init fires onTabBtn(1), as well as any page toggling.
