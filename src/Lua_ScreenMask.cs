@@ -108,7 +108,7 @@ public class Lua_ScreenMask : LuaObject
             ScreenMask self = (ScreenMask)checkSelf(l);
             pushValue(l, true);
             // Getters return two values: the success flag and the value itself.
-            pushValue(l, (UnityEngine.Object)self.maskBtn);
+            pushValue(l, self.maskBtn);
             return 2;
         }
         catch (Exception e)
@@ -240,7 +240,7 @@ public class Lua_ScreenMask : LuaObject
             ScreenMask self = (ScreenMask)checkSelf(l);
             pushValue(l, true);
             // Exposes the material inherited from Image; it is not an extra field.
-            pushValue(l, (UnityEngine.Object)self.material);
+            pushValue(l, self.material);
             return 2;
         }
         catch (Exception e)

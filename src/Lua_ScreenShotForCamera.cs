@@ -15,7 +15,7 @@ public class Lua_ScreenShotForCamera : LuaObject
         {
             ScreenShotForCamera instance = new ScreenShotForCamera();
             pushValue(l, true);
-            pushValue(l, (object)instance);
+            pushValue(l, instance);
             return 2;
         }
         catch (Exception e)
@@ -54,7 +54,7 @@ public class Lua_ScreenShotForCamera : LuaObject
             // When createPic is true, the returned texture has already been destroyed.
             Texture2D texture = ScreenShotForCamera.CaptureScreen(createPic, fileName);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)texture);
+            pushValue(l, texture);
             return 2;
         }
         catch (Exception e)
@@ -78,7 +78,7 @@ public class Lua_ScreenShotForCamera : LuaObject
             checkType(l, 3, out fileName);
             Texture2D texture = ScreenShotForCamera.CaptureCamera(camera, createPic, fileName);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)texture);
+            pushValue(l, texture);
             return 2;
         }
         catch (Exception e)

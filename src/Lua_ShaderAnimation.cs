@@ -32,7 +32,7 @@ public class Lua_ShaderAnimation : LuaObject
         {
             ShaderAnimation self = (ShaderAnimation)checkSelf(l);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)self.mat);
+            pushValue(l, self.mat);
             return 2;
         }
         catch (Exception e)

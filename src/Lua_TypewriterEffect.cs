@@ -207,9 +207,6 @@ public class Lua_TypewriterEffect : LuaObject
         }
     }
 
-    /// <summary>
-    /// The label is cast to UnityEngine.Object so it is pushed as a Unity object reference.
-    /// </summary>
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int get_mLabel(IntPtr l)
     {
@@ -217,7 +214,7 @@ public class Lua_TypewriterEffect : LuaObject
         {
             TypewriterEffect self = (TypewriterEffect)checkSelf(l);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)self.mLabel);
+            pushValue(l, self.mLabel);
             return 2;
         }
         catch (Exception e)

@@ -35,7 +35,7 @@ public class Lua_U3DGray : LuaObject
         {
             U3DGray self = (U3DGray)checkSelf(l);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)self.mr);
+            pushValue(l, self.mr);
             return 2;
         }
         catch (Exception e)

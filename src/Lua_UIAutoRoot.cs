@@ -21,7 +21,7 @@ public class Lua_UIAutoRoot : LuaObject
             checkType<UIAutoPath>(l, 2, out path);
             UnityEngine.Transform layer = self.GetLayerById(path);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)layer);
+            pushValue(l, layer);
             return 2;
         }
         catch (Exception e)
@@ -51,16 +51,13 @@ public class Lua_UIAutoRoot : LuaObject
         }
     }
 
-    /// <summary>
-    /// Static arrays are pushed as Array so Lua gets the string array itself.
-    /// </summary>
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int get_UIR_DEFINE(IntPtr l)
     {
         try
         {
             pushValue(l, true);
-            pushValue(l, (Array)UIAutoRoot.UIR_DEFINE);
+            pushValue(l, UIAutoRoot.UIR_DEFINE);
             return 2;
         }
         catch (Exception e)
@@ -95,7 +92,7 @@ public class Lua_UIAutoRoot : LuaObject
         try
         {
             pushValue(l, true);
-            pushValue(l, (Array)UIAutoRoot.UIR_PATH_DEFINE);
+            pushValue(l, UIAutoRoot.UIR_PATH_DEFINE);
             return 2;
         }
         catch (Exception e)
@@ -127,7 +124,7 @@ public class Lua_UIAutoRoot : LuaObject
         try
         {
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)UIAutoRoot.instance);
+            pushValue(l, UIAutoRoot.instance);
             return 2;
         }
         catch (Exception e)
@@ -163,7 +160,7 @@ public class Lua_UIAutoRoot : LuaObject
         {
             UIAutoRoot self = (UIAutoRoot)checkSelf(l);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)self.blurEffect);
+            pushValue(l, self.blurEffect);
             return 2;
         }
         catch (Exception e)

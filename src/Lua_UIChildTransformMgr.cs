@@ -97,7 +97,7 @@ public class Lua_UIChildTransformMgr : LuaObject
         {
             UIChildTransformMgr self = (UIChildTransformMgr)checkSelf(l);
             pushValue(l, true);
-            pushValue(l, (Array)self.follows);
+            pushValue(l, self.follows);
             return 2;
         }
         catch (Exception e)
