@@ -237,11 +237,11 @@ public class Lua_TypewriterEffect : LuaObject
         addMember(l, Restart);
         addMember(l, Finish);
         addMember(l, "charsPerSecond", get_charsPerSecond, set_charsPerSecond, true);
-        addMember(l, "onFinish", (LuaCSFunction)null, set_onFinish, true);
-        addMember(l, "isActive", get_isActive, (LuaCSFunction)null, true);
-        addMember(l, "mLabel", get_mLabel, (LuaCSFunction)null, true);
+        addMember(l, "onFinish", null, set_onFinish, true);
+        addMember(l, "isActive", get_isActive, null, true);
+        addMember(l, "mLabel", get_mLabel, null, true);
         // Declaring MonoBehaviour as the base lets scripts reach inherited component members
         // through this type.
-        createTypeMetatable(l, (LuaCSFunction)null, typeof(TypewriterEffect), typeof(UnityEngine.MonoBehaviour));
+        createTypeMetatable(l, null, typeof(TypewriterEffect), typeof(UnityEngine.MonoBehaviour));
     }
 }

@@ -70,6 +70,6 @@ public class Lua_U3DGray : LuaObject
         getTypeTable(l, "U3DGray");
         addMember(l, SetGray);
         addMember(l, "mr", get_mr, set_mr, true);
-        createTypeMetatable(l, (LuaCSFunction)null, typeof(U3DGray), typeof(UnityEngine.MonoBehaviour));
+        createTypeMetatable(l, null, typeof(U3DGray), typeof(UnityEngine.MonoBehaviour));
     }
 }

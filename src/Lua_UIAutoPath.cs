@@ -145,6 +145,6 @@ public class Lua_UIAutoPath : LuaObject
         addMember(l, "uiRoot", get_uiRoot, set_uiRoot, true);
         addMember(l, "uiLayer", get_uiLayer, set_uiLayer, true);
         addMember(l, "bSet", get_bSet, set_bSet, true);
-        createTypeMetatable(l, (LuaCSFunction)null, typeof(UIAutoPath), typeof(UnityEngine.MonoBehaviour));
+        createTypeMetatable(l, null, typeof(UIAutoPath), typeof(UnityEngine.MonoBehaviour));
     }
 }

@@ -200,6 +200,6 @@ public class Lua_UIAutoRoot : LuaObject
         addMember(l, "UIR_PATH_DEFINE", get_UIR_PATH_DEFINE, set_UIR_PATH_DEFINE, false);
         addMember(l, "instance", get_instance, set_instance, false);
         addMember(l, "blurEffect", get_blurEffect, set_blurEffect, true);
-        createTypeMetatable(l, (LuaCSFunction)null, typeof(UIAutoRoot), typeof(UnityEngine.MonoBehaviour));
+        createTypeMetatable(l, null, typeof(UIAutoRoot), typeof(UnityEngine.MonoBehaviour));
     }
 }

@@ -138,6 +138,6 @@ public class Lua_UIChildTransformMgr : LuaObject
         addMember(l, KeepScaleFollow);
         addMember(l, KeepAngleFollow);
         addMember(l, "follows", get_follows, set_follows, true);
-        createTypeMetatable(l, (LuaCSFunction)null, typeof(UIChildTransformMgr), typeof(UnityEngine.MonoBehaviour));
+        createTypeMetatable(l, null, typeof(UIChildTransformMgr), typeof(UnityEngine.MonoBehaviour));
     }
 }
