@@ -35,7 +35,7 @@ public class Lua_U3DGray : LuaObject
         {
             U3DGray self = (U3DGray)checkSelf(l);
             pushValue(l, true);
-            pushValue(l, (UnityEngine.Object)self.mr);
+            pushValue(l, self.mr);
             return 2;
         }
         catch (Exception e)
@@ -70,6 +70,6 @@ public class Lua_U3DGray : LuaObject
         getTypeTable(l, "U3DGray");
         addMember(l, SetGray);
         addMember(l, "mr", get_mr, set_mr, true);
-        createTypeMetatable(l, (LuaCSFunction)null, typeof(U3DGray), typeof(UnityEngine.MonoBehaviour));
+        createTypeMetatable(l, null, typeof(U3DGray), typeof(UnityEngine.MonoBehaviour));
     }
 }
