@@ -16,31 +16,31 @@ public class Begin : MonoBehaviour
             string nativeVersion = Application.version;
             // Both versions must contain a dot and end in an integer, or Substring or int.Parse
             // throws. Example: local "1.2.5" and native "1.2.7" share the prefix "1.2", and 5 < 7.
-            string lv = localVersion.Substring(localVersion.LastIndexOf(".") + 1);
-            string nv = nativeVersion.Substring(nativeVersion.LastIndexOf(".") + 1);
-            int v1 = int.Parse(lv);
-            int v0 = int.Parse(nv);
-            string lv2 = localVersion.Substring(0, localVersion.LastIndexOf("."));
-            string nv2 = nativeVersion.Substring(0, nativeVersion.LastIndexOf("."));
+            string localLast = localVersion.Substring(localVersion.LastIndexOf(".") + 1);
+            string nativeLast = nativeVersion.Substring(nativeVersion.LastIndexOf(".") + 1);
+            int localNumber = int.Parse(localLast);
+            int nativeNumber = int.Parse(nativeLast);
+            string localPrefix = localVersion.Substring(0, localVersion.LastIndexOf("."));
+            string nativePrefix = nativeVersion.Substring(0, nativeVersion.LastIndexOf("."));
             // Cached content is cleared only if the prefix differs or the cached last number is
             // lower. A higher cached last number is kept.
-            if ((lv2 != nv2) || (v1 < v0))
+            if ((localPrefix != nativePrefix) || (localNumber < nativeNumber))
             {
                 LuaHelper.CheckDirectory(AssetBundlePathDefine.deCompressPath, true);
                 LuaHelper.ReStart();
                 return;
             }
         }
-        // Set Screen resoulution
-        Vector2 resoulution = new Vector2(900, 1600);
+        // Set Screen resolution
+        Vector2 resolution = new Vector2(900, 1600);
         // Scale factor to fit the 900x1600 reference, never below 1. Example: 1080x1920 gives 1.2,
         // which yields 900x1600.
-        float ratio = Mathf.Min(Screen.width / resoulution.x, Screen.height / resoulution.y);
+        float ratio = Mathf.Min(Screen.width / resolution.x, Screen.height / resolution.y);
         ratio = Mathf.Max(1, ratio);
-        resoulution.x = Screen.width / ratio;
-        resoulution.y = Screen.height / ratio;
+        resolution.x = Screen.width / ratio;
+        resolution.y = Screen.height / ratio;
 
-        Debug.Log("SetResoulution:" + resoulution);
+        Debug.Log("SetResoulution:" + resolution);
         // Taller than 2:1 counts as notched. Example: 1080x2340 is about 2.17.
         if (Screen.height * 1.0f / Screen.width > 2f)
         {
