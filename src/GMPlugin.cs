@@ -76,7 +76,7 @@ public class GMPlugin : MonoBehaviour {
 				float width = Screen.width;
 				float height = Screen.height;
 				//只处理右上角的点击
-				if(downPos.x/(float)width>=0.8f && downPos.y/(float)height>=0.8f)
+				if(downPos.x/width>=0.8f && downPos.y/height>=0.8f)
 				{
 					downTime=-1;
 					Show();
