@@ -10,13 +10,13 @@ public class GMPluginInputAction : MonoBehaviour
     [TextArea(10, 50)]
     public string lua;
 
-    InputField t;
+    InputField input;
 
     void Awake()
     {
-        t = GetComponent<InputField>();
-        t.onValueChanged.AddListener(delegate (string v) {
-            LuaState.main.setObject("gm_plugin_input_herolv", t);
+        input = GetComponent<InputField>();
+        input.onValueChanged.AddListener(delegate (string v) {
+            LuaState.main.setObject("gm_plugin_input_herolv", input);
             GMPlugin.instance.DoString(lua);
         });
     }
@@ -24,7 +24,7 @@ public class GMPluginInputAction : MonoBehaviour
     {
         if (LuaState.main != null)
         {
-            LuaState.main.setObject("gm_plugin_input_herolv", t);
+            LuaState.main.setObject("gm_plugin_input_herolv", input);
             GMPlugin.instance.DoString(luaInit);
         }
     }

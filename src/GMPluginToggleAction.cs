@@ -10,14 +10,14 @@ public class GMPluginToggleAction : MonoBehaviour
     [TextArea(10, 50)]
     public string lua;
 
-    Toggle t;
+    Toggle toggle;
 
     void Awake()
     {
-        t = GetComponent<Toggle>();
-        t.onValueChanged.AddListener(delegate (bool v) {
-            GMPlugin.instance.DoString("value=" + (v ? "true" : "false"));
-            LuaState.main.setObject("gm_plugin_toggle", t);
+        toggle = GetComponent<Toggle>();
+        toggle.onValueChanged.AddListener(delegate (bool isOn) {
+            GMPlugin.instance.DoString("value=" + (isOn ? "true" : "false"));
+            LuaState.main.setObject("gm_plugin_toggle", toggle);
             GMPlugin.instance.DoString(lua);
         });
     }
@@ -25,7 +25,7 @@ public class GMPluginToggleAction : MonoBehaviour
     {
         if (LuaState.main != null)
         {
-            LuaState.main.setObject("gm_plugin_toggle", t);
+            LuaState.main.setObject("gm_plugin_toggle", toggle);
             GMPlugin.instance.DoString(luaInit);
         }
     }
