@@ -53,9 +53,9 @@ public class IxveViaSDK : MonoBehaviour, ISington
         return AndroidDevTools.CallJavaStatic<string>(java_class, "getSerial");
     }
 
-    private string GetDeviceId(string chennel)
+    private string GetDeviceId(string channel)
     {
-        return AndroidDevTools.CallJavaStatic<string>(java_class, "getDeviceId", chennel);
+        return AndroidDevTools.CallJavaStatic<string>(java_class, "getDeviceId", channel);
     }
 
     private string GetAndroidId()

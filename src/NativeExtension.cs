@@ -197,9 +197,9 @@ public class NativeExtension : NativeExtensionBase
         return AndroidDevTools.CallJavaStatic<string>(clz_JavaClazz, "getOAID");
     }
 
-    private string GetDeviceId(string chennel)
+    private string GetDeviceId(string channel)
     {
-        return AndroidDevTools.CallJavaStatic<string>(clz_JavaClazz, "getDeviceId", chennel);
+        return AndroidDevTools.CallJavaStatic<string>(clz_JavaClazz, "getDeviceId", channel);
     }
 
     private string GetAndroidId()
