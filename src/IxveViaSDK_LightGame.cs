@@ -31,19 +31,19 @@ public class IxveViaSDK_LightGame : MonoBehaviour, ISington
     }
 
     public string iosRegisterInfo = "";
-    public void OnRegisterInfo(string v)
+    public void OnRegisterInfo(string info)
     {
-        iosRegisterInfo = v;
-        Debug.Log("OnRegisterInfo " + v);
+        iosRegisterInfo = info;
+        Debug.Log("OnRegisterInfo " + info);
     }
 
-    public void OnAntiAddictionInfo(string v)
+    public void OnAntiAddictionInfo(string info)
     {
-        cacheAntiInfo = v;
-        Debug.Log("OnAntiAddictionInfo " + v);
+        cacheAntiInfo = info;
+        Debug.Log("OnAntiAddictionInfo " + info);
         if (onAntiAddictionInfoCallBack != null)
         {
-            onAntiAddictionInfoCallBack(v);
+            onAntiAddictionInfoCallBack(info);
         }
     }
 
@@ -121,9 +121,9 @@ public class IxveViaSDK_LightGame : MonoBehaviour, ISington
         }
         else if("purchase" == cmd)
         {
-            double d1 = (double)hash["item_amount"];
-            double d2 = (double)hash["price"];
-            LGGameReportHelper.OnEventPurchase((string)hash["item_type"], (string)hash["item_name"], (string)hash["item_id"], (int)d1, (string)hash["pay_channel"], "$", true, (int)d2);
+            double itemAmount = (double)hash["item_amount"];
+            double price = (double)hash["price"];
+            LGGameReportHelper.OnEventPurchase((string)hash["item_type"], (string)hash["item_name"], (string)hash["item_id"], (int)itemAmount, (string)hash["pay_channel"], "$", true, (int)price);
         }
         else
         {
