@@ -100,7 +100,7 @@ public class IxveViaSDK_LightGame : MonoBehaviour, ISington
         ad.SetRewardAmount(rewardAmount);//对应后台奖励项的数量，如100里程
         ad.SetExtra(extra); //扩展参数，profitType由服务器回调 query数据返回
         ad.SetExpectedImageSize(new LGBaseConfigAdDTO.ExpectedImageSize(1080, 1920));
-        ad.SetVideoPlayOrientation(1);
+        ad.SetVideoPlayOrientation(LGBaseConfigAdDTO.ORIENTATION_VERTICAL);
         adManager.LoadRewardVideoAd(ad, new RewardVideoAdListener(callback, error));
     }
     /// <summary>

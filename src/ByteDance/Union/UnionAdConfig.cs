@@ -12,8 +12,8 @@ namespace ByteDance.Union
         {
             return orientation switch
             {
-                AdOrientation.Vertical => 1,
-                AdOrientation.Horizontal => 2,
+                AdOrientation.Vertical => LGBaseConfigAdDTO.ORIENTATION_VERTICAL,
+                AdOrientation.Horizontal => LGBaseConfigAdDTO.ORIENTATION_HORIZONTAL,
                 _ => throw new NotSupportedException($"Unknown AdOrientation: {orientation}"),
             };
         }
