@@ -111,7 +111,7 @@ public class NativeExtensionBase : MonoBehaviour
             interfaces = NetworkInterface.GetAllNetworkInterfaces();
             if (interfaces.Length > 0)
             {
-                return mac = (interfaces[0].GetPhysicalAddress().ToString());
+                return interfaces[0].GetPhysicalAddress().ToString();
             }
         }
         catch (Exception)
