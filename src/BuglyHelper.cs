@@ -31,11 +31,11 @@ public class BuglyHelper
     private static string GetBuglyAppIDForAndroid()
     {
         // A null result means no native value, so the built-in default is used.
-        object v = NativeExtension.instance.TryCallNative("GetMetaDataValue", "BUGLY_APPID");
-        if (v != null)
+        object appId = NativeExtension.instance.TryCallNative("GetMetaDataValue", "BUGLY_APPID");
+        if (appId != null)
         {
-            Debug.Log("bugly id" + v);
-            return (string)v;
+            Debug.Log("bugly id" + appId);
+            return (string)appId;
         }
 
         return BuglyAppIDForAndroid;
@@ -43,11 +43,11 @@ public class BuglyHelper
 
     private static string GetBuglyAppIDForiOS()
     {
-        object v = NativeExtension.instance.TryCallNative("GetPlistValue", "BUGLY_APPID");
-        if (v != null)
+        object appId = NativeExtension.instance.TryCallNative("GetPlistValue", "BUGLY_APPID");
+        if (appId != null)
         {
-            Debug.Log("bugly id" + v);
-            return (string)v;
+            Debug.Log("bugly id" + appId);
+            return (string)appId;
         }
 
         return BuglyAppIDForiOS;
