@@ -113,20 +113,20 @@ namespace ByteDance.Union
             /// <summary>
             /// 设置期望的广告图片宽高
             /// </summary>
-            /// <param name="ImageSize"></param>
-            public void SetExpectedImageSize(ExpectedImageSize ImageSize)
+            /// <param name="imageSize"></param>
+            public void SetExpectedImageSize(ExpectedImageSize imageSize)
             {
                 // If the size is null or the DTO is unbound, any expectedImageSize already set is
                 // kept.
-                if (JavaObject == null || ImageSize == null)
+                if (JavaObject == null || imageSize == null)
                 {
                     return;
                 }
                 // The '$' names the nested Java class. Width and height are passed as int
                 // constructor arguments, in that order.
-                UnityEngine.AndroidJavaObject ContextImageSize = new UnityEngine.AndroidJavaObject(
-                    "com.ss.union.sdk.ad.dto.LGBaseConfigAdDTO$ExpectedImageSize", ImageSize.Width, ImageSize.Height);
-                JavaObject.Set("expectedImageSize", ContextImageSize);
+                UnityEngine.AndroidJavaObject javaImageSize = new UnityEngine.AndroidJavaObject(
+                    "com.ss.union.sdk.ad.dto.LGBaseConfigAdDTO$ExpectedImageSize", imageSize.Width, imageSize.Height);
+                JavaObject.Set("expectedImageSize", javaImageSize);
             }
 
             /// <summary>
@@ -221,7 +221,7 @@ namespace ByteDance.Union
             /// </summary>
             public static string GetBaseDir()
             {
-                UnityEngine.AndroidJavaObject shareDTO = new UnityEngine.AndroidJavaObject("com.ss.union.sdk.videoshare.dto.LGDouYinShareDTO"); ;
+                UnityEngine.AndroidJavaObject shareDTO = new UnityEngine.AndroidJavaObject("com.ss.union.sdk.videoshare.dto.LGDouYinShareDTO");
                 return shareDTO.CallStatic<string>("getShareFilePath");
             }
             /// <summary>
