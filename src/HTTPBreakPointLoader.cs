@@ -49,16 +49,16 @@ public class HTTPBreakPointLoader : MonoBehaviour
             request.ReadWriteTimeout = ReadWriteTimeout;
             request.Timeout = Timeout;
 
-            var respon = request.GetResponse();
+            var response = request.GetResponse();
 
-            var stream = respon.GetResponseStream();
+            var stream = response.GetResponseStream();
 
-            totalSize = respon.ContentLength;
+            totalSize = response.ContentLength;
 
             stream.Close();
 
             request.Abort();
-            respon.Close();
+            response.Close();
 
             FileStream sw = null;
             if (File.Exists(tmpPath))
@@ -102,12 +102,12 @@ public class HTTPBreakPointLoader : MonoBehaviour
 
     }
 
-    Thread dowloadThread;
+    Thread downloadThread;
 
     public void BeginLoad()
     {
-        dowloadThread = new Thread(new ThreadStart(ThreadHadnler));
-        dowloadThread.Start();
+        downloadThread = new Thread(new ThreadStart(ThreadHandler));
+        downloadThread.Start();
     }
 
     enum DownLoadStatus
@@ -128,7 +128,7 @@ public class HTTPBreakPointLoader : MonoBehaviour
     /// Runs on a worker thread and only sets status; Update turns that into callbacks on the main
     /// thread.
     /// </summary>
-    void ThreadHadnler()
+    void ThreadHandler()
     {
         status = DownLoadStatus.DownLoading;
         // Reset so a pass stopped by OnDisable or F12 can run again on retry.
