@@ -317,13 +317,13 @@
 
       public static void LoadAssetGroup(string [] name, Action<Object[]> comp,Action error)
       {
-          var fileNmes = new String[name.Length];
-          for(int i = 0; i < fileNmes.Length; i++)
+          var fileNames = new String[name.Length];
+          for(int i = 0; i < fileNames.Length; i++)
           {
-              fileNmes[i] = name[i]+".ab";
+              fileNames[i] = name[i]+".ab";
           }
-          LoadAssetBundleGroup(fileNmes,(rst)=>{
-              YieldHelper.instance.StartCoroutine(YieldLoadAssetGroup(rst,name,fileNmes,comp,error));
+          LoadAssetBundleGroup(fileNames,(rst)=>{
+              YieldHelper.instance.StartCoroutine(YieldLoadAssetGroup(rst,name,fileNames,comp,error));
           },error);
       }
 
