@@ -11,14 +11,14 @@ public static class GUtility
     /// </summary>
     public static int HashString(string str)
     {
-        uint num = 2166136261u;
+        uint hash = 2166136261u;
         for (int i = 0; i < str.Length; i++)
         {
-            num ^= (uint)((int)str[i]);
-            num *= 16777619u;
+            hash ^= (uint)str[i];
+            hash *= 16777619u;
         }
 
-        return (int)num & 2147483647;
+        return (int)hash & int.MaxValue;
     }
 
     public static string Md5Sum(string input)
