@@ -58,12 +58,12 @@ public class MiniSQL : MonoBehaviour
         map.Add(path, table);
         return table;
     }
-    public static void SaveTable(Hashtable map)
+    public static void SaveTable(Hashtable table)
     {
-        var path = (string)map["__path"];
+        var path = (string)table["__path"];
         try
         {
-            File.WriteAllText(path, CustomCryptograph.Encrypt(MiniJsonExtensions.toJson(map), MiniSQL.password));
+            File.WriteAllText(path, CustomCryptograph.Encrypt(MiniJsonExtensions.toJson(table), MiniSQL.password));
         }
         catch (Exception ex)
         {
