@@ -37,8 +37,7 @@
       {
           var length=ReadShort();
           var b=ReadBytes(length);
-          var ret=Encoding.UTF8.GetString(b);
-          return ret;
+          return Encoding.UTF8.GetString(b);
       }
       public byte[] ReadBytes(int num)
       {
