@@ -26,10 +26,10 @@
       {
           if(channel==null)
           {
-              var ms=MiniJSON.jsonDecode(Loader.BlockLoadText(Application.streamingAssetsPath+"/ver.txt")) as Hashtable;
-              if(ms.ContainsKey("channel"))
+              var verInfo=MiniJSON.jsonDecode(Loader.BlockLoadText(Application.streamingAssetsPath+"/ver.txt")) as Hashtable;
+              if(verInfo.ContainsKey("channel"))
               {
-                  channel=ms["channel"] as string;
+                  channel=verInfo["channel"] as string;
               }
               else
               {
