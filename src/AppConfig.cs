@@ -96,8 +96,8 @@
       public AppConfigCompareResult Compare(AppConfig other)
       {
           var ret=new AppConfigCompareResult();
-          var localTotal=new List<int>();
-          var localFiles=new List<string>();
+          var sizes=new List<int>();
+          var files=new List<string>();
           var allMineAB= this.depends.abs;
           var allMineLua=this.depends.luas;
           var allMineLuaMd5=this.depends.luaMd5s;
@@ -111,15 +111,15 @@
               var abIdx=allMineAB.IndexOf(allOtherABs[j]);
               if (abIdx == -1)
               {
-                  localFiles.Add(allOtherABs[j]);
-                  localTotal.Add(other.depends.sizes[j]);
+                  files.Add(allOtherABs[j]);
+                  sizes.Add(other.depends.sizes[j]);
               }
               else
               {
                   if(allMineMd5[abIdx]!=allOtherMd5s[j])
                   {
-                      localFiles.Add(allOtherABs[j]);
-                      localTotal.Add(other.depends.sizes[j]);
+                      files.Add(allOtherABs[j]);
+                      sizes.Add(other.depends.sizes[j]);
                   }
               }
           }
@@ -129,26 +129,26 @@
               var luaidx=allMineLua.IndexOf(allOtherLuas[j]);
               if (luaidx == -1)
               {
-                  localFiles.Add(allOtherLuas[j]);
-                  localTotal.Add(other.depends.luaSizes[j]);
+                  files.Add(allOtherLuas[j]);
+                  sizes.Add(other.depends.luaSizes[j]);
               }
               else
               {
                   if(allMineLuaMd5[luaidx]!=allOtherLuaMd5[j])
                   {
-                      localFiles.Add(allOtherLuas[j]);
-                      localTotal.Add(other.depends.luaSizes[j]);
+                      files.Add(allOtherLuas[j]);
+                      sizes.Add(other.depends.luaSizes[j]);
                   }
               }
           }
-          localFiles.Add(SlothALG.EncodeHexString(configAssetName)+".ab");
-          localTotal.Add(10000);//配置差不多10k
-          ret.files = localFiles;
-          ret.sizes = localTotal;
+          files.Add(SlothALG.EncodeHexString(configAssetName)+".ab");
+          sizes.Add(10000);//配置差不多10k
+          ret.files = files;
+          ret.sizes = sizes;
           var total = 0L;
-          for(var k=0;k<localTotal.Count;k++)
+          for(var k=0;k<sizes.Count;k++)
           {
-              total+=localTotal[k];
+              total+=sizes[k];
           }
           ret.total = total;
           return ret;
