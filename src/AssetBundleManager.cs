@@ -22,7 +22,7 @@ public class AssetBundleManager : MonoBehaviour, ISington
     public int maxLoaderNum = 15;
     private int currentLoaderNum;
     private List<ABCache> loadingQueue;
-    private ABDependManager abdm;
+    private ABDependManager dependManager;
     private List<string> unloadQueue;
 
     public void SingtonInit()
@@ -67,14 +67,14 @@ public class AssetBundleManager : MonoBehaviour, ISington
 
     public void LoadAB(string abFileName, Action<ABCache> complete, Action error)
     {
-        if (abdm == null)
+        if (dependManager == null)
         {
-            abdm = new ABDependManager();
-            abdm.Init();
+            dependManager = new ABDependManager();
+            dependManager.Init();
         }
         abFileName = GetHexABName(abFileName);
         // Names missing from the file list fail at once, before anything is queued.
-        if (!abdm.Contains(abFileName))
+        if (!dependManager.Contains(abFileName))
         {
             Debug.LogErrorFormat("{0}:{1} does not exists in the filelist,please check!",
                 abFileName,
@@ -86,7 +86,7 @@ public class AssetBundleManager : MonoBehaviour, ISington
             return;
         }
 
-        var depends = abdm.GetDepends(abFileName);
+        var depends = dependManager.GetDepends(abFileName);
         int loadedCount = 0;
         bool isError = false;
         var eachOnComplete = new Action(
