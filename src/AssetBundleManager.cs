@@ -95,13 +95,13 @@ public class AssetBundleManager : MonoBehaviour, ISington
                 loadedCount++;
                 if (loadedCount == depends.Length)
                 {
-                    var mcache = this.abMap[abFileName];
+                    var mainCache = this.abMap[abFileName];
                     // An UnLoadAB of the main bundle made while it was still loading only raised
                     // markDispose. Each one is applied here, by one request, once every dependency
                     // has resolved, and then that request gets neither complete nor error.
-                    if (mcache.markDispose > 0)
+                    if (mainCache.markDispose > 0)
                     {
-                        mcache.markDispose--;
+                        mainCache.markDispose--;
                         this.UnLoadAB(abFileName);
                         return;
                     }
