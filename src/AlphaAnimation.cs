@@ -27,7 +27,7 @@ public class AlphaAnimation : TTweenAnimation {
         base.Play(frame);
 	}
 
-	protected override void TweenPlayIntervarl (float value)
+	protected override void TweenPlayInterval (float value)
 	{
 		// This is a linear blend. For example, from 1 and to 0 at value 0.25 give alpha 0.75.
 		canvasGroup.alpha = from * (1 - value) + to * value;

@@ -15,7 +15,7 @@ public class BezierLineAnimation:TTweenAnimation
     /// <summary>
     /// Receives the curve-mapped progress; 0 lands on from, 1 on to.
     /// </summary>
-    protected override void TweenPlayIntervarl(float value)
+    protected override void TweenPlayInterval(float value)
 	{
 		transform.localPosition = GetPointAtTime(from,cross,to,value);
 	}

@@ -37,7 +37,7 @@ public class ColorAnimation : TTweenAnimation
         mSprite = null;
     }
 
-    protected override void TweenPlayIntervarl(float value)
+    protected override void TweenPlayInterval(float value)
 	{
 		for(int i=0;i<sprite.Length;i++)
 		{

@@ -30,7 +30,7 @@ public class FantasyLineAnimation : TTweenAnimation
         cosResult = Mathf.Cos(tan) * dis * fantasyCurveRange;
     }
 
-    protected override void TweenPlayIntervarl(float value)
+    protected override void TweenPlayInterval(float value)
     {
         // A locked axis is rewritten from the current position each frame, so that axis is never
         // moved by this tween.

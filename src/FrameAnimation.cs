@@ -120,7 +120,7 @@ public class FrameAnimation : TrunkAnimation
 		// Sets the last reported frame one behind the start so that the first update fires the
 		// interval callback.
 		this.prevIntFrame = this.fframe - 1f;
-		PlayIntervarl();
+		PlayInterval();
 	}
 
 	public virtual void Stop(int frame)
@@ -134,7 +134,7 @@ public class FrameAnimation : TrunkAnimation
     {
 		InitFrame();
         this.fframe = frame;
-        PlayIntervarl();
+        PlayInterval();
     }
 
     /// <summary>
@@ -221,7 +221,7 @@ public class FrameAnimation : TrunkAnimation
         }
 		// The frame is drawn before advancing, so each update shows the position reached in the
 		// previous one.
-		PlayIntervarl();
+		PlayInterval();
 		if(isClock)
 			fframe+=fps*deltaTime;
 		else
@@ -232,7 +232,7 @@ public class FrameAnimation : TrunkAnimation
     protected virtual void LoadFrame()
     { }
 
-    protected virtual void PlayIntervarl()
+    protected virtual void PlayInterval()
 	{
 
 	}

@@ -19,7 +19,7 @@ public class ImageAnimation : FrameAnimation
         length = sprites.Count;
     }
 	
-	protected override void PlayIntervarl()
+	protected override void PlayInterval()
 	{
         // An index past the end of sprites throws here.
         image.sprite = sprites[currentFrame];

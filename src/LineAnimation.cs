@@ -14,7 +14,7 @@ public class LineAnimation : TTweenAnimation
     /// </summary>
     public Vector3 isLockAxes = new Vector3(0, 0, 1);
     
-    protected override void TweenPlayIntervarl(float value)
+    protected override void TweenPlayInterval(float value)
 	{
         if (isLockAxes.x == 1f)
         {

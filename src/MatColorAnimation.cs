@@ -27,7 +27,7 @@ public class MatColorAnimation : TTweenAnimation
 		}
 	}
 
-	protected override void TweenPlayIntervarl(float value)
+	protected override void TweenPlayInterval(float value)
 	{
 		// Reading .material gives this renderer its own material instance, so other objects
 		// sharing it stay unchanged.

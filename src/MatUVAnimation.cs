@@ -32,7 +32,7 @@ public class MatUVAnimation : TTweenAnimation
 		}
 	}
 
-	protected override void TweenPlayIntervarl(float value){
+	protected override void TweenPlayInterval(float value){
 		// from and to are not read here; only the speeds set the offset.
 		render.material.SetTextureOffset(propertyName,new Vector2(uSpeed*value,vSpeed*value));
 	}

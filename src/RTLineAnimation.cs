@@ -7,7 +7,7 @@ using SLua;
 [CustomLuaClass]
 public class RTLineAnimation : LineAnimation
 {
-    protected override void TweenPlayIntervarl(float value)
+    protected override void TweenPlayInterval(float value)
 	{
         RectTransform rt = (RectTransform)transform;
         if (isLockAxes.x == 1f)

@@ -7,7 +7,7 @@ public class RotateAnimation : TTweenAnimation
 	public Vector3 from = Vector3.zero;
 	public Vector3 to = Vector3.one*180;
 
-    protected override void TweenPlayIntervarl(float value)
+    protected override void TweenPlayInterval(float value)
 	{
         // This read is overwritten straight away; the rotation comes only from from and to.
         tv3 = transform.localEulerAngles;

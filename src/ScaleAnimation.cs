@@ -7,7 +7,7 @@ public class ScaleAnimation : TTweenAnimation
 	public Vector3 from = new Vector3(0.5f,0.5f,0.5f);
 	public Vector3 to = new Vector3(1f,1f,1f);
 
-	protected override void TweenPlayIntervarl(float value)
+	protected override void TweenPlayInterval(float value)
 	{
 		// A curve value above 1 overshoots to.
 		tv3 = from*(1-value)+to*value;

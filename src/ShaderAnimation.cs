@@ -51,7 +51,7 @@ public class ShaderAnimation : TTweenAnimation
 	/// Keeps the progress for the Step modes (applied in Update). mat is written directly, so
 	/// every user of that material sees the change.
 	/// </summary>
-	protected override void TweenPlayIntervarl(float value)
+	protected override void TweenPlayInterval(float value)
 	{
 		_currentPercent = value;
 		switch(animationType)

@@ -57,7 +57,7 @@ public abstract class TTweenAnimation : FrameAnimation
         {
             fframe = startValue;
             var offset=animationCurve.Evaluate(fframe);
-            TweenPlayIntervarl(offset);
+            TweenPlayInterval(offset);
         }
     } 	
 
@@ -75,7 +75,7 @@ public abstract class TTweenAnimation : FrameAnimation
         {
             fframe = frame;
         }
-        PlayIntervarl();
+        PlayInterval();
         _isPlaying=true;
         // During the delay the start pose is shown straight away rather than left as it was.
         if (delay > 0)
@@ -83,27 +83,27 @@ public abstract class TTweenAnimation : FrameAnimation
             if (mClock)
             {
                 var offset = animationCurve.Evaluate(0);
-                TweenPlayIntervarl(offset);
+                TweenPlayInterval(offset);
             }else
             {
                 var offset = animationCurve.Evaluate(1);
-                TweenPlayIntervarl(offset);
+                TweenPlayInterval(offset);
             }
         }
 	}
 
-    protected override void PlayIntervarl()
+    protected override void PlayInterval()
     {
         // Progress is (time - delay) / duration; with delay 0.5 and duration 1, time 1.0 gives
         // progress 0.5.
         if (mClock && fframe >= delay)
         {
             var offset=animationCurve.Evaluate((fframe - delay) / duration);
-            TweenPlayIntervarl(offset);
+            TweenPlayInterval(offset);
         }else if(!mClock && length - fframe >= delay)
         {
             var offset=animationCurve.Evaluate(fframe / duration);
-            TweenPlayIntervarl(offset);
+            TweenPlayInterval(offset);
         }
     }
 
@@ -140,7 +140,7 @@ public abstract class TTweenAnimation : FrameAnimation
 				// Pinned to the end and drawn once so the final pose is exact before the finish
 				// callback.
 				fframe = length;
-                PlayIntervarl();
+                PlayInterval();
                 _isPlaying = false;
                 if (finishedCallBack != null)
                 {
@@ -172,7 +172,7 @@ public abstract class TTweenAnimation : FrameAnimation
             else
             {
 				fframe = 0;
-				PlayIntervarl();
+				PlayInterval();
 				_isPlaying = false;
                 if (finishedCallBack != null)
                 {
@@ -187,7 +187,7 @@ public abstract class TTweenAnimation : FrameAnimation
         {
             intervalCallBack(this);
         }
-        PlayIntervarl();
+        PlayInterval();
 		if(mClock)
 			fframe+=fps*deltaTime;
 		else
@@ -195,7 +195,7 @@ public abstract class TTweenAnimation : FrameAnimation
 
     }
 
-    protected virtual void TweenPlayIntervarl(float value)
+    protected virtual void TweenPlayInterval(float value)
     {
 
     }

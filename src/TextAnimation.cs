@@ -15,7 +15,7 @@ public class TextAnimation : FrameAnimation
         length = texts.Count;
     }
 
-	protected override void PlayIntervarl()
+	protected override void PlayInterval()
 	{
 		// Frame index is the integer playhead; it must stay below the count of texts.
 		text.text=texts[currentFrame];

@@ -11,7 +11,7 @@ public class ValueAnimation : TTweenAnimation
 	public float to=1f;
 
     private LuaFunction luaFunc;
-	protected override void TweenPlayIntervarl(float value)
+	protected override void TweenPlayInterval(float value)
 	{
         // The Lua function is resolved once and then reused; luaCmd changes after that are
         // ignored.
