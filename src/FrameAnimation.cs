@@ -55,17 +55,17 @@ public class FrameAnimation : TrunkAnimation
 	{
 		if(isClock)
 		{
-			int t = (int)(fframe)+1;
-			int mTotal = (int)(length);
-			if(t<mTotal)
-				return t;
-			return mTotal - 1;
+			int nextFrame = (int)(fframe)+1;
+			int frameCount = (int)(length);
+			if(nextFrame<frameCount)
+				return nextFrame;
+			return frameCount - 1;
 		}
 		else
 		{
-			int t = (int)(fframe);
-			if(t>=0)
-				return t;
+			int nextFrame = (int)(fframe);
+			if(nextFrame>=0)
+				return nextFrame;
 			return 0;
 		}
 	}
