@@ -22,12 +22,12 @@ public class FantasyLineAnimation : TTweenAnimation
         base.TweenLoadFrame();
         // Angle of the from-to line; its sine and cosine give the perpendicular direction used for
         // the bulge.
-        float tan = Mathf.Atan2(to.y - from.y, to.x - from.x);
+        float angle = Mathf.Atan2(to.y - from.y, to.x - from.x);
         float dis = Vector3.Distance(from, to);
         // The bulge scales with path length, so a curve value of 1 with a range of 1 shifts the
         // point by the full from-to distance.
-        sinResult = Mathf.Sin(tan) * dis * fantasyCurveRange;
-        cosResult = Mathf.Cos(tan) * dis * fantasyCurveRange;
+        sinResult = Mathf.Sin(angle) * dis * fantasyCurveRange;
+        cosResult = Mathf.Cos(angle) * dis * fantasyCurveRange;
     }
 
     protected override void TweenPlayInterval(float value)
@@ -49,9 +49,9 @@ public class FantasyLineAnimation : TTweenAnimation
         
         // The offset is perpendicular to the line, (-sin, cos), so z never gets a bulge.
         Vector3 offset = new Vector3(1, 1, 0);
-        float offestValue = fantasyCurve.Evaluate(value);
-        offset.x = -offestValue * sinResult;
-        offset.y = offestValue * cosResult;
+        float offsetValue = fantasyCurve.Evaluate(value);
+        offset.x = -offsetValue * sinResult;
+        offset.y = offsetValue * cosResult;
         // A locked axis takes no bulge either, or the offset would pile up on the position it
         // was rewritten from.
         if (isLockAxes.x == 1f) offset.x = 0;
@@ -65,10 +65,10 @@ public class FantasyLineAnimation : TTweenAnimation
 
     protected void CalculateRotation(float TimeValue,GameObject Obj)
     {
-        float offestValue2 =  fantasyCurve.Evaluate(TimeValue);
+        float offsetValue =  fantasyCurve.Evaluate(TimeValue);
         // Slope of the curve from a one-frame forward difference, converted to degrees; a zero
         // deltaTime divides by zero.
-        float Angle = Mathf.Atan((fantasyCurve.Evaluate(TimeValue + Time.deltaTime) - offestValue2) / Time.deltaTime)*180 /3.14159f;
+        float Angle = Mathf.Atan((fantasyCurve.Evaluate(TimeValue + Time.deltaTime) - offsetValue) / Time.deltaTime)*180 /3.14159f;
         // Reversed playback faces the opposite way, hence the 180 degree turn.
         if (mClock){
             Obj.transform.localEulerAngles = new Vector3(0, 0, Angle);
