@@ -118,16 +118,16 @@ public class TypewriterEffect : MonoBehaviour
     /// </summary>
     bool ParseSymbol(string text, ref int index)
     {
-        int textLenth = text.Length;
+        int textLength = text.Length;
         // A '<' is treated as a tag only when at least four characters remain from index.
-        if (index + 4 > textLenth || text[index] != '<') return false;
+        if (index + 4 > textLength || text[index] != '<') return false;
         int start = index + 1;
         bool isBeginSymbol = text[start] != '/';
         if(!isBeginSymbol)
         {
             tempRichSymbol = "";
         }
-        for (int i = index; i < textLenth - 1;)
+        for (int i = index; i < textLength - 1;)
         {
             ++index;
             if (isBeginSymbol && string.IsNullOrEmpty(tempRichSymbol))
@@ -142,7 +142,7 @@ public class TypewriterEffect : MonoBehaviour
             if (text[index] == '>')
             {
                 ++index;
-                index = Mathf.Min(index, textLenth);
+                index = Mathf.Min(index, textLength);
                 return true;
             }
             ++i;
