@@ -63,8 +63,8 @@ public class ShaderAnimation : TTweenAnimation
 			{
 				// Vector mode blends the reciprocals of z; zero z values divide by zero.
 				float offbase =1/toV.z;
-				float offest =1/fromV.z;
-				float vz=offest-(offest-offbase)*value;
+				float offset =1/fromV.z;
+				float vz=offset-(offset-offbase)*value;
 				// At value 0 the z term is 1/0 and becomes infinity.
 				var tov=new Vector3(toV.x,toV.y,1/(vz*(value)));
 				mat.SetVector(shaderName,Vector3.Lerp(fromV,tov,value));
