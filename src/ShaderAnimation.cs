@@ -88,25 +88,25 @@ public class ShaderAnimation : TTweenAnimation
                 } break;
             case ShaderAnimationType.Step2: //3D变换U角度
                 {
-                    UpdateUV1();
+                    UpdateUAngle();
                 } break;
             case ShaderAnimationType.Step3: //3D变换V角度
                 {
-                    UpdateUV2();
+                    UpdateVAngle();
                 } break;
             default:
                 break;
         }
     }
 
-    void UpdateUV1()
+    void UpdateUAngle()
     {
         // The value is mirrored: progress toward toF of 90 writes 270.
         if (mat != null)
             mat.SetFloat("_U", 360 - Mathf.Lerp(fromF, toF, _currentPercent));
     }
 
-    void UpdateUV2()
+    void UpdateVAngle()
     {
         if (mat != null)
             mat.SetFloat("_Radians", Mathf.Lerp(fromF, toF, _currentPercent));
