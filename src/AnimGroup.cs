@@ -68,13 +68,13 @@ public class AnimGroup : MonoBehaviour
         }
     }
 
-    public void SetDuration(float duar)
+    public void SetDuration(float duration)
     {
         if (anims != null)
         {
             for (int i = 0; i < anims.Length; ++i)
             {
-                anims[i].duration = duar;
+                anims[i].duration = duration;
             }
         }
     }
