@@ -65,11 +65,11 @@ public class AnimHorizontalLayoutGroup : HorizontalLayoutGroup
 
         // Old positions are stored by index, so a child that changed order animates from whatever
         // child held that slot before.
-        List<Vector3> list = ListPool<Vector3>.Get();
+        List<Vector3> oldPositions = ListPool<Vector3>.Get();
         for (int i = 0; i < this.rectChildren.Count; i++)
         {
             RectTransform rt = this.rectChildren[i];
-            list.Add(rt.anchoredPosition);
+            oldPositions.Add(rt.anchoredPosition);
         }
         
         base.SetLayoutHorizontal();
@@ -82,10 +82,10 @@ public class AnimHorizontalLayoutGroup : HorizontalLayoutGroup
                 Vector3 nowPos = rt.anchoredPosition;
                 // Puts the child back at its old position and tweens x to the newly computed one;
                 // only x moves.
-                rt.anchoredPosition = list[i];
+                rt.anchoredPosition = oldPositions[i];
                 LeanTween.moveX(rt, nowPos.x, .2f);
             }
         }
-        ListPool<Vector3>.Release(list);
+        ListPool<Vector3>.Release(oldPositions);
     }
 }

@@ -63,11 +63,11 @@ public class AnimVerticalLayoutGroup : VerticalLayoutGroup
 
         // Old positions are matched by index, not by child, so a reordered child starts from its
         // slot's previous position.
-        List<Vector3> list = ListPool<Vector3>.Get();
+        List<Vector3> oldPositions = ListPool<Vector3>.Get();
         for (int i = 0; i < this.rectChildren.Count; i++)
         {
             RectTransform rt = this.rectChildren[i];
-            list.Add(rt.anchoredPosition);
+            oldPositions.Add(rt.anchoredPosition);
         }
         
         base.SetLayoutVertical();
@@ -80,10 +80,10 @@ public class AnimVerticalLayoutGroup : VerticalLayoutGroup
                 Vector3 nowPos = rt.anchoredPosition;
                 // Restores the old position, then tweens only y to the computed one over 0.2
                 // seconds.
-                rt.anchoredPosition = list[i];
+                rt.anchoredPosition = oldPositions[i];
                 LeanTween.moveY(rt, nowPos.y, .2f);
             }
         }
-        ListPool<Vector3>.Release(list);
+        ListPool<Vector3>.Release(oldPositions);
     }
 }
