@@ -19,23 +19,23 @@ public class TListCircleDataItem : TListDataItem {
     {
         // Items run down the list; x is pushed left along a circle of radius maxR centred on the
         // list's vertical middle.
-        Vector2 add = rt.anchoredPosition;
-        add.y = -shouldPos;
+        Vector2 position = rt.anchoredPosition;
+        position.y = -shouldPos;
 
 		// 计算横向偏移
-		var height = add.y - size/2;
+		var middleY = position.y - size/2;
 		var parentRt = parent.transform as RectTransform;
 		var rect = parentRt.rect;
 		// Vertical distance from the list centre, e.g. height 400, item top at -150, size 100:
 		// |200 - 200| = 0, so the item sits at x = 0.
-		float moveDeep = Mathf.Abs((rect.height/2 + height));
+		float moveDeep = Mathf.Abs((rect.height/2 + middleY));
 		var length = (parent as TCircleList).length;
 		// With length 2 and width 300, maxR = max(200, 600) = 600, so the arc is shallow.
 		var maxR = Mathf.Max(rect.height/2, rect.width*length);
 		// NaN if moveDeep exceeds maxR, which happens for items beyond half the list height.
 		var offsetX = Mathf.Sqrt(maxR*maxR-moveDeep*moveDeep);
-		add.x = -offsetX + maxR;
-        rt.anchoredPosition = add;
+		position.x = -offsetX + maxR;
+        rt.anchoredPosition = position;
 		UpdateSize();
     }
 
