@@ -109,8 +109,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	public static void DestroyObjectWithAlpha(GameObject o, float duration)
 	{
 		// The coroutine runs on the singleton, not on o, so deactivating o does not stop it.
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldDestroyObjectWithAlpha(o, duration));
+		AnimationTool.instance.StartCoroutine(YieldDestroyObjectWithAlpha(o, duration));
 	}
 	
 	public static IEnumerator YieldDestroyObjectWithScale(GameObject o, float duration, float from, float to)
@@ -127,8 +126,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	
 	public static void DestroyObjectWithScale(GameObject o, float duration, float from, float to)
 	{
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldDestroyObjectWithScale(o, duration, from, to));
+		AnimationTool.instance.StartCoroutine(YieldDestroyObjectWithScale(o, duration, from, to));
 	}
 	
 	public static IEnumerator YieldHideObjectWithAlpha(GameObject o, float duration)
@@ -147,8 +145,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	
 	public static void HideObjectWithAlpha(GameObject o, float duration)
 	{
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldHideObjectWithAlpha(o, duration));
+		AnimationTool.instance.StartCoroutine(YieldHideObjectWithAlpha(o, duration));
 	}
 	
 	public static IEnumerator YieldShowObjectWithAlpha(GameObject o, float duration)
@@ -165,8 +162,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	
 	public static void ShowObjectWithAlpha(GameObject o, float duration)
 	{
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldShowObjectWithAlpha(o, duration));
+		AnimationTool.instance.StartCoroutine(YieldShowObjectWithAlpha(o, duration));
 	}
 	
 	public static IEnumerator YieldHideObjectWithScale(GameObject o, float duration, float from, float to)
@@ -186,8 +182,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	
 	public static void HideObjectWithScale(GameObject o, float duration, float from, float to)
 	{
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldHideObjectWithScale(o, duration, from, to));
+		AnimationTool.instance.StartCoroutine(YieldHideObjectWithScale(o, duration, from, to));
 	}
 	
 	public static IEnumerator YieldShowObjectWithScale(GameObject o, float duration, float from, float to)
@@ -204,8 +199,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	
 	public static void ShowObjectWithScale(GameObject o, float duration, float from, float to)
 	{
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldShowObjectWithScale(o, duration, from, to));
+		AnimationTool.instance.StartCoroutine(YieldShowObjectWithScale(o, duration, from, to));
 	}
 
 	public static IEnumerator YieldScale(GameObject o, float duration, float to, float from = -1)
@@ -229,8 +223,7 @@ public class AnimationTool : TrunkAnimation, ISington {
 	
 	public static void Scale(GameObject o, float duration, float to, float from = -1 )
 	{
-		TweenAnimationMono mono = AnimationTool.instance;
-		mono.StartCoroutine(YieldScale(o, duration, to, from));
+		AnimationTool.instance.StartCoroutine(YieldScale(o, duration, to, from));
 	}
 	
 	public static IEnumerator YieldAlpha( GameObject o, float duration, float from, float to )
