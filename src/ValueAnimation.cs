@@ -18,7 +18,7 @@ public class ValueAnimation : TTweenAnimation
         if (null == luaFunc) { 
             // A global Lua factory turns luaCmd into the setter that receives the component and
             // the value.
-            luaFunc = SLua.LuaState.main.getFunction("get_tweenhelper_fn") as LuaFunction;
+            luaFunc = SLua.LuaState.main.getFunction("get_tweenhelper_fn");
             luaFunc = luaFunc.call(luaCmd) as LuaFunction;
         }
         luaFunc.call(component,(from+(to-from)*value));
