@@ -10,9 +10,9 @@ public class RotateAnimation : TTweenAnimation
     protected override void TweenPlayInterval(float value)
 	{
         // This read is overwritten straight away; the rotation comes only from from and to.
-        tv3 = transform.localEulerAngles;
+        tempVector = transform.localEulerAngles;
 		// Angles are interpolated per component, so from 0 to 270 turns the long way round.
-		tv3 = from*(1-value)+to*value;
-		transform.localEulerAngles = tv3;
+		tempVector = from*(1-value)+to*value;
+		transform.localEulerAngles = tempVector;
 	}
 }

@@ -10,7 +10,7 @@ public class ScaleAnimation : TTweenAnimation
 	protected override void TweenPlayInterval(float value)
 	{
 		// A curve value above 1 overshoots to.
-		tv3 = from*(1-value)+to*value;
-		transform.localScale = tv3;
+		tempVector = from*(1-value)+to*value;
+		transform.localScale = tempVector;
 	}
 }

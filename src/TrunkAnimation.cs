@@ -22,7 +22,7 @@ public class TrunkAnimation : TweenAnimationMono
     /// The tween's progress (the curve value), kept for subclasses that apply it in Update.
     /// </summary>
     protected float _currentPercent = 0f;
-    protected Vector3 tv3;
+    protected Vector3 tempVector;
 
     bool isShaking = false;
     float shakeRange;
