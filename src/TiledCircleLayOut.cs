@@ -44,9 +44,9 @@ public class TiledCircleLayOut : MonoBehaviour
             }
             else
             {
-                Vector3 v3 = Vector3.RotateTowards(-1 * toCenter, axis, rotate * factor, 0);
-                Vector2 v2=new Vector2(v3.x,v3.y).normalized;
-                tran.localPosition = pos + v2 * radius;
+                Vector3 rotated = Vector3.RotateTowards(-1 * toCenter, axis, rotate * factor, 0);
+                Vector2 direction=new Vector2(rotated.x,rotated.y).normalized;
+                tran.localPosition = pos + direction * radius;
             }
         }
     }
