@@ -51,7 +51,7 @@ public class ShaderAnimation : TTweenAnimation
 	/// Keeps the progress for the Step modes (applied in Update). mat is written directly, so
 	/// every user of that material sees the change.
 	/// </summary>
-	protected override void TweenPlayIntervarl(float value)
+	protected override void TweenPlayInterval(float value)
 	{
 		_currentPercent = value;
 		switch(animationType)
@@ -63,8 +63,8 @@ public class ShaderAnimation : TTweenAnimation
 			{
 				// Vector mode blends the reciprocals of z; zero z values divide by zero.
 				float offbase =1/toV.z;
-				float offest =1/fromV.z;
-				float vz=offest-(offest-offbase)*value;
+				float offset =1/fromV.z;
+				float vz=offset-(offset-offbase)*value;
 				// At value 0 the z term is 1/0 and becomes infinity.
 				var tov=new Vector3(toV.x,toV.y,1/(vz*(value)));
 				mat.SetVector(shaderName,Vector3.Lerp(fromV,tov,value));
@@ -88,25 +88,25 @@ public class ShaderAnimation : TTweenAnimation
                 } break;
             case ShaderAnimationType.Step2: //3D变换U角度
                 {
-                    UpdateUV1();
+                    UpdateUAngle();
                 } break;
             case ShaderAnimationType.Step3: //3D变换V角度
                 {
-                    UpdateUV2();
+                    UpdateVAngle();
                 } break;
             default:
                 break;
         }
     }
 
-    void UpdateUV1()
+    void UpdateUAngle()
     {
         // The value is mirrored: progress toward toF of 90 writes 270.
         if (mat != null)
             mat.SetFloat("_U", 360 - Mathf.Lerp(fromF, toF, _currentPercent));
     }
 
-    void UpdateUV2()
+    void UpdateVAngle()
     {
         if (mat != null)
             mat.SetFloat("_Radians", Mathf.Lerp(fromF, toF, _currentPercent));

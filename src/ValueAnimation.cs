@@ -11,14 +11,14 @@ public class ValueAnimation : TTweenAnimation
 	public float to=1f;
 
     private LuaFunction luaFunc;
-	protected override void TweenPlayIntervarl(float value)
+	protected override void TweenPlayInterval(float value)
 	{
         // The Lua function is resolved once and then reused; luaCmd changes after that are
         // ignored.
         if (null == luaFunc) { 
             // A global Lua factory turns luaCmd into the setter that receives the component and
             // the value.
-            luaFunc = SLua.LuaState.main.getFunction("get_tweenhelper_fn") as LuaFunction;
+            luaFunc = SLua.LuaState.main.getFunction("get_tweenhelper_fn");
             luaFunc = luaFunc.call(luaCmd) as LuaFunction;
         }
         luaFunc.call(component,(from+(to-from)*value));
