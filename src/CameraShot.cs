@@ -64,11 +64,9 @@ public class CameraShot : MonoBehaviour
         Destroy(imageOverview);
 
         // Now, write it all out.
-        string filename = _path;
+        System.IO.File.WriteAllBytes(_path, bytes);
 
-        System.IO.File.WriteAllBytes(filename, bytes);
-
-        Debug.Log(string.Format("截屏了一张图片:\u00A0{0}", filename));
+        Debug.Log(string.Format("截屏了一张图片:\u00A0{0}", _path));
     }
 
     void OnRenderObject()

@@ -60,11 +60,10 @@ public class ScreenShotForCamera
     /// </summary>
     private static void CreatePicture(Texture2D texture, string fileName) {
         byte[] bytes = texture.EncodeToPNG();
-        string inputFilePath = fileName;
         UnityEngine.Object.Destroy(texture);
-        if ((inputFilePath != null) && (inputFilePath.Length > 0)) {
+        if ((fileName != null) && (fileName.Length > 0)) {
             try {
-                File.WriteAllBytes(inputFilePath, bytes);
+                File.WriteAllBytes(fileName, bytes);
             } catch (Exception e) {
                 Debug.Log("failed to write bytes2: " + e.Message);
             }
