@@ -44,7 +44,7 @@ public class FringeAjust : MonoBehaviour {
         }
         if (!string.IsNullOrEmpty(equip))
         {
-            DoAjust();
+            DoAdjust();
 
             if (equip.Equals("iphoneX"))
             {
@@ -53,7 +53,7 @@ public class FringeAjust : MonoBehaviour {
         }
 	}
 
-    void DoAjust()
+    void DoAdjust()
     {
         FringeConfig config = null;
         for (int i = 0, imax = configs.Length; i < imax; i++)
@@ -71,10 +71,10 @@ public class FringeAjust : MonoBehaviour {
             if (null != luaAction)
             {
                 // A null or destroyed target falls back to this game object.
-                Object ob = target;
-                if (null == ob)
-                    ob = gameObject;
-                luaAction.call(ob);
+                Object actionTarget = target;
+                if (null == actionTarget)
+                    actionTarget = gameObject;
+                luaAction.call(actionTarget);
             }
         }
     }
