@@ -26,10 +26,10 @@ public class RatioAdjustHeight : UIBehaviour {
         var rmin = min.y / min.x;
         var rmax = max.y / max.x;
 
-        float valValue = Mathf.Clamp(Screen.height * 1.0f / Screen.width, rmin, rmax);
-        float valiMix = (valValue - rmin) / (rmax - rmin);
+        float ratio = Mathf.Clamp(Screen.height * 1.0f / Screen.width, rmin, rmax);
+        float mix = (ratio - rmin) / (rmax - rmin);
 
-        float height = Mathf.Lerp(min.z, max.z, valiMix);
+        float height = Mathf.Lerp(min.z, max.z, mix);
         // fitNotch is added only on notched screens, and also in edit mode.
         if(NotchAdjust.isNotch) {
             height += fitNotch;
