@@ -45,7 +45,6 @@ public class RatioAdjustScale : UIBehaviour {
         var sizeself = rt.rect.size;
 
         var parentSize = parent.rect.size;
-        var offset = this.offset;
 
         parentSize += offset;
         AdjustType newType = adjustType;
