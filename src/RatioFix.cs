@@ -89,7 +89,7 @@ public class RatioFix : UIBehaviour
         var rect = rectParent.rect;
         // Only the exact enum values match. Both fills the parent and ignores aspectRatio. Any
         // other value only centers the rect.
-        if ( (int)solution == (int)MatchSolution.Height )
+        if ( solution == MatchSolution.Height )
         {
             rectSelf.anchorMin = heightMin;
             rectSelf.anchorMax = heightMax;
@@ -102,7 +102,7 @@ public class RatioFix : UIBehaviour
                 rectSelf.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, width);
             }
         }
-        else if ((int)solution == (int)MatchSolution.Width)
+        else if (solution == MatchSolution.Width)
         {
             rectSelf.anchorMin = widthMin;
             rectSelf.anchorMax = widthMax;
@@ -114,7 +114,7 @@ public class RatioFix : UIBehaviour
                 rectSelf.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, height);
             }
         }
-        else if((int)solution == (int)MatchSolution.Both)
+        else if(solution == MatchSolution.Both)
         {
             rectSelf.anchorMin = Vector2.zero;
             rectSelf.anchorMax = Vector2.one;
