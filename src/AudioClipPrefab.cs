@@ -27,11 +27,11 @@ public class AudioClipPrefab : MonoBehaviour
    /// <summary>
    /// An unknown name returns null.
    /// </summary>
-   public AudioClip Get(string k)
+   public AudioClip Get(string clipName)
    {
-       if (map.ContainsKey(k))
+       if (map.ContainsKey(clipName))
        {
-           return map[k];
+           return map[clipName];
        }
        else
        {

@@ -22,18 +22,18 @@ public class AudioManager : MonoBehaviour
     /// <summary>
     /// An unknown clip name plays nothing.
     /// </summary>
-    public void PlayEffect(string clip, float volume, int priority)
+    public void PlayEffect(string clipName, float volume, int priority)
     {
-        AudioClip c = clips.Get(clip);
-        if (c == null)
+        AudioClip clip = clips.Get(clipName);
+        if (clip == null)
         {
             return;
         }
         AudioSource source = Instantiate(sourcePrefab, transform).audioSource;
-        source.clip = c;
+        source.clip = clip;
         source.volume = volume * volumeController.effectVolume;
         source.priority = priority;
         source.Play();
-        Destroy(source.gameObject, c.length);
+        Destroy(source.gameObject, clip.length);
     }
 }
