@@ -55,7 +55,7 @@ public class TGUIController
 	/// Clears the old material before any key changes, then AddMaterial fetches a new one for the
 	/// new key.
 	/// </summary>
-	public void RemoveMaterail()
+	public void RemoveMaterial()
 	{
 		TEffectUtils.ClearMaterial(obj.gameObject,specialMaterial);
 		if(mask != null)
@@ -69,7 +69,7 @@ public class TGUIController
     {
         if(gray != this.gray)
         {
-            RemoveMaterail();
+            RemoveMaterial();
             this.gray = gray;
             AddMaterial();
         }
@@ -79,7 +79,7 @@ public class TGUIController
     {
         if(isSDF != v)
         {
-            RemoveMaterail();
+            RemoveMaterial();
             isSDF = v;
             AddMaterial();
         }
@@ -98,7 +98,7 @@ public class TGUIController
         // A null old value always rebuilds, so Awake always creates the material.
         if (value != oldValue || oldValue == null)
         {
-			RemoveMaterail();
+			RemoveMaterial();
 			alphaTex = value;
 			AddMaterial ();
 		}
@@ -113,7 +113,7 @@ public class TGUIController
 			// Searches from the parent up, so a mask on this element itself is ignored.
 			TPixelMask temptpm = temp.GetComponentInParent<TPixelMask>();
 			if (temptpm != mask){
-				RemoveMaterail();
+				RemoveMaterial();
 				mask = temptpm;
 				AddMaterial ();
 			}
@@ -148,7 +148,7 @@ public class TGUIController
         if(!Application.isPlaying)
         {
             isMaterialReleased = specialMaterial != null;
-            RemoveMaterail();
+            RemoveMaterial();
 			mask = null;
 			isNeedCheckOnEnable = true;
         }
@@ -170,7 +170,7 @@ public class TGUIController
 	
 	public void OnDestroy()
 	{
-        RemoveMaterail();
+        RemoveMaterial();
 	}
 
 }
