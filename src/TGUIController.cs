@@ -35,17 +35,17 @@ public class TGUIController
 
 	public void AddMaterial()
 	{
-		GUIMaterialData temp = TEffectUtils.GetGraphicMaterial(obj.gameObject,alphaTex,mask,gray,_mainTex,isSDF,selfMaskTex);
+		GUIMaterialData data = TEffectUtils.GetGraphicMaterial(obj.gameObject,alphaTex,mask,gray,_mainTex,isSDF,selfMaskTex);
 		// UpdateMatEvent is only invoked when the material changes, and it must be assigned first
 		// or this throws.
-		if (temp != specialMaterial ){
-            specialMaterial = temp;
+		if (data != specialMaterial ){
+            specialMaterial = data;
 			UpdateMatEvent();
 		}
 
 		if (mask != null)
 		{
-			mask.HandleMat(temp);
+			mask.HandleMat(data);
 		}
 		
 		
@@ -107,14 +107,14 @@ public class TGUIController
 
 	public void UpdateParent()
 	{
-		Transform temp = obj.transform.parent as Transform;
-		if (temp != null)
+		Transform parent = obj.transform.parent as Transform;
+		if (parent != null)
 		{
 			// Searches from the parent up, so a mask on this element itself is ignored.
-			TPixelMask temptpm = temp.GetComponentInParent<TPixelMask>();
-			if (temptpm != mask){
+			TPixelMask parentMask = parent.GetComponentInParent<TPixelMask>();
+			if (parentMask != mask){
 				RemoveMaterial();
-				mask = temptpm;
+				mask = parentMask;
 				AddMaterial ();
 			}
 		}
