@@ -107,7 +107,7 @@ public class TGUIController
 
 	public void UpdateParent()
 	{
-		Transform parent = obj.transform.parent as Transform;
+		Transform parent = obj.transform.parent;
 		if (parent != null)
 		{
 			// Searches from the parent up, so a mask on this element itself is ignored.

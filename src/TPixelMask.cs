@@ -53,7 +53,7 @@ public class TPixelMask : TRawImage, ICanvasRaycastFilter
     /// <returns></returns>
     public Rect GetRect()
     {
-        (rectTransform as RectTransform).GetWorldCorners(buffer);
+        rectTransform.GetWorldCorners(buffer);
         // World corners 0 and 2 are bottom-left and top-right, so this is the world-space
         // rectangle of the mask.
         var checkRect = new Rect(buffer[0].x, buffer[0].y,
