@@ -153,11 +153,11 @@ public class TPixelMask : TRawImage, ICanvasRaycastFilter
         {
             rect = ctrl.mask.GetRect();
         }
-        var _worldRect = new Vector4(
+        var worldRect = new Vector4(
             rect.xMin, rect.yMin, rect.width, rect.height
         );
 
-        var _innnerRect = new Vector4(
+        var innerRect = new Vector4(
             rectTransform.rect.xMin, rectTransform.rect.yMin, rectTransform.rect.width, rectTransform.rect.height
         );
 
@@ -167,8 +167,8 @@ public class TPixelMask : TRawImage, ICanvasRaycastFilter
             {
                 // Sent every frame so materials follow moves and resizes of this mask.
                 item.Value.mat.SetMatrix("_clipMatrix", transform.worldToLocalMatrix);
-                item.Value.mat.SetVector(ShaderNameIDCache.GetID("_WorldRect"), _worldRect);
-                item.Value.mat.SetVector(ShaderNameIDCache.GetID("_InnerRect"), _innnerRect);
+                item.Value.mat.SetVector(ShaderNameIDCache.GetID("_WorldRect"), worldRect);
+                item.Value.mat.SetVector(ShaderNameIDCache.GetID("_InnerRect"), innerRect);
                 item.Value.mat.SetVector(ShaderNameIDCache.GetID("_Fade"), fade);
                 item.Value.mat.SetVector(ShaderNameIDCache.GetID("_FadePower"), fadePower);
             }
