@@ -211,15 +211,15 @@ public class SDFFont : ScriptableObject {
             UIVertex uiv1 = new UIVertex();
             UIVertex uiv2 = new UIVertex();
             UIVertex uiv3 = new UIVertex();
-            uiv.uv0 = new Vector2((float)var.uv.xMin, (float)var.uv.yMin);
-            uiv1.uv0 = new Vector2((float)var.uv.xMax, (float)var.uv.yMin);
-            uiv2.uv0 = new Vector2((float)var.uv.xMax, (float)var.uv.yMax);
-            uiv3.uv0 = new Vector2((float)var.uv.xMin, (float)var.uv.yMax);
+            uiv.uv0 = new Vector2(var.uv.xMin, var.uv.yMin);
+            uiv1.uv0 = new Vector2(var.uv.xMax, var.uv.yMin);
+            uiv2.uv0 = new Vector2(var.uv.xMax, var.uv.yMax);
+            uiv3.uv0 = new Vector2(var.uv.xMin, var.uv.yMax);
 
-            Vector3 p0 = new Vector3((float)var.vert.xMin, (float)var.vert.yMin) + sOffset;
-            Vector3 p1 = new Vector3((float)var.vert.xMax, (float)var.vert.yMin) + sOffset;
-            Vector3 p2 = new Vector3((float)var.vert.xMax, (float)var.vert.yMax) + sOffset;
-            Vector3 p3 = new Vector3((float)var.vert.xMin, (float)var.vert.yMax) + sOffset;
+            Vector3 p0 = new Vector3(var.vert.xMin, var.vert.yMin) + sOffset;
+            Vector3 p1 = new Vector3(var.vert.xMax, var.vert.yMin) + sOffset;
+            Vector3 p2 = new Vector3(var.vert.xMax, var.vert.yMax) + sOffset;
+            Vector3 p3 = new Vector3(var.vert.xMin, var.vert.yMax) + sOffset;
             // Italic slants the glyph by moving its top corners 8 font units right before scaling.
             if (info.itatic) {
                 p2.x += 8f;

@@ -665,7 +665,7 @@ public class TText : Text,IGrayable
         // Height 0 leaves the height unconstrained; the result is in local units.
         var setting = this.GetGenerationSettings(new Vector2(this.rectTransform.rect.size.x, 0));
 		var preferredHeight = cachedTextGeneratorForLayout.GetPreferredHeight(text, setting);
-        return (preferredHeight / (float)base.pixelsPerUnit);
+        return (preferredHeight / base.pixelsPerUnit);
 	}
 
 	/// <summary>
@@ -677,12 +677,12 @@ public class TText : Text,IGrayable
 		var setting = GetGenerationSettings(Vector2.zero);
 		setting.horizontalOverflow = HorizontalWrapMode.Overflow;
 		setting.verticalOverflow = VerticalWrapMode.Truncate;
-		var width = this.cachedTextGeneratorForLayout.GetPreferredWidth(text, setting) / (float)base.pixelsPerUnit;
+		var width = this.cachedTextGeneratorForLayout.GetPreferredWidth(text, setting) / base.pixelsPerUnit;
 
 		setting = GetGenerationSettings(new Vector2(maxWidth, 0));
 		setting.horizontalOverflow = HorizontalWrapMode.Wrap;
 		setting.verticalOverflow = VerticalWrapMode.Overflow;
-		var height = this.cachedTextGeneratorForLayout.GetPreferredHeight(text, setting) / (float)base.pixelsPerUnit;
+		var height = this.cachedTextGeneratorForLayout.GetPreferredHeight(text, setting) / base.pixelsPerUnit;
 		height = Mathf.Max(height,minHeight);
 		var defWidth = Mathf.Min(width,maxWidth);
 		height = Mathf.Max(height, minHeight);

@@ -139,7 +139,7 @@ namespace UIComponent {
                     builder.Append(s.Substring(start, number - start));
                     break;
                 } else {
-                    if (s[number + 1] == (int)CHAR) {
+                    if (s[number + 1] == CHAR) {
                         builder.Append(s.Substring(start, number - start + 1));
                         start = number + 2;
                     } else {
