@@ -101,8 +101,8 @@ public class SDFFont : ScriptableObject {
                 cTot += info.fontSize * 2;
                 continue;
             }
-            SDFCharInfo var = charMap[c];
-            float a = var.advance;
+            SDFCharInfo charInfo = charMap[c];
+            float a = charInfo.advance;
             // A '1' not followed by a digit takes the advance of '2'. This must match Generate so
             // measured and drawn widths agree.
             if (c == '1' && i + 1 < s.Length) {
@@ -111,12 +111,12 @@ public class SDFFont : ScriptableObject {
                     a = charMap['2'].advance;
                 }
             }
-            if ((((new Vector3(var.vert.xMax, var.vert.yMin) + sOffset) * sc).x + totalNum > info.rect.size.x) && info.hWrap) {
+            if ((((new Vector3(charInfo.vert.xMax, charInfo.vert.yMin) + sOffset) * sc).x + totalNum > info.rect.size.x) && info.hWrap) {
                 totalNum = 0;
                 lines++;cTot = 0f;
             }
             totalNum += a * sc;
-            mx = Mathf.Max(mx, cTot + var.vert.width * sc);
+            mx = Mathf.Max(mx, cTot + charInfo.vert.width * sc);
             cTot += a * sc;
         }
         float fx = lineHeight * info.lineSpace * sc;
@@ -194,12 +194,12 @@ public class SDFFont : ScriptableObject {
                 // use ？
                 c = '?';
             }
-            SDFCharInfo var = charMap[c];
+            SDFCharInfo charInfo = charMap[c];
             // A missing atlas glyph is only logged, and its quad is still drawn.
-            if (var.uv.x < 0 || var.uv.y < 0) {
+            if (charInfo.uv.x < 0 || charInfo.uv.y < 0) {
                 Debug.LogError(c + " not exist!!!" + c + " " + ((char)(c)));
             }
-            float a = var.advance;
+            float a = charInfo.advance;
             // 连笔效果 
             if (c == '1' && i + 1 < s.Length) {
                 int c2 = s[i + 1];
@@ -211,15 +211,15 @@ public class SDFFont : ScriptableObject {
             UIVertex uiv1 = new UIVertex();
             UIVertex uiv2 = new UIVertex();
             UIVertex uiv3 = new UIVertex();
-            uiv.uv0 = new Vector2(var.uv.xMin, var.uv.yMin);
-            uiv1.uv0 = new Vector2(var.uv.xMax, var.uv.yMin);
-            uiv2.uv0 = new Vector2(var.uv.xMax, var.uv.yMax);
-            uiv3.uv0 = new Vector2(var.uv.xMin, var.uv.yMax);
+            uiv.uv0 = new Vector2(charInfo.uv.xMin, charInfo.uv.yMin);
+            uiv1.uv0 = new Vector2(charInfo.uv.xMax, charInfo.uv.yMin);
+            uiv2.uv0 = new Vector2(charInfo.uv.xMax, charInfo.uv.yMax);
+            uiv3.uv0 = new Vector2(charInfo.uv.xMin, charInfo.uv.yMax);
 
-            Vector3 p0 = new Vector3(var.vert.xMin, var.vert.yMin) + sOffset;
-            Vector3 p1 = new Vector3(var.vert.xMax, var.vert.yMin) + sOffset;
-            Vector3 p2 = new Vector3(var.vert.xMax, var.vert.yMax) + sOffset;
-            Vector3 p3 = new Vector3(var.vert.xMin, var.vert.yMax) + sOffset;
+            Vector3 p0 = new Vector3(charInfo.vert.xMin, charInfo.vert.yMin) + sOffset;
+            Vector3 p1 = new Vector3(charInfo.vert.xMax, charInfo.vert.yMin) + sOffset;
+            Vector3 p2 = new Vector3(charInfo.vert.xMax, charInfo.vert.yMax) + sOffset;
+            Vector3 p3 = new Vector3(charInfo.vert.xMin, charInfo.vert.yMax) + sOffset;
             // Italic slants the glyph by moving its top corners 8 font units right before scaling.
             if (info.itatic) {
                 p2.x += 8f;
@@ -258,7 +258,7 @@ public class SDFFont : ScriptableObject {
             uiv2.position = p2;
             uiv3.position = p3;
             dl += a * sc;
-            pw += (var.vert.width + a) * sc;
+            pw += (charInfo.vert.width + a) * sc;
             ls.Add(uiv);
             ls.Add(uiv1);
             ls.Add(uiv2);
@@ -302,14 +302,14 @@ public class SDFFont : ScriptableObject {
         }
         Vector3 off = new Vector3(0f, miny);
         for (int i = 0; i < lineInfo.Count; i++) {
-            var var = lineInfo[i];
-            int start = var.start * 4;
-            int end = (var.end + 1) * 4;
-            int num = var.end - var.start + 1;
+            var line = lineInfo[i];
+            int start = line.start * 4;
+            int end = (line.end + 1) * 4;
+            int num = line.end - line.start + 1;
             float miny1 = off.y;
             float maxy = info.rect.yMax;
 
-            float ftLen = var.totalSize;
+            float ftLen = line.totalSize;
             float minx = info.rect.xMin;
             switch ((int)info.anchor % 3) {
             case 1:// 中心
