@@ -305,9 +305,6 @@ public class SDFFont : ScriptableObject {
             var line = lineInfo[i];
             int start = line.start * 4;
             int end = (line.end + 1) * 4;
-            int num = line.end - line.start + 1;
-            float miny1 = off.y;
-            float maxy = info.rect.yMax;
 
             float ftLen = line.totalSize;
             float minx = info.rect.xMin;
