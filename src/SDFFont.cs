@@ -70,14 +70,14 @@ public class SDFFont : ScriptableObject {
     /// here, so every character except line breaks and whitespace needs a charMap entry or the lookup throws.
     /// </summary>
     public Vector2 GetPreferredSize(string s, SDFGenerateInfo info) {
-        List<RichTextInfo> rst = new List<RichTextInfo>();
-        ParseRich(ref s, rst);
+        List<RichTextInfo> ranges = new List<RichTextInfo>();
+        ParseRich(ref s, ranges);
         // Example: fontSize 24 with pointSize 48 gives 0.5.
-        float sc = (float)info.fontSize / (float)pointSize;
+        float scale = (float)info.fontSize / (float)pointSize;
         float lines = 1;
         float totalNum = 0;
         float cTot = 0;
-        float mx = 0;
+        float maxWidth = 0;
         Vector2 ret = Vector2.zero;
         for (int i = 0; i < s.Length; i++) {
             int c = s[i];
@@ -111,18 +111,18 @@ public class SDFFont : ScriptableObject {
                     a = charMap['2'].advance;
                 }
             }
-            if ((((new Vector3(charInfo.vert.xMax, charInfo.vert.yMin) + sOffset) * sc).x + totalNum > info.rect.size.x) && info.hWrap) {
+            if ((((new Vector3(charInfo.vert.xMax, charInfo.vert.yMin) + sOffset) * scale).x + totalNum > info.rect.size.x) && info.hWrap) {
                 totalNum = 0;
                 lines++;cTot = 0f;
             }
-            totalNum += a * sc;
-            mx = Mathf.Max(mx, cTot + charInfo.vert.width * sc);
-            cTot += a * sc;
+            totalNum += a * scale;
+            maxWidth = Mathf.Max(maxWidth, cTot + charInfo.vert.width * scale);
+            cTot += a * scale;
         }
-        float fx = lineHeight * info.lineSpace * sc;
-        ret.y = (fx * lines) - sOffset.y;
+        float lineStep = lineHeight * info.lineSpace * scale;
+        ret.y = (lineStep * lines) - sOffset.y;
         // Adds 5 units of padding.
-        ret.x = mx + 5f;
+        ret.x = maxWidth + 5f;
         return ret;
     }
     static UIVertex[] tmpVertexArray = new UIVertex[4];
@@ -136,55 +136,55 @@ public class SDFFont : ScriptableObject {
         }
     }
     /// <summary>
-    /// Every character, including whitespace and line breaks, adds exactly four vertices to ls, so
-    /// vertex index = character index * 4. Colour ranges and line ranges depend on this. pw and ph
-    /// return the pen width and the total height.
+    /// Every character, including whitespace and line breaks, adds exactly four vertices to verts,
+    /// so vertex index = character index * 4. Colour ranges and line ranges depend on this. pw and
+    /// ph return the pen width and the total height.
     /// </summary>
     public void Generate(VertexHelper vh, string s, SDFGenerateInfo info, ref float pw, ref float ph) {
         pw = sOffset.x;
         ph = sOffset.y;
 
-        List<RichTextInfo> rst = new List<RichTextInfo>();
-        ParseRich(ref s, rst);
+        List<RichTextInfo> ranges = new List<RichTextInfo>();
+        ParseRich(ref s, ranges);
         vh.Clear();
         int c = 0;
-        float sc = (float)info.fontSize / (float)pointSize;
-        float dl = 0;
-        List<UIVertex> ls = ListPool<UIVertex>.Get();
+        float scale = (float)info.fontSize / (float)pointSize;
+        float penX = 0;
+        List<UIVertex> verts = ListPool<UIVertex>.Get();
         List<SDFLineInfo> lineInfo = ListPool<SDFLineInfo>.Get();
-        SDFLineInfo li = new SDFLineInfo();
-        li.end = s.Length - 1;
-        lineInfo.Add(li);
+        SDFLineInfo curLine = new SDFLineInfo();
+        curLine.end = s.Length - 1;
+        lineInfo.Add(curLine);
         for (int i = 0; i < s.Length; i++) {
             c = s[i];
             // 换行
             if (c == '\r' || c == '\n') {
                 // A line break closes the line before it. Its own empty quad belongs to no line
                 // and is never positioned. "\r\n" yields two lines.
-                dl = 0;
+                penX = 0;
                 pw = 0f;
-                li.end = i - 1;
-                li = new SDFLineInfo();
-                li.start = i + 1;
-                li.end = s.Length - 1;
-                lineInfo.Add(li);
-                AddEmpty(ls, dl);
+                curLine.end = i - 1;
+                curLine = new SDFLineInfo();
+                curLine.start = i + 1;
+                curLine.end = s.Length - 1;
+                lineInfo.Add(curLine);
+                AddEmpty(verts, penX);
                 continue;
             }
 
             if (c == ' ') {
-                AddEmpty(ls, dl);
-                dl += info.fontSize / 2;
+                AddEmpty(verts, penX);
+                penX += info.fontSize / 2;
                 pw += info.fontSize / 2;
                 continue;
             } else if (c == '　') {
-                AddEmpty(ls, dl);
-                dl += info.fontSize;
+                AddEmpty(verts, penX);
+                penX += info.fontSize;
                 pw += info.fontSize;
                 continue;
             } else if (c == '\t') {
-                AddEmpty(ls, dl);
-                dl += info.fontSize * 2;
+                AddEmpty(verts, penX);
+                penX += info.fontSize * 2;
                 pw += info.fontSize * 2;
                 continue;
             }
@@ -232,75 +232,76 @@ public class SDFFont : ScriptableObject {
             uiv1.color = Color.Lerp(info.top, info.bottom, (-p1.y) / lineHeight);
             uiv2.color = Color.Lerp(info.top, info.bottom, (-p2.y) / lineHeight);
             uiv3.color = Color.Lerp(info.top, info.bottom, (-p3.y) / lineHeight);
-            p0 *= sc;
-            p1 *= sc;
-            p2 *= sc;
-            p3 *= sc;
+            p0 *= scale;
+            p1 *= scale;
+            p2 *= scale;
+            p3 *= scale;
             // Wraps when this glyph's right edge passes the rect width. The glyph then starts the
             // new line at pen 0.
-            if (((p1.x + dl) > (info.rect.size.x)) && info.hWrap) {
-                dl = 0;
-                li.end = i - 1;
-                li = new SDFLineInfo();
-                li.start = i;
-                li.end = s.Length - 1;
-                lineInfo.Add(li);
+            if (((p1.x + penX) > (info.rect.size.x)) && info.hWrap) {
+                penX = 0;
+                curLine.end = i - 1;
+                curLine = new SDFLineInfo();
+                curLine.start = i;
+                curLine.end = s.Length - 1;
+                lineInfo.Add(curLine);
             }
-            p0.x += dl;
-            p1.x += dl;
-            p2.x += dl;
-            p3.x += dl;
+            p0.x += penX;
+            p1.x += penX;
+            p2.x += penX;
+            p3.x += penX;
 
             // A line's width for alignment is the right edge of its last glyph.
-            li.totalSize = p1.x;
+            curLine.totalSize = p1.x;
             uiv.position = p0;
             uiv1.position = p1;
             uiv2.position = p2;
             uiv3.position = p3;
-            dl += a * sc;
-            pw += (charInfo.vert.width + a) * sc;
-            ls.Add(uiv);
-            ls.Add(uiv1);
-            ls.Add(uiv2);
-            ls.Add(uiv3);
+            penX += a * scale;
+            pw += (charInfo.vert.width + a) * scale;
+            verts.Add(uiv);
+            verts.Add(uiv1);
+            verts.Add(uiv2);
+            verts.Add(uiv3);
         }
 
-        // apply rst
-        for (int ri = 0; ri < rst.Count; ri++) {
+        // apply ranges
+        for (int ri = 0; ri < ranges.Count; ri++) {
             // Colour tags replace the gradient with one solid colour. Ranges index the
             // tag-stripped string.
-            var ria = rst[ri];
-            for (int i = 0; i < ria.length; i++) {
-                int ix = ria.start + i;
+            var range = ranges[ri];
+            for (int i = 0; i < range.length; i++) {
+                int ix = range.start + i;
                 ix *= 4;
                 for (int j = 0; j < 4; j++) {
-                    UIVertex vv = ls[ix + j];
-                    vv.color = ria.color;
-                    ls[ix + j] = vv;
+                    UIVertex vert = verts[ix + j];
+                    vert.color = range.color;
+                    verts[ix + j] = vert;
                 }
             }
         }
 
-        float fx = lineHeight * info.lineSpace * sc;
-        float tot = (fx * lineInfo.Count) - sOffset.y;
-        ph = tot;
+        float lineStep = lineHeight * info.lineSpace * scale;
+        float totalHeight = (lineStep * lineInfo.Count) - sOffset.y;
+        ph = totalHeight;
         float miny = info.rect.yMax;
         // TextAnchor runs UpperLeft to LowerRight in rows of three, so /3 is the row and %3
         // (below) the column.
         switch ((int)info.anchor / 3) {
         case 1:// 中心
             {
-                // Example: rect yMin -50, yMax 50 and tot 40 put the first line at 50 - 30 = 20.
-                miny -= (info.rect.size.y - tot) / 2f;
+                // Example: rect yMin -50, yMax 50 and totalHeight 40 put the first line at
+                // 50 - 30 = 20.
+                miny -= (info.rect.size.y - totalHeight) / 2f;
                 break;
             }
         case 2:// 下
             {
-                miny = info.rect.yMin + tot;
+                miny = info.rect.yMin + totalHeight;
                 break;
             }
         }
-        Vector3 off = new Vector3(0f, miny);
+        Vector3 offset = new Vector3(0f, miny);
         for (int i = 0; i < lineInfo.Count; i++) {
             var line = lineInfo[i];
             int start = line.start * 4;
@@ -321,65 +322,65 @@ public class SDFFont : ScriptableObject {
                 }
             }
 
-            off.x = minx;
+            offset.x = minx;
             for (int j = start; j < end; j++) {
-                UIVertex u = ls[j];
+                UIVertex u = verts[j];
                 Vector3 vp = u.position;
-                vp += off;
+                vp += offset;
                 u.position = vp;
-                ls[j] = u;
+                verts[j] = u;
             }
-            off.y -= fx;
+            offset.y -= lineStep;
         }
 
         // AddRange duplicates every quad. The first copy becomes the outline pass: tangent holds
         // the outline colour, normal.x flags it and normal.y = size/10. It is drawn first, so it
         // sits beneath the original.
         if (info.isOutLine) {
-            int num = ls.Count;
-            ls.AddRange(ls);
+            int num = verts.Count;
+            verts.AddRange(verts);
             for (int i = 0; i < num; i++) {
-                UIVertex u = ls[i];
+                UIVertex u = verts[i];
                 u.tangent = new Vector4(info.outColor.r, info.outColor.g, info.outColor.b, info.outColor.a);
-                Vector3 tan = u.normal;
-                tan.x = 1f;
-                tan.y = info.outLineSize / 10f;
-                u.normal = tan;
-                ls[i] = u;
+                Vector3 normal = u.normal;
+                normal.x = 1f;
+                normal.y = info.outLineSize / 10f;
+                u.normal = normal;
+                verts[i] = u;
             }
         }
         // The shadow copies everything, outline copies included. It shifts and recolours the first
         // copy, so the shadow is drawn beneath all of it.
         if (info.isShadow) {
-            int num = ls.Count;
-            ls.AddRange(ls);
+            int num = verts.Count;
+            verts.AddRange(verts);
             for (int i = 0; i < num; i++) {
-                UIVertex u = ls[i];
+                UIVertex u = verts[i];
                 Vector3 vp1 = u.position;
                 vp1 += (Vector3)info.shadowSize;
                 u.position = vp1;
                 u.color = info.shadowColor;
-                ls[i] = u;
+                verts[i] = u;
             }
         }
         // Every vertex carries fontSize/100 in normal.z for the material.
-        for (int i = 0; i < ls.Count; i++) {
-            UIVertex u = ls[i];
-            Vector3 ef = u.normal;
-            ef.z = ((float)info.fontSize) / 100f;
-            u.normal = ef;
-            ls[i] = u;
+        for (int i = 0; i < verts.Count; i++) {
+            UIVertex u = verts[i];
+            Vector3 normal = u.normal;
+            normal.z = ((float)info.fontSize) / 100f;
+            u.normal = normal;
+            verts[i] = u;
         }
-        // Corners go in reverse order, which flips the winding used in ls.
-        for (int i = 0; i < ls.Count; i += 4) {
-            tmpVertexArray[3] = ls[i + 0];
-            tmpVertexArray[2] = ls[i + 1];
-            tmpVertexArray[1] = ls[i + 2];
-            tmpVertexArray[0] = ls[i + 3];
+        // Corners go in reverse order, which flips the winding used in verts.
+        for (int i = 0; i < verts.Count; i += 4) {
+            tmpVertexArray[3] = verts[i + 0];
+            tmpVertexArray[2] = verts[i + 1];
+            tmpVertexArray[1] = verts[i + 2];
+            tmpVertexArray[0] = verts[i + 3];
             vh.AddUIVertexQuad(tmpVertexArray);
         }
         ListPool<SDFLineInfo>.Release(lineInfo);
-        ListPool<UIVertex>.Release(ls);
+        ListPool<UIVertex>.Release(verts);
     }
     /// <summary>
     /// s1 and s2 are the '&lt;' and '&gt;' of the opening tag, s3 and s4 those of the closing tag.
