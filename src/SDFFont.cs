@@ -387,28 +387,28 @@ public class SDFFont : ScriptableObject {
     /// Color.clear means "not a colour tag", and the caller then keeps the tags as text.
     /// </summary>
     UnityEngine.Color DecodeColor(string s, int s1, int s2, int s3, int s4) {
-        string ss = s.Substring(s1 + 1, s2 - s1 - 1);
-        string ss1 = s.Substring(s3 + 2, s4 - s3 - 2);
-        if (ss.Length < 6) {
+        string openTag = s.Substring(s1 + 1, s2 - s1 - 1);
+        string closeTag = s.Substring(s3 + 2, s4 - s3 - 2);
+        if (openTag.Length < 6) {
             return Color.clear;
         }
-        string t0 = ss.Substring(0, 5);
-        // Skips "color" and the '='. Example: <color="#ff8800"> gives t = #ff8800 once quotes are
-        // removed.
-        string t = ss.Substring(6);// "#---",
+        string tagName = openTag.Substring(0, 5);
+        // Skips "color" and the '='. Example: <color="#ff8800"> gives value = #ff8800 once quotes
+        // are removed.
+        string value = openTag.Substring(6);// "#---",
 
-        t = t.Replace("\"", "");
-        t = t.Replace("'", "");
-        if (t0 != "color") {
+        value = value.Replace("\"", "");
+        value = value.Replace("'", "");
+        if (tagName != "color") {
             return Color.clear;
         }
         // The closing tag must also be named "color".
-        if (t0 != ss1) {
+        if (tagName != closeTag) {
             return Color.clear;
         }
 
         // Named colours match lower-case only.
-        switch (t) {
+        switch (value) {
         case "black":
             return Color.black;
         case "blue":
@@ -431,16 +431,16 @@ public class SDFFont : ScriptableObject {
         int num = 0;
         // Drops the first character, taken as '#'. An unparsable value leaves 0 and gives opaque
         // black. Example: #ff8800 gives (255,136,0,255).
-        int.TryParse(t.Substring(Math.Min(1, t.Length)), NumberStyles.HexNumber, null, out num);
+        int.TryParse(value.Substring(Math.Min(1, value.Length)), NumberStyles.HexNumber, null, out num);
         return new Color32((byte)((num >> 16) & 0xff), (byte)((num >> 8) & 0xff), (byte)((num & 0xff)), 0xff);
     }
     /// <summary>
-    /// Strips colour tags from s and records the coloured ranges in rst. States: 0 outside, 1 in
+    /// Strips colour tags from s and adds each coloured range to ranges. States: 0 outside, 1 in
     /// the opening tag, 2 in the content counting nesting depth r, 3 in the closing tag that brings
     /// r back to 0. Only the outermost pair is removed per pass. A nested opening sets need, which
     /// reparses the string a colour pair shortened. Unclosed tags stay as text.
     /// </summary>
-    void ParseRich(ref string s,List<RichTextInfo> rst) {
+    void ParseRich(ref string s,List<RichTextInfo> ranges) {
         int state = 0;// none,in <,out <,end
         int s1 = -1, s2 = -1, s3 = -1, s4 = -1;
         int r = 0;
@@ -477,30 +477,30 @@ public class SDFFont : ScriptableObject {
                     Color decode = DecodeColor(s, s1, s2, s3, s4);
                     if (decode != Color.clear) {
                         // Total length of both tags. Example: "a<color=red>bc</color>d" has s1 1,
-                        // s2 11, s3 14, s4 21, so rs = 19, s becomes "abcd" and the range is start
-                        // 1, length 2.
-                        int rs = (s2 - s1) + (s4 - s3) + 2;
+                        // s2 11, s3 14, s4 21, so tagsLength = 19, s becomes "abcd" and the range
+                        // is start 1, length 2.
+                        int tagsLength = (s2 - s1) + (s4 - s3) + 2;
                         string first = s.Substring(0, s1);
-                        string seconds = s.Substring(s2 + 1, s3 - s2 - 1);
+                        string inner = s.Substring(s2 + 1, s3 - s2 - 1);
 
-                        string thirds = s.Substring(s4 + 1);
-                        s = first + seconds + thirds;
+                        string rest = s.Substring(s4 + 1);
+                        s = first + inner + rest;
                         // Moves i back so scanning resumes at the same character in the shortened
                         // string.
-                        i -= rs;
-                        for (int j = 0; j < rst.Count; j++) {
-                            var rsa = rst[j];
+                        i -= tagsLength;
+                        for (int j = 0; j < ranges.Count; j++) {
+                            var range = ranges[j];
                             // Earlier ranges that reach the closing tag lose the removed length.
-                            if (rsa.start + rsa.length >= s4) {
-                                rsa.length -= rs;
+                            if (range.start + range.length >= s4) {
+                                range.length -= tagsLength;
                             }
                         } 
-                        rst.Add(new RichTextInfo() {
-                            start = s1,length = seconds.Length,color = decode
+                        ranges.Add(new RichTextInfo() {
+                            start = s1,length = inner.Length,color = decode
                         });
                     }
                     // Only a pass that stripped a pair reparses; otherwise s is unchanged.
-                    if (need && decode != Color.clear) {ParseRich(ref s,rst);}
+                    if (need && decode != Color.clear) {ParseRich(ref s,ranges);}
                 }
             }
         }
