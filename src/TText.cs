@@ -132,7 +132,7 @@ public class TText : Text,IGrayable
 			this.SetAllDirty ();
 		} 
 		if (canSDF) {
-			this.sdfPerSize = sdfFont.GetPreferredSize (value, GetSDFGenrateInfo ());
+			this.sdfPerSize = sdfFont.GetPreferredSize (value, GetSDFGenerateInfo ());
 		} 
 	}
 
@@ -214,7 +214,7 @@ public class TText : Text,IGrayable
 	/// Gradient colors are used only in Gradient mode, otherwise the label color fills both ends.
 	/// The outline size takes only outLineDistance.x.
 	/// </summary>
-	private SDFGenerateInfo GetSDFGenrateInfo(){
+	private SDFGenerateInfo GetSDFGenerateInfo(){
 		return new SDFGenerateInfo () {
 			anchor = this.alignment,
 			top = this.colorType == TTextColorType.Gradient? this.gradientTopColor :this.color,
@@ -238,7 +238,7 @@ public class TText : Text,IGrayable
 	}
 
 	protected virtual void OnSDFPopulateMesh(VertexHelper toFill){
-		this.sdfFont.Generate (toFill,this.text, this.GetSDFGenrateInfo(), ref sdfPW, ref sdfPH);
+		this.sdfFont.Generate (toFill,this.text, this.GetSDFGenerateInfo(), ref sdfPW, ref sdfPH);
 	}
 
 	protected virtual void TextOnPopulateMesh(VertexHelper toFill){
