@@ -125,14 +125,14 @@ public class TText : Text,IGrayable
 	/// everything. The cached size backs preferredWidth and preferredHeight.
 	/// </summary>
 	private void UpdateSDFText(string value){
-		var perSize = sdfFont.CheckCouldSDF(value);
-		if (this.canSDF != perSize) {
-			this.canSDF = perSize;
+		var couldSDF = sdfFont.CheckCouldSDF(value);
+		if (this.canSDF != couldSDF) {
+			this.canSDF = couldSDF;
 			ctrl.SetSDF(canSDF);
 			this.SetAllDirty ();
 		} 
 		if (canSDF) {
-			this.sdfPerSize = sdfFont.GetPreferredSize (value, GetSDFGenerateInfo ());
+			this.sdfPreferredSize = sdfFont.GetPreferredSize (value, GetSDFGenerateInfo ());
 		} 
 	}
 
@@ -187,7 +187,7 @@ public class TText : Text,IGrayable
 		tweenCor =StartCoroutine(YieldTweenInt(format, from, to, duration));
 	}
 
-	private Vector2 sdfPerSize;
+	private Vector2 sdfPreferredSize;
 
 	/// <summary>
 	/// Writes base.text so the text setter does not stop this same coroutine. t is clamped so the
@@ -689,8 +689,8 @@ public class TText : Text,IGrayable
 		return new Vector2(defWidth,height);
 	}
 
-    public override float preferredWidth { get { return this.isSDF && canSDF? this.sdfPerSize.x : base.preferredWidth;} }
-    public override float preferredHeight { get { return this.isSDF && canSDF? this.sdfPerSize.y : base.preferredHeight;} }
+    public override float preferredWidth { get { return this.isSDF && canSDF? this.sdfPreferredSize.x : base.preferredWidth;} }
+    public override float preferredHeight { get { return this.isSDF && canSDF? this.sdfPreferredSize.y : base.preferredHeight;} }
 	/// <summary>
 	/// Starts true so an SDF label uses SDF until its first check.
 	/// </summary>
