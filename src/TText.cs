@@ -317,42 +317,42 @@ public class TText : Text,IGrayable
 	/// gives revertYSize -90, so the glyph moves up to 0.
 	/// </summary>
 	private void OnRevertMesh(VertexHelper vh){
-		List<UIVertex> verts1 = ListPool<UIVertex>.Get();
+		List<UIVertex> verts = ListPool<UIVertex>.Get();
 
-		vh.GetUIVertexStream(verts1);
-		if(verts1.Count == 0){
+		vh.GetUIVertexStream(verts);
+		if(verts.Count == 0){
 			return;
 		}
 
 		//文字排序
-		float start = verts1[0].position.y;
+		float start = verts[0].position.y;
 		float limit = rectTransform.rect.height;
 
-		int rowCount = 0;
+		int column = 0;
         float revertYSize = 0f;
 		// Steps one glyph of six vertices at a time: its third vertex is its bottom, its first its top.
-		for(int i=0; i < verts1.Count; i += 6){
-			UIVertex vert1 = verts1[i];
+		for(int i=0; i < verts.Count; i += 6){
+			UIVertex vert = verts[i];
 
 			// revertYSize is negative after a wrap, so this is the glyph bottom's drop below the
 			// current column's top.
-			if(start - verts1[i + 2].position.y + revertYSize > limit){
-				revertYSize = vert1.position.y - start;//反转 开始的位置的向下
-				rowCount += 1;
+			if(start - verts[i + 2].position.y + revertYSize > limit){
+				revertYSize = vert.position.y - start;//反转 开始的位置的向下
+				column += 1;
 			}
 
 			for(int repeat=0; repeat < 6; repeat++){
-				vert1 = verts1[i + repeat];
-				Vector3 position = vert1.position;
-				Vector3 newPosion = new Vector3(position.x - this.xGap * rowCount, position.y - revertYSize, position.z);
-				vert1.position = newPosion;
-				verts1[i + repeat] = vert1;
+				vert = verts[i + repeat];
+				Vector3 position = vert.position;
+				Vector3 newPosition = new Vector3(position.x - this.xGap * column, position.y - revertYSize, position.z);
+				vert.position = newPosition;
+				verts[i + repeat] = vert;
 			}
 		}
 
 		vh.Clear();
-		vh.AddUIVertexTriangleStream(verts1);
-		ListPool<UIVertex>.Release(verts1);
+		vh.AddUIVertexTriangleStream(verts);
+		ListPool<UIVertex>.Release(verts);
 	}
 
 	/// <summary>
