@@ -381,24 +381,24 @@ public class TText : Text,IGrayable
 
 		if(verts.Count > 0) {
 			//元素排序处理 每行用六个表示
-			List<int> rowVertexCount = ListPool<int>.Get();
+			List<int> rowCharCount = ListPool<int>.Get();
 			// Characters per line are the gaps between line start indices, and the last line runs
 			// to the visible count. Example: starts 0, 5, 12 with 15 visible give 5, 7, 3.
 			int lastIndex = 0;
 			for(int i=1; i < lines.Count; i++ ){
 				UILineInfo line = lines[i];
-				int vertexCount = line.startCharIdx - lastIndex;
+				int charCount = line.startCharIdx - lastIndex;
 				lastIndex = line.startCharIdx;
-				rowVertexCount.Add(vertexCount);
+				rowCharCount.Add(charCount);
 			}
-			rowVertexCount.Add(charCountVisible - lastIndex);
+			rowCharCount.Add(charCountVisible - lastIndex);
 			lastIndex = 0;
 			int quadVertexCount = verts.Count;
 
-			for(int i=0; i < rowVertexCount.Count; i++){
+			for(int i=0; i < rowCharCount.Count; i++){
 				// Each character is taken to own six vertices in the stream, as far as the stream's
 				// quads go: a tail cut leaves fewer quads than visible characters.
-				int vertexCount = Mathf.Min(rowVertexCount[i] * 6, quadVertexCount - lastIndex);//转换为6个顶点一组
+				int vertexCount = Mathf.Min(rowCharCount[i] * 6, quadVertexCount - lastIndex);//转换为6个顶点一组
 				if(vertexCount == 0){
 					continue;
 				}
@@ -418,11 +418,11 @@ public class TText : Text,IGrayable
 				float height = maxY - minY;
 				// hdelta is how far down from the line's top the line sits. Example: maxY 20, minY
 				// 0, hdelta 0.4 gives 12, and 1 gives the bottom edge.
-				float hdys = maxY - height * hdelta;
-				this.AddLineToStream(verts, hdys, minX, maxX, color, sizeDelta);
+				float lineY = maxY - height * hdelta;
+				this.AddLineToStream(verts, lineY, minX, maxX, color, sizeDelta);
 				lastIndex += vertexCount;
 			}
-			ListPool<int>.Release(rowVertexCount);
+			ListPool<int>.Release(rowCharCount);
 		}
 		vh.Clear();
 		vh.AddUIVertexTriangleStream(verts);
