@@ -403,10 +403,10 @@ public class TText : Text,IGrayable
 					continue;
 				}
 				// Sentinels so the first vertex always replaces them.
-				float minX = 2147483647f;//MaxLimit
-				float maxX = -2147483648f;//MinLimit
-				float minY = 2147483647f;//MaxLimit
-				float maxY = -2147483648f;//MinLimit
+				float minX = int.MaxValue;//MaxLimit
+				float maxX = int.MinValue;//MinLimit
+				float minY = int.MaxValue;//MaxLimit
+				float maxY = int.MinValue;//MinLimit
 				//拿到每行的Min和Max
 				for(int j=0; j < vertexCount; j++){
 					UIVertex v = verts[lastIndex + j];
