@@ -496,11 +496,11 @@ public class TText : Text,IGrayable
 		anchor /= 3;
 		anchor *= 3;
 		settings.textAnchor = (TextAnchor)anchor;
-		Vector2 unraledPivot = Text.GetTextAnchorPivot(this.alignment); // base.alignment
+		Vector2 unroundedPivot = Text.GetTextAnchorPivot(this.alignment); // base.alignment
 		Vector2 roundedPivot = Vector2.zero;
 		Rect rect = base.rectTransform.rect;
-		roundedPivot.x = Mathf.Lerp(rect.xMin, rect.xMax, unraledPivot.x);
-		roundedPivot.y = Mathf.Lerp(rect.yMin, rect.yMax, unraledPivot.y);
+		roundedPivot.x = Mathf.Lerp(rect.xMin, rect.xMax, unroundedPivot.x);
+		roundedPivot.y = Mathf.Lerp(rect.yMin, rect.yMax, unroundedPivot.y);
 		// The pixel-snapping shift of the alignment pivot, applied so the ellipsis lines up with
 		// the base mesh.
 		Vector2 offset = base.PixelAdjustPoint(roundedPivot) - roundedPivot;
@@ -518,9 +518,9 @@ public class TText : Text,IGrayable
 		int vertCount = omitVertices.Count - 4;//20160727去掉应该是后四个数值，四个顶点 四个纹素
 		rect = TEffectUtils.GetRect(omitVertices);
 
-		List<UIVertex> verts1 = ListPool<UIVertex>.Get();
+		List<UIVertex> verts = ListPool<UIVertex>.Get();
 		
-		vh.GetUIVertexStream(verts1);
+		vh.GetUIVertexStream(verts);
 
 		// Distance from the pivot to the right edge. Example: width 200 with pivot 0.5 gives 100.
 		float width = base.rectTransform.rect.size.x;
@@ -528,32 +528,32 @@ public class TText : Text,IGrayable
 		pivot.x *= width;
 		width -= pivot.x;//获取总体宽度
 		//判断是否需要截取下标
-		bool cliped =  false;
-		int rowCount = verts1.Count / 6;
+		bool clipped =  false;
+		int glyphCount = verts.Count / 6;
 		// Shifts glyphs right so the first starts at the rect's left edge; applied only when
 		// positive.
-		float offsetX = verts1.Count > 0? base.rectTransform.rect.x - verts1[0].position.x:0f;//最左边的位置
-		float offsetY = 0f;
-		for(int i=0; i < rowCount; i++){
+		float offsetX = verts.Count > 0? base.rectTransform.rect.x - verts[0].position.x:0f;//最左边的位置
+		float dotsOffset = 0f;
+		for(int i=0; i < glyphCount; i++){
 			//设置最小X(需要tmesh调整)
 			if(offsetX > 0){
 				for(int j=0; j < 6; j++){
 					int index = i * 6 + j;
-					UIVertex uiv = verts1[index];
+					UIVertex uiv = verts[index];
 					uiv.position.x += offsetX;
-					verts1[index] = uiv;
+					verts[index] = uiv;
 				}
 			}
 			//判断是否超过
-			if(verts1[i * 6 + 2].position.x > width - rect.width){
-				offsetY = verts1[i * 6].position.x - rect.xMin;
-				cliped = true;
+			if(verts[i * 6 + 2].position.x > width - rect.width){
+				dotsOffset = verts[i * 6].position.x - rect.xMin;
+				clipped = true;
 			}
 			//是否需要剪切 剪切的话 带入计算
-			if(cliped){
+			if(clipped){
 				//If string exceed limit region, a list we remove the last items...
 				if(base.preferredWidth > base.rectTransform.rect.width){
-					verts1.RemoveRange(i * 6, verts1.Count - i * 6);
+					verts.RemoveRange(i * 6, verts.Count - i * 6);
 					break;
 				}
 			}
@@ -561,38 +561,38 @@ public class TText : Text,IGrayable
 
 		vh.Clear();
 
-		if(cliped){
+		if(clipped){
 			if(base.preferredWidth > base.rectTransform.rect.width){
 				//截断的位置显示省略号
 				for(int i=0; i < vertCount; i += 4){
 					UIVertex vertex = omitVertices[i];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+1];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+2];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+2];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+3];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 				}
 			}
 		}
-		vh.AddUIVertexTriangleStream(verts1);
-		ListPool<UIVertex>.Release(verts1);
+		vh.AddUIVertexTriangleStream(verts);
+		ListPool<UIVertex>.Release(verts);
 	}
 
 	/// <summary>
