@@ -602,62 +602,62 @@ public class TText : Text,IGrayable
 	protected void OnWrapTailCutPopulateMesh(VertexHelper vh){
 		// Runs only when fewer quads came out than the text has characters, i.e. some text was cut
 		// off. Whole trailing glyphs are dropped until the ellipsis fits.
-		List<UIVertex> list4 = ListPool<UIVertex>.Get();
-		vh.GetUIVertexStream(list4);
+		List<UIVertex> verts = ListPool<UIVertex>.Get();
+		vh.GetUIVertexStream(verts);
 		vh.Clear();
-		if(list4.Count > 0 && list4.Count < this.text.Length * 6){
+		if(verts.Count > 0 && verts.Count < this.text.Length * 6){
 			Vector2 size = base.rectTransform.rect.size;
 			TextGenerationSettings settings = base.GetGenerationSettings(size);
 			TextGenerator dots = new TextGenerator();
 			dots.Populate("...", settings);
-			List<UIVertex> verts = (List<UIVertex>)dots.verts;
-			Rect rect = TEffectUtils.GetRect(verts);
-			int num = verts.Count - 4;
-			float size2 = base.rectTransform.rect.xMax;
-			int num2 = list4.Count / 6;
-			int num3 = 0;
+			List<UIVertex> omitVertices = (List<UIVertex>)dots.verts;
+			Rect rect = TEffectUtils.GetRect(omitVertices);
+			int vertCount = omitVertices.Count - 4;
+			float rightEdge = base.rectTransform.rect.xMax;
+			int glyphCount = verts.Count / 6;
+			int cutGlyph = 0;
 			// Searches back for the last glyph whose vertex 4 plus the ellipsis width fits. If
-			// none fits, num3 stays 0 and every glyph is replaced.
-			for (int i = num2 - 1; i >= 0; i--){
-				if (list4[i * 6 + 4].position.x
-				    + rect.width < size2)
+			// none fits, cutGlyph stays 0 and every glyph is replaced.
+			for (int i = glyphCount - 1; i >= 0; i--){
+				if (verts[i * 6 + 4].position.x
+				    + rect.width < rightEdge)
 				{
-					num3 = i;
+					cutGlyph = i;
 					break;
 				}
 			}
 			// Read before the glyphs are removed. The offset moves the ellipsis's vertex 3 onto
 			// that spot.
-			Vector3 a = list4[num3 * 6 + 4].position;
-			list4.RemoveRange(num3 * 6, list4.Count - num3 * 6);
-			a -= verts[3].position;
-			for (int j = 0; j < num; j += 4)
+			Vector3 offset = verts[cutGlyph * 6 + 4].position;
+			verts.RemoveRange(cutGlyph * 6, verts.Count - cutGlyph * 6);
+			offset -= omitVertices[3].position;
+			for (int j = 0; j < vertCount; j += 4)
 			{
-				UIVertex item = verts[j];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 1];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 2];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 2];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 3];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j];
-				item.position += a;
-				list4.Add(item);
+				UIVertex item = omitVertices[j];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 1];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 2];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 2];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 3];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j];
+				item.position += offset;
+				verts.Add(item);
 			}
-			vh.AddUIVertexTriangleStream(list4);
+			vh.AddUIVertexTriangleStream(verts);
 		}
 		else{
-			vh.AddUIVertexTriangleStream(list4);
+			vh.AddUIVertexTriangleStream(verts);
 		}
-		ListPool<UIVertex>.Release(list4);
+		ListPool<UIVertex>.Release(verts);
 	}
 
 	public float GetTextHeight(string text)
