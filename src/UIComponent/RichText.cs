@@ -131,42 +131,42 @@ namespace UIComponent {
             int start = 0;
             StringBuilder builder = new StringBuilder();
             while (true) {
-                int number = s.IndexOf(CHAR, start);
-                if (number == -1) {
-                    number = s.Length;
+                int markStart = s.IndexOf(CHAR, start);
+                if (markStart == -1) {
+                    markStart = s.Length;
                 }
-                if (number >= s.Length - 1) {
-                    builder.Append(s.Substring(start, number - start));
+                if (markStart >= s.Length - 1) {
+                    builder.Append(s.Substring(start, markStart - start));
                     break;
                 } else {
-                    if (s[number + 1] == CHAR) {
-                        builder.Append(s.Substring(start, number - start + 1));
-                        start = number + 2;
+                    if (s[markStart + 1] == CHAR) {
+                        builder.Append(s.Substring(start, markStart - start + 1));
+                        start = markStart + 2;
                     } else {
-                        builder.Append(s.Substring(start, number - start));
-                        int end = s.IndexOf(CHAR, number + 1);
+                        builder.Append(s.Substring(start, markStart - start));
+                        int end = s.IndexOf(CHAR, markStart + 1);
                         if (end == -1) {
                             // A marker that never closes stays as text.
-                            builder.Append(s.Substring(number));
+                            builder.Append(s.Substring(markStart));
                             break;
                         } else {
                             var info = new RichTextPicItem();
-                            var sps = s.Substring(number + 1, end - number - 1).Split(',');
+                            var parts = s.Substring(markStart + 1, end - markStart - 1).Split(',');
                             string spriteName = null;
                             int offsetY = -1; 
-                            if (sps.Length == 1) {
-                                spriteName = sps[0];
-                            } else if (sps.Length >= 2) {
+                            if (parts.Length == 1) {
+                                spriteName = parts[0];
+                            } else if (parts.Length >= 2) {
                                 // A non-numeric offset leaves offsetY at 0.
-                                if (int.TryParse(sps[1], out offsetY)) {
+                                if (int.TryParse(parts[1], out offsetY)) {
                                     info.offsetY = offsetY;
                                 }
-                                spriteName = sps[0];
+                                spriteName = parts[0];
                             }
 
                             info.index = builder.Length;
 
-                            bool exist = false;
+                            bool hasInvalidChar = false;
                             // Names match lower-case with spaces removed. A name holding an
                             // invalid path character falls back to a fixed sprite name.
                             spriteName = (spriteName).ToLower().Replace(" ", "");
@@ -176,11 +176,11 @@ namespace UIComponent {
                             {
                                 if (Array.IndexOf(invalidPathChars, spriteName[j]) != -1)
                                 {
-                                    exist = true;
+                                    hasInvalidChar = true;
                                     break;
                                 }
                             }
-                            if (exist)
+                            if (hasInvalidChar)
                             {
                                 info.spriteName = "d83cdf07";
                             }
