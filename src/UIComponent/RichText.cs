@@ -187,8 +187,7 @@ namespace UIComponent {
 
                             // Pictures are square at the current font size.
                             info.picSize = fontSize;
-                            string s2 = "\u3000";
-                            builder.Append(s2);
+                            builder.Append("\u3000");
                             picInfos.Add(info);
                             start = end + 1;
                         }
