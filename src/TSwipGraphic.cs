@@ -40,13 +40,13 @@ public class TSwipGraphic : TEmptyGraphic, IBeginDragHandler, IDragHandler, IEnd
         float offset = max/sensity;
 
         var pos = eventData.position;
-        float deltaX = pos.x - lastPos.x;
+        float delta = pos.x - lastPos.x;
         if (direction == RectTransform.Axis.Vertical)
-            deltaX = pos.y - lastPos.y;
+            delta = pos.y - lastPos.y;
 
-        if (Mathf.Abs(deltaX) > offset&&swipAction!=null)
+        if (Mathf.Abs(delta) > offset&&swipAction!=null)
         {
-            float sign = Mathf.Sign(deltaX);
+            float sign = Mathf.Sign(delta);
             // The position is reused as a unit direction: (±1, 0) for horizontal swipes and (0,
             // ±1) for vertical ones.
             pos.x = sign;
