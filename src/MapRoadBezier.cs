@@ -27,15 +27,15 @@ public class MapRoadBezier : TRawImage {
         // u grows by the distance between successive even (one-edge) vertices divided by gapDelta,
         // so the texture repeats every gapDelta units along that edge. v is 0 on one edge and 1 on
         // the other.
-        float v = 0;
+        float u = 0;
         for(int i = 0; i < verts.Count; i++) {
             var uiv = new UIVertex();
             uiv.position = verts[i];
             if(i >= 2 && i % 2 == 0) {
                 var last = verts[i - 2];
-                v += Vector3.Distance(uiv.position, last) / gapDelta;
+                u += Vector3.Distance(uiv.position, last) / gapDelta;
             }
-            uiv.uv0 = new Vector2(v, i % 2 == 0 ? 0 : 1);
+            uiv.uv0 = new Vector2(u, i % 2 == 0 ? 0 : 1);
 
             uiv.color = color;
             vh.AddVert(uiv);
@@ -51,37 +51,37 @@ public class MapRoadBezier : TRawImage {
     }
 
     void BuildBezierMesh(List<Vector3> verts) {
-        float count = 0;
+        float t = 0;
         while(true) {
             // Samples step by smoothDelta, and the last sample always falls exactly at t = 1.
-            if(count > 1) count = 1;
-            var step = Step(count);
+            if(t > 1) t = 1;
+            var point = GetPointAtTime(t);
             Vector3 diff = Vector3.zero;
             // At t = 1 the tangent looks back instead of ahead, so the last pair does not use a
             // zero-length direction.
-            if(count == 1) {
-                var end = count - smoothDelta;
+            if(t == 1) {
+                var end = t - smoothDelta;
                 if(end < 0) end = 0;
-                diff = step - Step(end);
+                diff = point - GetPointAtTime(end);
             } else {
-                var end = count + smoothDelta;
+                var end = t + smoothDelta;
                 if(end > 1) end = 1;
-                diff = Step(end) - step;
+                diff = GetPointAtTime(end) - point;
             }
             diff.Normalize();
             // The in-plane normal is offset half the curve-scaled width to each side.
-            var v = Vector3.Cross(diff, Vector3.forward);
-            var w = widthCurve.Evaluate(count) * widthStart;
+            var normal = Vector3.Cross(diff, Vector3.forward);
+            var w = widthCurve.Evaluate(t) * widthStart;
             w *= 0.5f;
 
-            verts.Add(step + v * w);
-            verts.Add(step - v * w);
-            if(count >= 1) break;
-            count += smoothDelta;
+            verts.Add(point + normal * w);
+            verts.Add(point - normal * w);
+            if(t >= 1) break;
+            t += smoothDelta;
         }
     }
 
-    Vector3 Step(float t) {
+    Vector3 GetPointAtTime(float t) {
         var v = Mathf.Pow((1 - t), 3) * p1 +
             3 * Mathf.Pow((1 - t), 2) * t * p2 +
             3 * (1 - t) * Mathf.Pow(t, 2) * p3 +
