@@ -19,33 +19,33 @@ public class PuzzleComponent : MonoBehaviour {
 	public void Fill()
 	{
 		images=GetComponentsInChildren<PuzzleImage>(true);
-		RectTransform r1=transform as RectTransform;
-		RectTransform r2=o_image.transform as RectTransform;
+		RectTransform selfRect=transform as RectTransform;
+		RectTransform picRect=o_image.transform as RectTransform;
 		// Size of the source picture in this space, including its scale.
-		float w=r2.rect.width*r2.localScale.x;
-		float h=r2.rect.height*r2.localScale.y;
+		float w=picRect.rect.width*picRect.localScale.x;
+		float h=picRect.rect.height*picRect.localScale.y;
 
 		// Source picture position in this object's local space.
-		var pos=transform.InverseTransformPoint(r2.position);
+		var pos=transform.InverseTransformPoint(picRect.position);
 
 		// Offset from the source picture's lower-left corner to this rect's lower-left corner.
-		float x=w/2-r1.rect.width/2-pos.x;
-		float y=h/2-r1.rect.height/2-pos.y;
+		float x=w/2-selfRect.rect.width/2-pos.x;
+		float y=h/2-selfRect.rect.height/2-pos.y;
 
 		foreach(var item in images)
 		{
-			PuzzleImage i=(PuzzleImage)item;
-			i.puzzleTex=o_image.sprite;
-			var m=i.material;
+			PuzzleImage piece=(PuzzleImage)item;
+			piece.puzzleTex=o_image.sprite;
+			var m=piece.material;
 			Vector4 v4;
 			v4=new Vector4();
-			RectTransform r=i.transform as RectTransform;
+			RectTransform pieceRect=piece.transform as RectTransform;
 			// Each piece gets its position as a fraction of the picture plus the picture-to-piece
 			// size ratio, so each shows its own slice.
-			v4.x=r.anchoredPosition.x/w+x/w;
-			v4.y=r.anchoredPosition.y/h+y/h;
-			v4.z=w/r.rect.width;
-			v4.w=h/r.rect.height;
+			v4.x=pieceRect.anchoredPosition.x/w+x/w;
+			v4.y=pieceRect.anchoredPosition.y/h+y/h;
+			v4.z=w/pieceRect.rect.width;
+			v4.w=h/pieceRect.rect.height;
 			m.SetVector("_UVOffset",v4);
 		}
 	}
