@@ -103,10 +103,10 @@ public class EmojiDecoder
                 // Format "x" gives lowercase hex without a leading zero, for example 0x0A becomes
                 // "a". The padding below keeps every byte at two digits, so each char always adds
                 // four.
-                string g = bytes[k].ToString("x");
-                if (g.Length < 2)
-                    g = "0" + g;
-                str += g;
+                string hex = bytes[k].ToString("x");
+                if (hex.Length < 2)
+                    hex = "0" + hex;
+                str += hex;
             }
         }
         return str;
@@ -260,11 +260,11 @@ public class EmojiDecoder
     {
         for (int i = 0; i < s.Length; i++)
         {
-            var u = IS_EMOJI(s, i);
+            var len = IS_EMOJI(s, i);
             // The first hit ends the scan, so the result never depends on text after it.
-            if (u != 0)
+            if (len != 0)
                 return true;
-            i += u;
+            i += len;
         }
         return false;
     }
@@ -277,15 +277,15 @@ public class EmojiDecoder
         var str = new StringBuilder();
         for (int i = 0; i < s.Length; i++)
         {
-            var u = IS_EMOJI(s, i);
-            if (u == 0)
+            var len = IS_EMOJI(s, i);
+            if (len == 0)
                 str.Append(s[i]);
             else
             {
                 str.Append("*");
-                // Together with the loop's i++, this moves past all u units. "a" D83D DE00 "b"
+                // Together with the loop's i++, this moves past all len units. "a" D83D DE00 "b"
                 // gives "a*b".
-                i += u - 1;
+                i += len - 1;
             }
         }
         return str.ToString();
