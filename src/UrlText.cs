@@ -189,19 +189,19 @@ public class UrlText : TText, IPointerClickHandler
     {
         // A new group starts whenever a rect begins left of the one before it, which marks a line
         // wrap. Empty input gives an empty list.
-        List<List<Rect>> rst = new List<List<Rect>>();
+        List<List<Rect>> rows = new List<List<Rect>>();
         int lastIdx = 0;
         for (int i = 1, cnt = rects.Count; i < cnt; ++i)
             if (rects[i].xMin < rects[i - 1].xMin)
             {
-                rst.Add(rects.GetRange(lastIdx, i - lastIdx));
+                rows.Add(rects.GetRange(lastIdx, i - lastIdx));
                 lastIdx = i;
             }
 
         if (lastIdx < rects.Count)
-            rst.Add(rects.GetRange(lastIdx, rects.Count - lastIdx));
+            rows.Add(rects.GetRange(lastIdx, rects.Count - lastIdx));
 
-        return rst;
+        return rows;
     }
 
     /// <summary>
