@@ -125,14 +125,14 @@ public class TText : Text,IGrayable
 	/// everything. The cached size backs preferredWidth and preferredHeight.
 	/// </summary>
 	private void UpdateSDFText(string value){
-		var perSize = sdfFont.CheckCouldSDF(value);
-		if (this.canSDF != perSize) {
-			this.canSDF = perSize;
+		var couldSDF = sdfFont.CheckCouldSDF(value);
+		if (this.canSDF != couldSDF) {
+			this.canSDF = couldSDF;
 			ctrl.SetSDF(canSDF);
 			this.SetAllDirty ();
 		} 
 		if (canSDF) {
-			this.sdfPerSize = sdfFont.GetPreferredSize (value, GetSDFGenrateInfo ());
+			this.sdfPreferredSize = sdfFont.GetPreferredSize (value, GetSDFGenerateInfo ());
 		} 
 	}
 
@@ -187,7 +187,7 @@ public class TText : Text,IGrayable
 		tweenCor =StartCoroutine(YieldTweenInt(format, from, to, duration));
 	}
 
-	private Vector2 sdfPerSize;
+	private Vector2 sdfPreferredSize;
 
 	/// <summary>
 	/// Writes base.text so the text setter does not stop this same coroutine. t is clamped so the
@@ -214,7 +214,7 @@ public class TText : Text,IGrayable
 	/// Gradient colors are used only in Gradient mode, otherwise the label color fills both ends.
 	/// The outline size takes only outLineDistance.x.
 	/// </summary>
-	private SDFGenerateInfo GetSDFGenrateInfo(){
+	private SDFGenerateInfo GetSDFGenerateInfo(){
 		return new SDFGenerateInfo () {
 			anchor = this.alignment,
 			top = this.colorType == TTextColorType.Gradient? this.gradientTopColor :this.color,
@@ -238,7 +238,7 @@ public class TText : Text,IGrayable
 	}
 
 	protected virtual void OnSDFPopulateMesh(VertexHelper toFill){
-		this.sdfFont.Generate (toFill,this.text, this.GetSDFGenrateInfo(), ref sdfPW, ref sdfPH);
+		this.sdfFont.Generate (toFill,this.text, this.GetSDFGenerateInfo(), ref sdfPW, ref sdfPH);
 	}
 
 	protected virtual void TextOnPopulateMesh(VertexHelper toFill){
@@ -317,42 +317,42 @@ public class TText : Text,IGrayable
 	/// gives revertYSize -90, so the glyph moves up to 0.
 	/// </summary>
 	private void OnRevertMesh(VertexHelper vh){
-		List<UIVertex> verts1 = ListPool<UIVertex>.Get();
+		List<UIVertex> verts = ListPool<UIVertex>.Get();
 
-		vh.GetUIVertexStream(verts1);
-		if(verts1.Count == 0){
+		vh.GetUIVertexStream(verts);
+		if(verts.Count == 0){
 			return;
 		}
 
 		//文字排序
-		float start = verts1[0].position.y;
+		float start = verts[0].position.y;
 		float limit = rectTransform.rect.height;
 
-		int rowCount = 0;
+		int column = 0;
         float revertYSize = 0f;
 		// Steps one glyph of six vertices at a time: its third vertex is its bottom, its first its top.
-		for(int i=0; i < verts1.Count; i += 6){
-			UIVertex vert1 = verts1[i];
+		for(int i=0; i < verts.Count; i += 6){
+			UIVertex vert = verts[i];
 
 			// revertYSize is negative after a wrap, so this is the glyph bottom's drop below the
 			// current column's top.
-			if(start - verts1[i + 2].position.y + revertYSize > limit){
-				revertYSize = vert1.position.y - start;//反转 开始的位置的向下
-				rowCount += 1;
+			if(start - verts[i + 2].position.y + revertYSize > limit){
+				revertYSize = vert.position.y - start;//反转 开始的位置的向下
+				column += 1;
 			}
 
 			for(int repeat=0; repeat < 6; repeat++){
-				vert1 = verts1[i + repeat];
-				Vector3 position = vert1.position;
-				Vector3 newPosion = new Vector3(position.x - this.xGap * rowCount, position.y - revertYSize, position.z);
-				vert1.position = newPosion;
-				verts1[i + repeat] = vert1;
+				vert = verts[i + repeat];
+				Vector3 position = vert.position;
+				Vector3 newPosition = new Vector3(position.x - this.xGap * column, position.y - revertYSize, position.z);
+				vert.position = newPosition;
+				verts[i + repeat] = vert;
 			}
 		}
 
 		vh.Clear();
-		vh.AddUIVertexTriangleStream(verts1);
-		ListPool<UIVertex>.Release(verts1);
+		vh.AddUIVertexTriangleStream(verts);
+		ListPool<UIVertex>.Release(verts);
 	}
 
 	/// <summary>
@@ -381,32 +381,32 @@ public class TText : Text,IGrayable
 
 		if(verts.Count > 0) {
 			//元素排序处理 每行用六个表示
-			List<int> rowVertexCount = ListPool<int>.Get();
+			List<int> rowCharCount = ListPool<int>.Get();
 			// Characters per line are the gaps between line start indices, and the last line runs
 			// to the visible count. Example: starts 0, 5, 12 with 15 visible give 5, 7, 3.
 			int lastIndex = 0;
 			for(int i=1; i < lines.Count; i++ ){
 				UILineInfo line = lines[i];
-				int vertexCount = line.startCharIdx - lastIndex;
+				int charCount = line.startCharIdx - lastIndex;
 				lastIndex = line.startCharIdx;
-				rowVertexCount.Add(vertexCount);
+				rowCharCount.Add(charCount);
 			}
-			rowVertexCount.Add(charCountVisible - lastIndex);
+			rowCharCount.Add(charCountVisible - lastIndex);
 			lastIndex = 0;
 			int quadVertexCount = verts.Count;
 
-			for(int i=0; i < rowVertexCount.Count; i++){
+			for(int i=0; i < rowCharCount.Count; i++){
 				// Each character is taken to own six vertices in the stream, as far as the stream's
 				// quads go: a tail cut leaves fewer quads than visible characters.
-				int vertexCount = Mathf.Min(rowVertexCount[i] * 6, quadVertexCount - lastIndex);//转换为6个顶点一组
+				int vertexCount = Mathf.Min(rowCharCount[i] * 6, quadVertexCount - lastIndex);//转换为6个顶点一组
 				if(vertexCount == 0){
 					continue;
 				}
 				// Sentinels so the first vertex always replaces them.
-				float minX = 2147483647f;//MaxLimit
-				float maxX = -2147483648f;//MinLimit
-				float minY = 2147483647f;//MaxLimit
-				float maxY = -2147483648f;//MinLimit
+				float minX = int.MaxValue;//MaxLimit
+				float maxX = int.MinValue;//MinLimit
+				float minY = int.MaxValue;//MaxLimit
+				float maxY = int.MinValue;//MinLimit
 				//拿到每行的Min和Max
 				for(int j=0; j < vertexCount; j++){
 					UIVertex v = verts[lastIndex + j];
@@ -418,11 +418,11 @@ public class TText : Text,IGrayable
 				float height = maxY - minY;
 				// hdelta is how far down from the line's top the line sits. Example: maxY 20, minY
 				// 0, hdelta 0.4 gives 12, and 1 gives the bottom edge.
-				float hdys = maxY - height * hdelta;
-				this.AddLineToStream(verts, hdys, minX, maxX, color, sizeDelta);
+				float lineY = maxY - height * hdelta;
+				this.AddLineToStream(verts, lineY, minX, maxX, color, sizeDelta);
 				lastIndex += vertexCount;
 			}
-			ListPool<int>.Release(rowVertexCount);
+			ListPool<int>.Release(rowCharCount);
 		}
 		vh.Clear();
 		vh.AddUIVertexTriangleStream(verts);
@@ -496,11 +496,11 @@ public class TText : Text,IGrayable
 		anchor /= 3;
 		anchor *= 3;
 		settings.textAnchor = (TextAnchor)anchor;
-		Vector2 unraledPivot = Text.GetTextAnchorPivot(this.alignment); // base.alignment
+		Vector2 unroundedPivot = Text.GetTextAnchorPivot(this.alignment); // base.alignment
 		Vector2 roundedPivot = Vector2.zero;
 		Rect rect = base.rectTransform.rect;
-		roundedPivot.x = Mathf.Lerp(rect.xMin, rect.xMax, unraledPivot.x);
-		roundedPivot.y = Mathf.Lerp(rect.yMin, rect.yMax, unraledPivot.y);
+		roundedPivot.x = Mathf.Lerp(rect.xMin, rect.xMax, unroundedPivot.x);
+		roundedPivot.y = Mathf.Lerp(rect.yMin, rect.yMax, unroundedPivot.y);
 		// The pixel-snapping shift of the alignment pivot, applied so the ellipsis lines up with
 		// the base mesh.
 		Vector2 offset = base.PixelAdjustPoint(roundedPivot) - roundedPivot;
@@ -518,9 +518,9 @@ public class TText : Text,IGrayable
 		int vertCount = omitVertices.Count - 4;//20160727去掉应该是后四个数值，四个顶点 四个纹素
 		rect = TEffectUtils.GetRect(omitVertices);
 
-		List<UIVertex> verts1 = ListPool<UIVertex>.Get();
+		List<UIVertex> verts = ListPool<UIVertex>.Get();
 		
-		vh.GetUIVertexStream(verts1);
+		vh.GetUIVertexStream(verts);
 
 		// Distance from the pivot to the right edge. Example: width 200 with pivot 0.5 gives 100.
 		float width = base.rectTransform.rect.size.x;
@@ -528,32 +528,32 @@ public class TText : Text,IGrayable
 		pivot.x *= width;
 		width -= pivot.x;//获取总体宽度
 		//判断是否需要截取下标
-		bool cliped =  false;
-		int rowCount = verts1.Count / 6;
+		bool clipped =  false;
+		int glyphCount = verts.Count / 6;
 		// Shifts glyphs right so the first starts at the rect's left edge; applied only when
 		// positive.
-		float offsetX = verts1.Count > 0? base.rectTransform.rect.x - verts1[0].position.x:0f;//最左边的位置
-		float offsetY = 0f;
-		for(int i=0; i < rowCount; i++){
+		float offsetX = verts.Count > 0? base.rectTransform.rect.x - verts[0].position.x:0f;//最左边的位置
+		float dotsOffset = 0f;
+		for(int i=0; i < glyphCount; i++){
 			//设置最小X(需要tmesh调整)
 			if(offsetX > 0){
 				for(int j=0; j < 6; j++){
 					int index = i * 6 + j;
-					UIVertex uiv = verts1[index];
+					UIVertex uiv = verts[index];
 					uiv.position.x += offsetX;
-					verts1[index] = uiv;
+					verts[index] = uiv;
 				}
 			}
 			//判断是否超过
-			if(verts1[i * 6 + 2].position.x > width - rect.width){
-				offsetY = verts1[i * 6].position.x - rect.xMin;
-				cliped = true;
+			if(verts[i * 6 + 2].position.x > width - rect.width){
+				dotsOffset = verts[i * 6].position.x - rect.xMin;
+				clipped = true;
 			}
 			//是否需要剪切 剪切的话 带入计算
-			if(cliped){
+			if(clipped){
 				//If string exceed limit region, a list we remove the last items...
 				if(base.preferredWidth > base.rectTransform.rect.width){
-					verts1.RemoveRange(i * 6, verts1.Count - i * 6);
+					verts.RemoveRange(i * 6, verts.Count - i * 6);
 					break;
 				}
 			}
@@ -561,38 +561,38 @@ public class TText : Text,IGrayable
 
 		vh.Clear();
 
-		if(cliped){
+		if(clipped){
 			if(base.preferredWidth > base.rectTransform.rect.width){
 				//截断的位置显示省略号
 				for(int i=0; i < vertCount; i += 4){
 					UIVertex vertex = omitVertices[i];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+1];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+2];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+2];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i+3];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 					
 					vertex = omitVertices[i];
-					vertex.position.x += offsetY;
-					verts1.Add(vertex);
+					vertex.position.x += dotsOffset;
+					verts.Add(vertex);
 				}
 			}
 		}
-		vh.AddUIVertexTriangleStream(verts1);
-		ListPool<UIVertex>.Release(verts1);
+		vh.AddUIVertexTriangleStream(verts);
+		ListPool<UIVertex>.Release(verts);
 	}
 
 	/// <summary>
@@ -602,62 +602,62 @@ public class TText : Text,IGrayable
 	protected void OnWrapTailCutPopulateMesh(VertexHelper vh){
 		// Runs only when fewer quads came out than the text has characters, i.e. some text was cut
 		// off. Whole trailing glyphs are dropped until the ellipsis fits.
-		List<UIVertex> list4 = ListPool<UIVertex>.Get();
-		vh.GetUIVertexStream(list4);
+		List<UIVertex> verts = ListPool<UIVertex>.Get();
+		vh.GetUIVertexStream(verts);
 		vh.Clear();
-		if(list4.Count > 0 && list4.Count < this.text.Length * 6){
+		if(verts.Count > 0 && verts.Count < this.text.Length * 6){
 			Vector2 size = base.rectTransform.rect.size;
 			TextGenerationSettings settings = base.GetGenerationSettings(size);
 			TextGenerator dots = new TextGenerator();
 			dots.Populate("...", settings);
-			List<UIVertex> verts = (List<UIVertex>)dots.verts;
-			Rect rect = TEffectUtils.GetRect(verts);
-			int num = verts.Count - 4;
-			float size2 = base.rectTransform.rect.xMax;
-			int num2 = list4.Count / 6;
-			int num3 = 0;
+			List<UIVertex> omitVertices = (List<UIVertex>)dots.verts;
+			Rect rect = TEffectUtils.GetRect(omitVertices);
+			int vertCount = omitVertices.Count - 4;
+			float rightEdge = base.rectTransform.rect.xMax;
+			int glyphCount = verts.Count / 6;
+			int cutGlyph = 0;
 			// Searches back for the last glyph whose vertex 4 plus the ellipsis width fits. If
-			// none fits, num3 stays 0 and every glyph is replaced.
-			for (int i = num2 - 1; i >= 0; i--){
-				if (list4[i * 6 + 4].position.x
-				    + rect.width < size2)
+			// none fits, cutGlyph stays 0 and every glyph is replaced.
+			for (int i = glyphCount - 1; i >= 0; i--){
+				if (verts[i * 6 + 4].position.x
+				    + rect.width < rightEdge)
 				{
-					num3 = i;
+					cutGlyph = i;
 					break;
 				}
 			}
 			// Read before the glyphs are removed. The offset moves the ellipsis's vertex 3 onto
 			// that spot.
-			Vector3 a = list4[num3 * 6 + 4].position;
-			list4.RemoveRange(num3 * 6, list4.Count - num3 * 6);
-			a -= verts[3].position;
-			for (int j = 0; j < num; j += 4)
+			Vector3 offset = verts[cutGlyph * 6 + 4].position;
+			verts.RemoveRange(cutGlyph * 6, verts.Count - cutGlyph * 6);
+			offset -= omitVertices[3].position;
+			for (int j = 0; j < vertCount; j += 4)
 			{
-				UIVertex item = verts[j];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 1];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 2];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 2];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j + 3];
-				item.position += a;
-				list4.Add(item);
-				item = verts[j];
-				item.position += a;
-				list4.Add(item);
+				UIVertex item = omitVertices[j];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 1];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 2];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 2];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j + 3];
+				item.position += offset;
+				verts.Add(item);
+				item = omitVertices[j];
+				item.position += offset;
+				verts.Add(item);
 			}
-			vh.AddUIVertexTriangleStream(list4);
+			vh.AddUIVertexTriangleStream(verts);
 		}
 		else{
-			vh.AddUIVertexTriangleStream(list4);
+			vh.AddUIVertexTriangleStream(verts);
 		}
-		ListPool<UIVertex>.Release(list4);
+		ListPool<UIVertex>.Release(verts);
 	}
 
 	public float GetTextHeight(string text)
@@ -665,7 +665,7 @@ public class TText : Text,IGrayable
         // Height 0 leaves the height unconstrained; the result is in local units.
         var setting = this.GetGenerationSettings(new Vector2(this.rectTransform.rect.size.x, 0));
 		var preferredHeight = cachedTextGeneratorForLayout.GetPreferredHeight(text, setting);
-        return (preferredHeight / (float)base.pixelsPerUnit);
+        return (preferredHeight / base.pixelsPerUnit);
 	}
 
 	/// <summary>
@@ -677,20 +677,20 @@ public class TText : Text,IGrayable
 		var setting = GetGenerationSettings(Vector2.zero);
 		setting.horizontalOverflow = HorizontalWrapMode.Overflow;
 		setting.verticalOverflow = VerticalWrapMode.Truncate;
-		var width = this.cachedTextGeneratorForLayout.GetPreferredWidth(text, setting) / (float)base.pixelsPerUnit;
+		var width = this.cachedTextGeneratorForLayout.GetPreferredWidth(text, setting) / base.pixelsPerUnit;
 
 		setting = GetGenerationSettings(new Vector2(maxWidth, 0));
 		setting.horizontalOverflow = HorizontalWrapMode.Wrap;
 		setting.verticalOverflow = VerticalWrapMode.Overflow;
-		var height = this.cachedTextGeneratorForLayout.GetPreferredHeight(text, setting) / (float)base.pixelsPerUnit;
+		var height = this.cachedTextGeneratorForLayout.GetPreferredHeight(text, setting) / base.pixelsPerUnit;
 		height = Mathf.Max(height,minHeight);
 		var defWidth = Mathf.Min(width,maxWidth);
 		height = Mathf.Max(height, minHeight);
 		return new Vector2(defWidth,height);
 	}
 
-    public override float preferredWidth { get { return this.isSDF && canSDF? this.sdfPerSize.x : base.preferredWidth;} }
-    public override float preferredHeight { get { return this.isSDF && canSDF? this.sdfPerSize.y : base.preferredHeight;} }
+    public override float preferredWidth { get { return this.isSDF && canSDF? this.sdfPreferredSize.x : base.preferredWidth;} }
+    public override float preferredHeight { get { return this.isSDF && canSDF? this.sdfPreferredSize.y : base.preferredHeight;} }
 	/// <summary>
 	/// Starts true so an SDF label uses SDF until its first check.
 	/// </summary>
